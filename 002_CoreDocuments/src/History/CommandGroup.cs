@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+
+namespace Core.Documents.History
+{
+    /// <summary>
+    /// Treats its commands as one undo step.
+    /// </summary>
+    internal class CommandGroup : UndoRedoCommand
+    {
+        List<UndoRedoCommand> _commands = new List<UndoRedoCommand>();
+
+        public CommandGroup(Document doc)
+            : base(doc)
+        {
+        }
+
+        public int Count
+        {
+            get { return _commands.Count; }
+        }
+
+        internal List<UndoRedoCommand> Commands
+        {
+            get { return _commands; }
+        }
+
+        public void AddRange(IEnumerable<UndoRedoCommand> commands)
+        {
+            _commands.AddRange(commands);
+        }
+
+        public void Add(UndoRedoCommand command)
+        {
+            _commands.Add(command);
+        }
+
+        /// <summary>
+        /// Commands are undone in the order they were added, the same order Redo applies them.
+        /// </summary>
+        public override void Undo()
+        {
+            foreach (var item in _commands)
+                item.Undo();
+        }
+
+        public override void Redo()
+        {
+            foreach (var item in _commands)
+                item.Redo();
+        }
+
+        /// <summary>
+        /// Disposes every contained command before the group itself.
+        /// </summary>
+        public override void Dispose()
+        {
+            foreach (var item in _commands)
+                item.Dispose();
+
+            base.Dispose();
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using Elravex.DVM.Models;
+
+namespace Elravex.DVM.Datas
+{
+    public class DvmDoasInDoor : DvmInDoor
+    {
+        [DvmProperty(Tag = "num1")]
+        public int Num1 { get; set; }
+
+        [DvmProperty(Tag = "num2")]
+        public int Num2 { get; set; }
+        
+        [DvmProperty(Tag = "num3")]
+        public int Num3 { get; set; }
+
+        [DvmProperty(Tag = "rmc3")]
+        public int RMC3 { get; set; }
+
+        [DvmProperty(Tag = "rmc4")]
+        public int RMC4 { get; set; }
+
+        [DvmProperty(Tag = "rmc5")]
+        public int RMC5 { get; set; }
+
+        /// <summary>
+        /// Shares the "rmc5" tag with RMC5.
+        /// </summary>
+        [DvmProperty(Tag = "rmc5")]
+        public int RMC6 { get; set; }
+    }
+}

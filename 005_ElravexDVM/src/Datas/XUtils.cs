@@ -1,0 +1,29 @@
+using System;
+using System.Xml.Linq;
+
+namespace Elravex.DVM.Datas
+{
+    static class XUtils
+    {
+        public static T GetAttr<T>(this XElement element, string name, T defvalue)
+        {
+            T result = defvalue;
+            // Missing attribute, unsupported type or unparsable text all return the default; parse
+            // errors are swallowed.
+            if (element.Attribute(name) == null) return result;
+            var type = typeof(T);
+            string str = element.Attribute(name).Value;
+            try
+            {
+                if (type == typeof(string)) return (T)(object)str;
+                // Parsing uses the current culture, so decimal separators follow the machine
+                // settings.
+                if (type == typeof(int) || type == typeof(int?)) return (T)(object)int.Parse(str);
+                if (type == typeof(double) || type == typeof(double?)) return (T)(object)double.Parse(str);
+                if (type == typeof(bool) || type == typeof(bool?)) return (T)(object)bool.Parse(str);
+            }
+            catch { }
+            return result;
+        }
+    }
+}

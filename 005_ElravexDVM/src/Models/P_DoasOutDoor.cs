@@ -1,0 +1,15 @@
+using System;
+using Core.Collections;
+using Core.Converters;
+using Core.Documents;
+using Elravex.DVM.Datas;
+using XString = System.String;
+using static Elravex.DVM.Services.Dvm;
+
+namespace Elravex.DVM.Models
+{
+    [XElement()]
+    public class P_DoasOutDoor : P_OutDoor
+    {
+    }
+}

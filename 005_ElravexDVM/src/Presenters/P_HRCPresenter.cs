@@ -1,0 +1,13 @@
+using CA = Core.Views.Presenters;
+using CD = Core.Views.Docs;
+using Elravex.DVM.Models;
+namespace Elravex.DVM.Presenters
+{
+    /// <summary>
+    /// Heat-recovery units reuse the MCU presenter unchanged.
+    /// </summary>
+    [CA.XElementPresenter]
+    public class P_HRCPresenter : P_MCUPresenter
+    {
+    }
+}
