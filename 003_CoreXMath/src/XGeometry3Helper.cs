@@ -173,7 +173,7 @@ namespace Core.XMath
                 XMath.XVector3 dir = XMath.XVector3.Normalize(XVector3.Cross(end - start, normal));
                 oStart = start + dir * offset;
                 oEnd = end + dir * offset;
-                oBulge = bulge + offset;
+                oBulge = bulge;
             }
             else
             {

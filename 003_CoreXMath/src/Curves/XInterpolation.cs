@@ -70,10 +70,8 @@ namespace Core.XMath.Curves
             if( iSegment < 1 )
                 return null;
             XVector3[] result = new XVector3[ iSegment + 1 ];
-            // The step is 1/(iSegment - 1). When iSegment is 1 the step is infinite, but only k =
-            // 0 is ever used. Since 1.0f is promoted to double, this is floating-point division
-            // and cannot throw.
-            double proc = 1.0f / ( double ) (  iSegment - 1 );
+            // The step is 1/iSegment, so iSegment + 1 points span the curve evenly.
+            double proc = 1.0f / ( double ) iSegment;
             double k = 0.0;
             for( int i = 0; i < iSegment; i++, k += proc )
             {
@@ -90,7 +88,7 @@ namespace Core.XMath.Curves
             if( iSegment < 1 )
                 return null;
             XVector3[] result = new XVector3[ iSegment + 1 ];
-            double proc = 1.0f / ( double ) ( iSegment - 1 );
+            double proc = 1.0f / ( double ) iSegment;
             double k = 0.0;
             for( int i = 0; i < iSegment; i++, k += proc )
             {
@@ -108,7 +106,7 @@ namespace Core.XMath.Curves
             {
                 // Each piece starts on the previous piece's last point. Dropping that point keeps
                 // shared joints from appearing twice.
-                if( result.Count > 0 )
+                if( result.Count > 0 && i + 1 < path.Length )
                     result.RemoveAt( result.Count - 1 );
                 XVector3 p0 = path[ i ];
                 if( i + 1 < path.Length )
@@ -145,7 +143,7 @@ namespace Core.XMath.Curves
             if( iSegments < 1 )
                 return null;
             XVector3[] result = new XVector3[ iSegments + 1 ];
-            double proc = 1.0f / ( double ) ( iSegments - 1 );
+            double proc = 1.0f / ( double ) iSegments;
             double k = 0.0;
             for( int i = 0; i < iSegments; i++, k += proc )
             {
