@@ -82,7 +82,7 @@ namespace Core.XMath {
             get {
                 // Right is not normalized. Its length grows with the distance from Position to
                 // LookAt and with the length of Up.
-                return (XVector3.Cross(LookAt - Position, Up));
+                return (XVector3.Cross(Up, LookAt - Position));
             }
         }
 

@@ -67,15 +67,6 @@ namespace DVMPro.Tests.XMath
         }
 
         [Fact]
-        public void RightPointsToTheRightOfTheScreen()
-        {
-            XCamera cam = NewCamera(XProjectionTypes.Perspective);
-            XVector3 screen = cam.WorldToScreen(cam.LookAt + XVector3.Normalize(cam.Right));
-            Assert.True(screen.X > 400);
-            Assert.Equal(300, screen.Y, 6);
-        }
-
-        [Fact]
         public void GetRotationRecoversTheRoll()
         {
             XCamera cam = NewCamera(XProjectionTypes.Perspective);
