@@ -33,7 +33,7 @@ namespace Updater
             Application.SetCompatibleTextRenderingDefault(false);
             if (Update())
             {
-                Process.Start(Application.StartupPath + @"\" + _processName + ".exe");
+                Process.Start(Path.Combine(Application.StartupPath, _processName + ".exe"));
             }
         }
 
@@ -118,7 +118,7 @@ namespace Updater
                     process.Kill();
                 }
 
-                var downloader = new Net.DownloadFileDialog();
+                var downloader = new EldeDex.Net.DownloadFileDialog();
 
                 // 다운로드 목록 정리
                 foreach (System.Data.DataRow row in dsUpdate.Tables[0].Rows)
