@@ -130,6 +130,8 @@ namespace Elravex.DVM
                 return;
             m_isInitialized = true;
 
+            // The core libraries log their caught exceptions into the same sales log.
+            Core.Commons.LogManager.Writer = LogService.WriteLog;
             Core.Documents.DocumentService.LoadXElements(this.GetType().Assembly);
             Core.Views.ViewService.LoadElementPresenters(this.GetType().Assembly);
             m_controlSolutionLayout = new ControlSolutionLayout();
