@@ -178,6 +178,11 @@ namespace Core.Documents
             return this.ElementTable.GetElement<T>(id);
         }
 
+        public T AddElement<T>() where T : Element
+        {
+            return AddElement<T>(null);
+        }
+
         public T AddElement<T>(string name) where T : Element
         {
             return this.ElementTable.CreateInstance<T>(null, name);

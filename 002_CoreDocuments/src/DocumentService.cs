@@ -1,7 +1,5 @@
 namespace Core.Documents
 {
-    using Core.Common;
-    using Core.Math;
     using Microsoft.Win32;
     using System;
     using System.Collections.Generic;
@@ -136,6 +134,11 @@ namespace Core.Documents
         }
 
 
+
+        static public Document NewDocument()
+        {
+            return NewDocument(OpenModes.None);
+        }
 
         static public Document NewDocument(OpenModes arg)
         {

@@ -1,4 +1,3 @@
-using Core.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -177,6 +176,28 @@ namespace Core.Documents
             m_elementTypesRev[type] = key_;
         }
 
+        /// <summary>
+        /// Creates a new element of a registered type under parent (null for a root) with the next
+        /// ID, numbered after its last sibling. Throws NotSupportedException for a type that was
+        /// never registered.
+        /// </summary>
+        public T CreateInstance<T>(Element parent, string name) where T : Element
+        {
+            if (!m_elementTypesRev.ContainsKey(typeof(T)))
+                throw new NotSupportedException();
+
+            var data = new ElementData
+            {
+                ID = m_nextID++,
+                PID = parent == null ? 0 : parent.ID,
+                Name = name,
+                ElementType = m_elementTypesRev[typeof(T)]
+            };
+            if (parent != null)
+                data.Number = parent.GetChildren<Element>().Select(o_ => o_.Number + 1).LastOrDefault();
+            return CreateInstance(data) as T;
+        }
+
         internal Element CreateInstance(ElementData elemData)
         {
             return CreateInstance(elemData, false);
@@ -315,6 +336,17 @@ namespace Core.Documents
             m_master_referance_relations[newmaster].Add(element);
         }
 
+        internal void UpdateParent(uint element, uint oldparent, uint newparent)
+        {
+            if (m_parent_child_relations.ContainsKey(oldparent))
+                m_parent_child_relations[oldparent].Remove(element);
+
+            if (!m_parent_child_relations.ContainsKey(newparent))
+                m_parent_child_relations[newparent] = new HashSet<uint>();
+
+            m_parent_child_relations[newparent].Add(element);
+        }
+
         internal List<T> GetMasterRefers<T>(uint master) where T : Element
         {
             return GetMasterRefers(master).Where(o_ => o_ is T).Cast<T>().ToList();
@@ -416,6 +448,16 @@ namespace Core.Documents
     [AttributeUsage(AttributeTargets.Class)]
     public class XElementAttribute : Attribute
     {
+        public XElementAttribute() { }
+
+        /// <summary>
+        /// Registers the class under the name of the given type.
+        /// </summary>
+        public XElementAttribute(Type type)
+        {
+            name = type.Name;
+        }
+
         string name;
         public string Name
         {

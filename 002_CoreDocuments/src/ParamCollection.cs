@@ -321,6 +321,9 @@ namespace Core.Documents {
 		}
 
 
+		public uint GetElementRef(string name) {
+			return GetElementRef(name, 0);
+		}
 		public uint GetElementRef(string name, uint elemRef) {
 			var e = this[name];
 			if (e != null) return e.ElementRefValue ?? elemRef;
@@ -341,6 +344,9 @@ namespace Core.Documents {
 		}
 
 
+		public string GetString(string name) {
+			return GetString(name, null);
+		}
 		public string GetString(string name, string defStr) {
 			var e = this[name];
 			if (e != null) return e.StringValue ?? defStr;

@@ -251,18 +251,18 @@ namespace Core.Documents
         {
             if (m_param_refElem_table.ContainsKey(param.ID))
             {
-                foreach (var refid in m_param_refElem_table[param.ID])
+                foreach (var oldRefid in m_param_refElem_table[param.ID])
                 {
                     if (param.Element != null)
                     {
                         var refElemment
-                            = param.Element.ElementTable.GetElement(refid);
+                            = param.Element.ElementTable.GetElement(oldRefid);
                         if (refElemment != null)
                             refElemment.OnRemoveReference(param);
                     }
                     // Assumes the reverse map has an entry for every ID in the forward map;
                     // AddElementReference always fills both together.
-                    m_refElem_params_table[refid].Remove(param.ID);
+                    m_refElem_params_table[oldRefid].Remove(param.ID);
                 }
                 m_param_refElem_table[param.ID].Clear();
             }

@@ -71,10 +71,15 @@ namespace Core.Documents
         XParamValue,
     }
 
+    /// <summary>
+    /// Hidden and ReadOnly are tested as bits. New opens a visible, writable document that, unlike
+    /// None, does not become the active one.
+    /// </summary>
     public enum OpenModes
     {
         None,
         Hidden,
         ReadOnly,
+        New = 4,
     }
 }
