@@ -162,8 +162,9 @@ namespace Core.Documents
                     uint.TryParse(valStr , out eid );
                     return eid;
                 case ParamTypes.ElementRefArray:
-                    // Unlike ReadIntArray, any bad piece throws here, and an empty string throws
-                    // too, yet the writer emits "" for a null array.
+                    // Unlike ReadIntArray, any bad piece throws here. The writer emits "" for a
+                    // null or empty array, which reads back as an empty array.
+                    if (string.IsNullOrEmpty(valStr)) return new uint[0];
                     var sp = valStr.Split(',');
                     return sp.Select(o_ => uint.Parse(o_)).ToArray();
 
