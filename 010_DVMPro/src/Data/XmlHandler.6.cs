@@ -9,7 +9,6 @@ using System.Xml.Linq;
 using DVMPro.Control;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using DevExpress.Utils.Drawing;
 using System.Xml.XPath;
 
 using XElement = System.Xml.Linq.XElement;

@@ -12,7 +12,6 @@ using Ionic.Zip;
 using System.Runtime.Remoting.Messaging;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Rows;
-using DevExpress.XtraVerticalGrid.Events;
 
 
 namespace DVMPro.UserControls

@@ -6,7 +6,6 @@ namespace DVMPro.UserControls {
 	using Infragistics.Win.UltraWinDataSource;
 	using Infragistics.Win.UltraWinTabControl;
 	using DevExpress.XtraVerticalGrid.Rows;
-	using DevExpress.XtraVerticalGrid.Events;
 	using DevExpress.XtraVerticalGrid;
 	using Infragistics.Win.Misc;
 	using Infragistics.Win.UltraWinDock;
