@@ -15,7 +15,7 @@ namespace DVMChillerReport
     public class Report
     {
         private object oTemplatePath;
-        public string m_AppPath = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+        public string m_AppPath = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar));
         private string m_filePath = "";
         private string m_strXml = "";
         private XmlParser parser;
