@@ -216,6 +216,19 @@ namespace DvmCoreWrapper
         }
 
         /// <summary>
+        /// Gives the engine the program's database; the result is OK when it can be read.
+        /// </summary>
+        public DvmCapRevErr setDatabaseFile(string dbFile)
+        {
+            return (DvmCapRevErr)NativeMethods.J_DvmCpctRevDoas_setDatabaseFile(m_pDvmCapacityRevision, dbFile);
+        }
+
+        public void setOutdoorInfo(int objID, int outdoorID, string hvacTypeBCD, double cTC, double hTC)
+        {
+            NativeMethods.J_DvmCpctRevDoas_setOutdoorInfo(m_pDvmCapacityRevision, objID, outdoorID, hvacTypeBCD, cTC, hTC);
+        }
+
+        /// <summary>
         /// 设定新风参数设计工况，available on Doas engine
         /// </summary>
         /// <param name="temper"> 计算机温度，单位：℃F</param>
@@ -272,6 +285,22 @@ namespace DvmCoreWrapper
             // The result is cast like the other revision result, with no check that the code is a
             // defined DvmCapRevErr value.
             return (DvmCapRevErr)NativeMethods.J_DvmCpctRevDoas_reviseCapacity(m_pDvmCapacityRevision);
+        }
+
+        /// <summary>
+        /// Reads back the revised capacities of the indoor added with objID; false when there is
+        /// none.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getIndoorRevCapacity(int objID, ref double cTC, ref double cSHC, ref double hTC)
+        {
+            return NativeMethods.J_DvmCpctRevDoas_getIndoorRevCapacity(m_pDvmCapacityRevision, objID, ref cTC, ref cSHC, ref hTC);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getIndoorDischargeAirTemp(int objID, ref double cTemp, ref double hTemp)
+        {
+            return NativeMethods.J_DvmCpctRevDoas_getIndoorDischargeAirTemp(m_pDvmCapacityRevision, objID, ref cTemp, ref hTemp);
         }
 
         #region IDisposable Members
@@ -338,6 +367,21 @@ namespace DvmCoreWrapper
                 NativeMethods.DeleteDvmSelectChillers(p);
                 m_pDvmSelectChillers = null;
             }
+        }
+
+        public DvmCapRevErr setDatabaseFile(string dbFile)
+        {
+            return (DvmCapRevErr)NativeMethods.J_DvmSelectChillers_setDatabaseFile(m_pDvmSelectChillers, dbFile);
+        }
+
+        public void setBaseInfo(int nationID, string class2BCD, string hvacTypeBCD, string class3BCD, string opModeBCD, string pumpInclBCD)
+        {
+            NativeMethods.J_DvmSelectChillers_setBaseInfo(m_pDvmSelectChillers, nationID, class2BCD, hvacTypeBCD, class3BCD, opModeBCD, pumpInclBCD);
+        }
+
+        public void setAntifreeze([MarshalAs(UnmanagedType.U1)]bool isApply, string glycolID, int concentration)
+        {
+            NativeMethods.J_DvmSelectChillers_setAntifreeze(m_pDvmSelectChillers, isApply, glycolID, concentration);
         }
 
         public void setOutTemp(double cOT, double hOT)
@@ -425,6 +469,28 @@ namespace DvmCoreWrapper
 
         }
 
+        /// <summary>
+        /// The best chillers are read by index, from 0 to getCountBestChillers() - 1; false for an
+        /// index outside that range.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getBestChillerBaseInfo(int index, ref int modelID, ref string modelName, ref int qty, ref int powerSpecID)
+        {
+            return NativeMethods.J_DvmSelectChillers_getBestChillerBaseInfo(m_pDvmSelectChillers, index, ref modelID, ref modelName, ref qty, ref powerSpecID);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getBestChillerCoolingInfo(int index, ref double cpct, ref double sCpct, ref double cbRate, ref double ewt, ref double flowRate, ref double pressure, ref double spi)
+        {
+            return NativeMethods.J_DvmSelectChillers_getBestChillerCoolingInfo(m_pDvmSelectChillers, index, ref cpct, ref sCpct, ref cbRate, ref ewt, ref flowRate, ref pressure, ref spi);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getBestChillerHeatingInfo(int index, ref double cpct, ref double sCpct, ref double cbRate, ref double ewt, ref double flowRate, ref double pressure, ref double spi, ref double revWBTemp)
+        {
+            return NativeMethods.J_DvmSelectChillers_getBestChillerHeatingInfo(m_pDvmSelectChillers, index, ref cpct, ref sCpct, ref cbRate, ref ewt, ref flowRate, ref pressure, ref spi, ref revWBTemp);
+        }
+
 #region IDisposable Members
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool t)
@@ -451,6 +517,15 @@ namespace DvmCoreWrapper
         public DvmLayoutExportWrapper()
         {
 
+        }
+
+        /// <summary>
+        /// Writes the drawing XML to the file; false when it could not be written.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool exportLayout(string fileName, string xmlData)
+        {
+            return NativeMethods.J_DvmLayoutExport_exportLayout(fileName, xmlData);
         }
 
        void Destroy()
@@ -574,6 +649,41 @@ namespace DvmCoreWrapper
 
         }
 
+        /// <summary>
+        /// The price XML that readInnerXml reads and writeInnerXml writes.
+        /// </summary>
+        public void setInnerXmlPath(string path)
+        {
+            NativeMethods.J_DvmPriceLayout_setInnerXmlPath(m_pDvmPriceLayout, path);
+        }
+
+        public string getPriceTableName(uint index)
+        {
+            return NativeMethods.J_DvmPriceLayout_getPriceTableName(m_pDvmPriceLayout, index);
+        }
+
+        public string getCurPriceTable()
+        {
+            return NativeMethods.J_DvmPriceLayout_getCurPriceTable(m_pDvmPriceLayout);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool setCurPriceTable(string tableName)
+        {
+            return NativeMethods.J_DvmPriceLayout_setCurPriceTable(m_pDvmPriceLayout, tableName);
+        }
+
+        public string getCurPriceTableUnitName()
+        {
+            return NativeMethods.J_DvmPriceLayout_getCurPriceTableUnitName(m_pDvmPriceLayout);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getPriceRecordInfoOfCurPriceTable(string modelName, ref double price, ref double quantity, ref double combinationPrice)
+        {
+            return NativeMethods.J_DvmPriceLayout_getPriceRecordInfoOfCurPriceTable(m_pDvmPriceLayout, modelName, ref price, ref quantity, ref combinationPrice);
+        }
+
         #region IDisposable Members
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool t)
@@ -663,6 +773,89 @@ namespace DvmCoreWrapper
 
             // The native int result is returned unchanged.
             return NativeMethods.J_DvmSystemLayout_addOutdoorPipe(m_pDvmSystemLayout, nIndex, length, bandingCount);
+        }
+
+        public void setDatabaseFile(string dbFile)
+        {
+            NativeMethods.J_DvmSystemLayout_setDatabaseFile(m_pDvmSystemLayout, dbFile);
+        }
+
+        public void setLanguageInfo(string languageCode, string languageDbFile)
+        {
+            NativeMethods.J_DvmSystemLayout_setLanguageInfo(m_pDvmSystemLayout, languageCode, languageDbFile);
+        }
+
+        /// <summary>
+        /// Reads the piping XML of one outdoor system; the queries below answer for the last
+        /// system read and checked.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool readXmlData(string xmlData)
+        {
+            return NativeMethods.J_DvmSystemLayout_readXmlData(m_pDvmSystemLayout, xmlData);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool checkSystem(ref string resultList)
+        {
+            return NativeMethods.J_DvmSystemLayout_checkSystem(m_pDvmSystemLayout, ref resultList);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getReportInfo(ref string reportXmlData)
+        {
+            return NativeMethods.J_DvmSystemLayout_getReportInfo(m_pDvmSystemLayout, ref reportXmlData);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getPipeMaterialInfo(int objId, ref string strInfo)
+        {
+            return NativeMethods.J_DvmSystemLayout_getPipeMaterialInfo(m_pDvmSystemLayout, objId, ref strInfo);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getJointInfo(int objId, ref string strInfo)
+        {
+            return NativeMethods.J_DvmSystemLayout_getJointInfo(m_pDvmSystemLayout, objId, ref strInfo);
+        }
+
+        /// <summary>
+        /// The list versions add one entry per outdoor module pipe (or joint) to the list passed in.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getOutdoorJointInfo(int objId, System.Collections.Generic.List<string> infoList)
+        {
+            return NativeMethods.J_DvmSystemLayout_getOutdoorJointInfo(m_pDvmSystemLayout, objId, infoList);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getPipeInfo(int objId, ref string strInfo)
+        {
+            return NativeMethods.J_DvmSystemLayout_getPipeInfo(m_pDvmSystemLayout, objId, ref strInfo);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getOutdoorPipeInfo(int objId, System.Collections.Generic.List<string> infoList)
+        {
+            return NativeMethods.J_DvmSystemLayout_getOutdoorPipeInfo(m_pDvmSystemLayout, objId, infoList);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getEquipPipeLength(int objId, ref string strEqLen)
+        {
+            return NativeMethods.J_DvmSystemLayout_getEquipPipeLength(m_pDvmSystemLayout, objId, ref strEqLen);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getOutdoorEquipPipeLength(int objId, System.Collections.Generic.List<string> eqLenList)
+        {
+            return NativeMethods.J_DvmSystemLayout_getOutdoorEquipPipeLength(m_pDvmSystemLayout, objId, eqLenList);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool controlSolutionSystemCheck(string strLayout, ref string strResult)
+        {
+            return NativeMethods.J_DvmSystemLayout_controlSolutionSystemCheck(m_pDvmSystemLayout, strLayout, ref strResult);
         }
 
         #region IDisposable Members
@@ -1048,6 +1241,88 @@ namespace DvmCoreWrapper
             return (DvmUnitConst)NativeMethods.J_DvmUnitsMan_GetCurEfficiencyUnit(m_pUnitsMan);
 
 
+        }
+
+        /// <summary>
+        /// Starts over with the inner units; LoadUnits then applies the saved choice.
+        /// </summary>
+        public void initUnits(string dbFile)
+        {
+            NativeMethods.J_DvmUnitsMan_initUnits(m_pUnitsMan, dbFile);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool LoadUnits(string fileName)
+        {
+            return NativeMethods.J_DvmUnitsMan_LoadUnits(m_pUnitsMan, fileName);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool SaveUnits(string fileName)
+        {
+            return NativeMethods.J_DvmUnitsMan_SaveUnits(m_pUnitsMan, fileName);
+        }
+
+        /// <summary>
+        /// A pipe size given in mm, as text in the current pipe-diameter unit.
+        /// </summary>
+        public string ToDisplayPipeDia(string strValue)
+        {
+            return NativeMethods.J_DvmUnitsMan_ToDisplayPipeDia(m_pUnitsMan, strValue);
+        }
+
+        // Name of the current unit of each quantity
+        public string GetCapacityString()
+        {
+            return NativeMethods.J_DvmUnitsMan_GetCapacityString(m_pUnitsMan);
+        }
+        public string GetWeightString()
+        {
+            return NativeMethods.J_DvmUnitsMan_GetWeightString(m_pUnitsMan);
+        }
+        public string GetLengthString()
+        {
+            return NativeMethods.J_DvmUnitsMan_GetLengthString(m_pUnitsMan);
+        }
+        public string GetPipeLengthString()
+        {
+            return NativeMethods.J_DvmUnitsMan_GetPipeLengthString(m_pUnitsMan);
+        }
+        public string GetPipeDiaString()
+        {
+            return NativeMethods.J_DvmUnitsMan_GetPipeDiaString(m_pUnitsMan);
+        }
+        public string GetSquareString()
+        {
+            return NativeMethods.J_DvmUnitsMan_GetSquareString(m_pUnitsMan);
+        }
+        public string GetCubicString()
+        {
+            return NativeMethods.J_DvmUnitsMan_GetCubicString(m_pUnitsMan);
+        }
+        public string GetAirVolumeString()
+        {
+            return NativeMethods.J_DvmUnitsMan_GetAirVolumeString(m_pUnitsMan);
+        }
+        public string GetTemperatureString()
+        {
+            return NativeMethods.J_DvmUnitsMan_GetTemperatureString(m_pUnitsMan);
+        }
+        public string GetStPressString()
+        {
+            return NativeMethods.J_DvmUnitsMan_GetStPressString(m_pUnitsMan);
+        }
+        public string GetFlowRateString()
+        {
+            return NativeMethods.J_DvmUnitsMan_GetFlowRateString(m_pUnitsMan);
+        }
+        public string GetWaterVolumeString()
+        {
+            return NativeMethods.J_DvmUnitsMan_GetWaterVolumeString(m_pUnitsMan);
+        }
+        public string GetEfficiencyString()
+        {
+            return NativeMethods.J_DvmUnitsMan_GetEfficiencyString(m_pUnitsMan);
         }
 
         #region IDisposable Members
