@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using DvmCoreManaged.Data;
 using DvmCoreWrapper;
 using EldeDex.IO;
 using DVMPro.Data;

@@ -3,7 +3,6 @@ using System.Data;
 using LateBindingApi.Excel;
 using Infragistics.Win.UltraWinGrid;
 using System.Diagnostics;
-using DVMPro.Model;
 using DVMPro.Forms;
 
 namespace DVMPro.Data

@@ -1,7 +1,5 @@
 using System;
-using DVMPro.DB;
 using DVMPro.Resources;
-using DVMPro.Model;
 using System.Data.SQLite;
 
 namespace DVMPro.Data

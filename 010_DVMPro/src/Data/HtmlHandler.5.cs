@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Xml.Linq;
-using UnitWrapper;
+using static DVMPro.Data.UnitWrapper;
 
 using ChillerNets = System.Collections.Generic.KeyValuePair<string, string>;
 

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Data;
 using System.Xml.Linq;
 using Elravex.DVM;
-using DVMPro.Lib;
 using DVMPro.Resources;
-using DVMPro.Map;
 using System.Data.SQLite;
 using System.Data.Common;
 

@@ -6,13 +6,11 @@ using System.Linq;
 
 using System.Xml;
 using System.Xml.Linq;
-using DVMPro.Control;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using System.Xml.XPath;
 
 using XElement = System.Xml.Linq.XElement;
-using Infragistics.Win.UltraWinScrollBar;
 namespace DVMPro.Data
 {
     public partial class XmlHandler

@@ -2,11 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Elravex.DVM.Manager.Project.ProjectData;
 using System.Xml;
 using System.Xml.Linq;
 using System.Security.AccessControl;
-using Elravex.DVM.Manager.Project.XmlDesigner;
 using System.Windows.Forms;
 using System.Data;
 

@@ -12,7 +12,7 @@ using DVMPro.Resources;
 using DVMPro.Data;
 using Infragistics.Win;
 using DVM.Common.Base;
-using DVMPro.Data.UnitWrapper;
+using static DVMPro.Data.UnitWrapper;
 using DVMPro.UI;
 using DVMPro.Data.DOAS;
 using DVMPro.UserControls;

@@ -10,7 +10,7 @@ using System.Linq;
 using System.Xml.Linq;
 using DVMPro.Resources;
 using DVMPro.UserControls;
-using DVMPro.Data.UnitWrapper;
+using static DVMPro.Data.UnitWrapper;
 namespace DVMPro.Forms
 {
     public partial class NewOutdoorChiller : Form

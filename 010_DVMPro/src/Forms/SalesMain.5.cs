@@ -1,8 +1,8 @@
-using Appearance;
+using static DVMPro.UI.Appearance;
 using Elravex.DVM;
 using DVMPro.Data;
 using DVMPro.Data.DataWrapper;
-using DVMPro.Data.PriceWrapper;
+using static DVMPro.Data.PriceWrapper;
 using DVMPro.Resources;
 using DVMPro.Setting;
 using DvmCoreManaged;

@@ -12,7 +12,7 @@ using System.Data.SQLite;
 using System.IO;
 using Excel = LateBindingApi.Excel;
 using DVMPro.Data;
-using DVMPro.Data.UnitWrapper;
+using static DVMPro.Data.UnitWrapper;
 using System.Xml;
 using System.Xml.Linq;
 

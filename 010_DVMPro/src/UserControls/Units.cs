@@ -1,7 +1,7 @@
 #define TRACE
 
 using DvmCoreWrapper;
-using DVMPro.Data.UnitWrapper;
+using static DVMPro.Data.UnitWrapper;
 using DVMPro.Services;
 using System;
 using System.ComponentModel;
