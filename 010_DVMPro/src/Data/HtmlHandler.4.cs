@@ -26,8 +26,8 @@ namespace DVMPro.Data
             UnitType globalType = WhereAreYou( dbid, ( type == "indoor" ) ? false : true );
 
             // This check has to stay before the switches. The second switch's default would
-            // otherwise pick a template for NONE.
-            if ( globalType == UnitType.NONE )
+            // otherwise pick a template for UNKNOWN.
+            if ( globalType == UnitType.UNKNOWN )
                 return string.Empty;
   
             #region html temple
@@ -1305,7 +1305,7 @@ namespace DVMPro.Data
             // third row of the @$30015 pipe group. Renaming either token means changing all five
             // templates, and either this line or the replacer.
             tempString = tempString.Replace(@"$$highGasPipe$$", pipeText);
-            if ( globalType != UnitType.NONE)
+            if ( globalType != UnitType.UNKNOWN)
             {
                 // HTMLReplacer receives globalType along with the template chosen for it, so both
                 // must describe the same kind. Passing a mismatched pair would leave the
