@@ -72,7 +72,7 @@ namespace DVMPro.UserControls
                     }
                     else
                     {
-                        object objOne = DVMPro.Data.Units.ToInnerCapacity(indoorUnitRow.GetCellValue("rCoolingTC"));
+                        object objOne = DVMPro.UserControls.Units.ToInnerCapacity(indoorUnitRow.GetCellValue("rCoolingTC"));
                         // Only a double result is divided. Any other value from ToInnerCapacity
                         // falls back to one unit.
                         if (objOne is double)
@@ -96,7 +96,7 @@ namespace DVMPro.UserControls
                     }
                     else
                     {
-                        object objShc = DVMPro.Data.Units.ToInnerCapacity(indoorUnitRow.GetCellValue("rCoolingSHC"));
+                        object objShc = DVMPro.UserControls.Units.ToInnerCapacity(indoorUnitRow.GetCellValue("rCoolingSHC"));
                         if (objShc is double)
                         {
                             nShc = (int)Math.Ceiling(Convert.ToDouble(objShc) / shcPct);
@@ -116,7 +116,7 @@ namespace DVMPro.UserControls
                     }
                     else
                     {
-                        heat = DVMPro.Data.Units.ToInnerCapacity(indoorUnitRow.GetCellValue("rHeatingTC"));
+                        heat = DVMPro.UserControls.Units.ToInnerCapacity(indoorUnitRow.GetCellValue("rHeatingTC"));
                         if (heat != DBNull.Value)
                         {
                             n2 = (int)Math.Ceiling(Convert.ToDouble(heat) / heatPct);

@@ -469,11 +469,11 @@ namespace DVMPro.UserControls
                                 "from IndoorERV a inner join (select equipID from DepartNation where equipTypeBCD = '01' and nationID = @nationID) b on a.indoorID = b.equipID " +
                                 "inner join PowerSpec p on a.powerSpecID = p.powerSpecID " +
                                 "where a.indoorClass2BCD = @indoorClass2BCD and a.saleStateBCD <> '01' order by modelNM, phase";
-            DVMPro.Data.Globals.DBHandler.Command.Parameters.Clear();
-            DVMPro.Data.Globals.DBHandler.Command.Parameters.AddWithValue("@langBCD", LocalStrings.LanguageCode);
-            DVMPro.Data.Globals.DBHandler.Command.Parameters.AddWithValue("@nationID", Globals.MyNationID);
-            DVMPro.Data.Globals.DBHandler.Command.Parameters.AddWithValue("@indoorClass2BCD", indoorClass2BCD);
-            DataSet ds = DVMPro.Data.Globals.DBHandler.GetDataSet(modelNMERV);
+            DVMPro.Globals.DBHandler.Command.Parameters.Clear();
+            DVMPro.Globals.DBHandler.Command.Parameters.AddWithValue("@langBCD", LocalStrings.LanguageCode);
+            DVMPro.Globals.DBHandler.Command.Parameters.AddWithValue("@nationID", Globals.MyNationID);
+            DVMPro.Globals.DBHandler.Command.Parameters.AddWithValue("@indoorClass2BCD", indoorClass2BCD);
+            DataSet ds = DVMPro.Globals.DBHandler.GetDataSet(modelNMERV);
 
             return ds;
         }
@@ -491,11 +491,11 @@ namespace DVMPro.UserControls
                                 "from CAC a inner join (select equipID from DepartNation where equipTypeBCD = '01' and nationID = @nationID) b on a.cacID = b.equipID " +
                                 "inner join PowerSpec p on a.odPowerSpecID = p.powerSpecID " +
                                 "where a.indoorClass2BCD = @indoorClass2BCD and a.saleStateBCD <> '01' order by modelNM, phase";
-            DVMPro.Data.Globals.DBHandler.Command.Parameters.Clear();
-            DVMPro.Data.Globals.DBHandler.Command.Parameters.AddWithValue("@langBCD", LocalStrings.LanguageCode);
-            DVMPro.Data.Globals.DBHandler.Command.Parameters.AddWithValue("@nationID", Globals.MyNationID);
-            DVMPro.Data.Globals.DBHandler.Command.Parameters.AddWithValue("@indoorClass2BCD", indoorClass2BCD);
-            DataSet ds = DVMPro.Data.Globals.DBHandler.GetDataSet(modelNMCAC);
+            DVMPro.Globals.DBHandler.Command.Parameters.Clear();
+            DVMPro.Globals.DBHandler.Command.Parameters.AddWithValue("@langBCD", LocalStrings.LanguageCode);
+            DVMPro.Globals.DBHandler.Command.Parameters.AddWithValue("@nationID", Globals.MyNationID);
+            DVMPro.Globals.DBHandler.Command.Parameters.AddWithValue("@indoorClass2BCD", indoorClass2BCD);
+            DataSet ds = DVMPro.Globals.DBHandler.GetDataSet(modelNMCAC);
 
             return ds;
         }
@@ -515,12 +515,12 @@ namespace DVMPro.UserControls
                                 "from IndoorDVM a inner join (select equipID from DepartNation where equipTypeBCD = '01' and nationID = @nationID) b on a.indoorID = b.equipID " +
                                 "inner join PowerSpec p on a.powerSpecID = p.powerSpecID " +
                                 "where a.indoorClass2BCD = @indoorClass2BCD and a.outdoorClass1BCD = @outdoorClass1BCD and a.saleStateBCD <> '01' order by orderField, modelNM, phase";
-            DVMPro.Data.Globals.DBHandler.Command.Parameters.Clear();
-            DVMPro.Data.Globals.DBHandler.Command.Parameters.AddWithValue("@langBCD", LocalStrings.LanguageCode);
-            DVMPro.Data.Globals.DBHandler.Command.Parameters.AddWithValue("@nationID", Globals.MyNationID);
-            DVMPro.Data.Globals.DBHandler.Command.Parameters.AddWithValue("@indoorClass2BCD", indoorClass2BCD);
-            DVMPro.Data.Globals.DBHandler.Command.Parameters.AddWithValue("@outdoorClass1BCD", outdoorClass1BCD);
-            DataSet ds = DVMPro.Data.Globals.DBHandler.GetDataSet(modelNMDVM);
+            DVMPro.Globals.DBHandler.Command.Parameters.Clear();
+            DVMPro.Globals.DBHandler.Command.Parameters.AddWithValue("@langBCD", LocalStrings.LanguageCode);
+            DVMPro.Globals.DBHandler.Command.Parameters.AddWithValue("@nationID", Globals.MyNationID);
+            DVMPro.Globals.DBHandler.Command.Parameters.AddWithValue("@indoorClass2BCD", indoorClass2BCD);
+            DVMPro.Globals.DBHandler.Command.Parameters.AddWithValue("@outdoorClass1BCD", outdoorClass1BCD);
+            DataSet ds = DVMPro.Globals.DBHandler.GetDataSet(modelNMDVM);
 
             return ds;
         }
