@@ -99,6 +99,8 @@ namespace DVMPro
             }
         }
 
+        public static string DBPath = string.Format(@"{0}\DB\DVMPro.db3", Application.StartupPath);
+
         /// <summary>
         /// DB Connection manager
         /// </summary>
@@ -444,7 +446,14 @@ namespace DVMPro
 
         public static bool _isCitrix = false;
 
-        public static string DBPath = string.Format(@"{0}\DB\DVMPro.db3", Application.StartupPath);
+        /// <summary>
+        /// Piping drawing mode of an outdoor unit ("dmode" in the piping layout: auto or manual).
+        /// </summary>
+        public enum PMode
+        {
+            PMODE_AUTO,
+            PMODE_MANUAL
+        }
 
         /// <summary>
         /// 현재 Nation ID가 4, 8, 246 중 하나인지 판단한다.
