@@ -20,6 +20,40 @@ namespace DVMPro.Data
         public static bool IsAllSystemChecked = false;
 
         /// <summary>
+        /// Element and attribute names of the project XML (all under DvmNameSpace).
+        /// </summary>
+        public const string strOutdoor = "outdoor";
+        public const string TagChiller = "chiller";
+        public const string TagIndoor = "indoor";
+        public const string TagFcu = "fcu";
+        public const string TagGroup = "group";
+        public const string TagOutdoorAccessory = "outdoorAccessory";
+        public const string TagIndoorAccessory = "indoorAccessory";
+        public const string TagFCUAccessory = "fcuAccessory";
+        public const string TagId = "id";
+        public const string TagDBId = "dbid";
+        public const string TagName = "name";
+        public const string TagModel = "model";
+        public const string TagModelNM = "modelNM";
+        public const string TagQty = "qty";
+        public const string TagAccClassBCD = "accClassBCD";
+        public const string TagAccBCD = "accBCD";
+        public const string TagAccCnt = "accCnt";
+
+        /// <summary>
+        /// Band keys of the space, indoor and chiller grids.
+        /// </summary>
+        public static class BandKey
+        {
+            public const string floor = "floor";
+            public const string fIndoor = "fIndoor";
+            public const string fOutdoor = "fOutdoor";
+            public const string rIndoor = "rIndoor";
+            public const string rOutdoor = "rOutdoor";
+            public const string indoor = "indoor";
+        }
+
+        /// <summary>
         /// Each value is the base for IDs of that element type. The gaps between bases keep the
         /// types' ID ranges apart.
         /// </summary>
@@ -43,14 +77,6 @@ namespace DVMPro.Data
             Indoor,
             Chiller,
             FCU
-        }
-
-        private struct WRInfo
-        {
-            public string wr;
-            public string wrclass;
-            public string wr2;
-            public string wr2class;
         }
 
         /// <summary>
