@@ -6,7 +6,6 @@ using System.Linq;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 
-using Infragistics.Documents.Word;
 
 using DVMPro.Resources;
 

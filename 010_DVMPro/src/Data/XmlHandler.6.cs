@@ -13,7 +13,6 @@ using DevExpress.Utils.Drawing;
 using System.Xml.XPath;
 
 using XElement = System.Xml.Linq.XElement;
-using Infragistics.Win.UltraWinScrollBar;
 namespace DVMPro.Data
 {
     public partial class XmlHandler

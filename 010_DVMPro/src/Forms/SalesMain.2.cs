@@ -11,7 +11,6 @@ using Core;
 using DVMPro.Common;
 using DVMPro.Resources;
 
-using Infragistics.Shared;
 using Infragistics.Win.UltraWinTabControl;
 
 using LateBindingApi.Excel;

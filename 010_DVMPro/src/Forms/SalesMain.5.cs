@@ -7,7 +7,6 @@ using DVMPro.Resources;
 using DVMPro.Setting;
 using DvmCoreManaged;
 using Infragistics.Win;
-using Infragistics.Win.UltraWinGrid.WordWriter;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using System;
@@ -23,7 +22,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Cursor = System.Windows.Forms.Cursor;
 using Cursors = System.Windows.Forms.Cursors;
-using Format = Infragistics.Win.Misc.Format;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
 

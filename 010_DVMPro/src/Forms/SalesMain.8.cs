@@ -20,7 +20,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 
-using Infragistics.Win.UltraWinGrid.WordWriter;
 using System.Runtime.InteropServices;
 
 using PriceWrapper = DVMPro.Data.PriceWrapper;

@@ -9,7 +9,6 @@ using System.Xml.Linq;
 using System.Drawing;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
-using Infragistics.Shared;
 using System.Collections;
 using DVMPro.Resources;
 using Infragistics.Win.UltraWinTabControl;

@@ -7,6 +7,7 @@ namespace DVMPro.UserControls
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using Appearance = Infragistics.Win.Appearance;
 
     public partial class IndoorMgr : UserControl
     {

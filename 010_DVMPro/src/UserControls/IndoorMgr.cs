@@ -9,7 +9,6 @@ using DVMPro.Data;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDataSource;
-using Infragistics.Documents.Excel;
 using DVMPro.Forms;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;

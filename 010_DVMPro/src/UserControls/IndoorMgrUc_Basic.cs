@@ -30,7 +30,6 @@ using DVMPro.Forms.FcuForms;
 using DVMPro.Report;
 using DVMPro.Data;
 using DVM.SPMultiOem.Core.Model.FCUModel;
-using Infragistics.Win.UltraWinGrid.ExcelExport;
 
 namespace DVMPro.UserControls {
 	partial class IndoorMgr {

@@ -1,0 +1,173 @@
+// Stand-in for the shared types of the Infragistics WinForms controls (namespace Infragistics.Win):
+// appearances, value lists, hit-test elements and the common enums, written from the program's callers.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+    public enum DefaultableBoolean { Default, True, False }
+    public enum GradientAlignment { Default, Element }
+    public enum GradientStyle { Default, None, Horizontal, Vertical, VerticalBump }
+    public enum HAlign { Default, Left, Center, Right }
+    public enum VAlign { Default, Top, Middle, Bottom }
+    public enum HeaderStyle { Default, Standard, WindowsXPCommand }
+    public enum TextTrimming { Default, None, EllipsisCharacter }
+    public enum UIElementBorderStyle { Default, None, Solid, Dotted }
+
+    /// <summary>Font settings of an appearance; Default leaves the control's font as it is.</summary>
+    public class FontData
+    {
+        public DefaultableBoolean Bold { get; set; }
+        public string BoldAsString { get => Bold.ToString(); set => Bold = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value, true); }
+        public string Name { get; set; }
+        public float SizeInPoints { get; set; }
+
+        internal Font Apply(Font f)
+        {
+            if (f == null || (Bold == DefaultableBoolean.Default && Name == null && SizeInPoints <= 0)) return f;
+            FontStyle st = Bold == DefaultableBoolean.Default ? f.Style
+                : Bold == DefaultableBoolean.True ? f.Style | FontStyle.Bold : f.Style & ~FontStyle.Bold;
+            return new Font(Name ?? f.FontFamily.Name, SizeInPoints > 0 ? SizeInPoints : f.SizeInPoints, st);
+        }
+    }
+
+    /// <summary>Look of a grid part, tool or tab. Colours, font, image and alignment are applied to
+    /// the WinForms part that shows it; the other settings are kept.</summary>
+    public class Appearance
+    {
+        public Appearance() { }
+        public Color BackColor { get; set; }
+        public Color BackColor2 { get; set; }
+        public Color ForeColor { get; set; }
+        public Color BorderColor { get; set; }
+        public Color BorderColor3DBase { get; set; }
+        public GradientStyle BackGradientStyle { get; set; }
+        public GradientAlignment BackGradientAlignment { get; set; }
+        public FontData FontData { get; } = new FontData();
+        public object Image { get; set; }
+        public HAlign ImageHAlign { get; set; }
+        public HAlign TextHAlign { get; set; }
+        public VAlign TextVAlign { get; set; }
+        public string TextHAlignAsString { get => TextHAlign.ToString(); set => TextHAlign = (HAlign)Enum.Parse(typeof(HAlign), value, true); }
+        public string TextVAlignAsString { get => TextVAlign.ToString(); set => TextVAlign = (VAlign)Enum.Parse(typeof(VAlign), value, true); }
+        public TextTrimming TextTrimming { get; set; }
+        public Cursor Cursor { get; set; }
+        public string ForceApplyResources { get; set; }
+        public object Tag { get; set; }
+        public void ResetBackColor() { BackColor = Color.Empty; }
+        public void ResetForeColor() { ForeColor = Color.Empty; }
+
+        internal Image GetImage() => Image as Image;
+
+        /// <summary>Copies the settings this appearance holds onto a cell style (later ones win).</summary>
+        internal void ApplyTo(DataGridViewCellStyle s, Font baseFont)
+        {
+            if (!BackColor.IsEmpty) s.BackColor = BackColor;
+            if (!ForeColor.IsEmpty) s.ForeColor = ForeColor;
+            Font f = FontData.Apply(s.Font ?? baseFont);
+            if (f != null && f != (s.Font ?? baseFont)) s.Font = f;
+            if (TextHAlign != HAlign.Default || TextVAlign != VAlign.Default)
+            {
+                string h = TextHAlign == HAlign.Center ? "Center" : TextHAlign == HAlign.Right ? "Right" : "Left";
+                string v = TextVAlign == VAlign.Top ? "Top" : TextVAlign == VAlign.Bottom ? "Bottom" : "Middle";
+                s.Alignment = (DataGridViewContentAlignment)Enum.Parse(typeof(DataGridViewContentAlignment), v + h);
+            }
+        }
+
+        internal static void Apply(Control c, Appearance a)
+        {
+            if (a == null) return;
+            if (!a.BackColor.IsEmpty) c.BackColor = a.BackColor;
+            if (!a.ForeColor.IsEmpty) c.ForeColor = a.ForeColor;
+            Font f = a.FontData.Apply(c.Font);
+            if (f != c.Font) c.Font = f;
+        }
+    }
+
+    /// <summary>Something that offers a list of values to pick from (a value list of a grid cell).</summary>
+    public interface IValueList
+    {
+        string GetText(object dataValue);
+    }
+
+    public class ValueListItem
+    {
+        public ValueListItem(object dataValue, string displayText) { DataValue = dataValue; DisplayText = displayText; }
+        public object DataValue { get; set; }
+        public string DisplayText { get; set; }
+        public override string ToString() => DisplayText;
+    }
+
+    public class ValueListItemsCollection : List<ValueListItem>
+    {
+        public ValueListItem Add(object dataValue) => Add(dataValue, dataValue?.ToString());
+        public new ValueListItem Add(ValueListItem item) { base.Add(item); return item; }
+        public ValueListItem Add(object dataValue, string displayText) => Add(new ValueListItem(dataValue, displayText));
+    }
+
+    /// <summary>A list of value/text pairs that a grid column or combo tool offers.</summary>
+    public class ValueList : IValueList
+    {
+        public ValueList() { }
+        public ValueList(int key) { }
+        public ValueListItemsCollection ValueListItems { get; } = new ValueListItemsCollection();
+        public void Reset() => ValueListItems.Clear();
+        public ValueListItem FindByDataValue(object value) => ValueListItems.FirstOrDefault(i => Equals(i.DataValue, value)
+            || (i.DataValue != null && value != null && i.DataValue.ToString() == value.ToString()));
+        public string GetText(object dataValue) => FindByDataValue(dataValue)?.DisplayText;
+    }
+
+    /// <summary>A part of a control found at a point: its ancestors and the objects it stands for
+    /// (row, cell, column, band).</summary>
+    public class UIElement
+    {
+        internal UIElement Parent;
+        internal object[] Contexts;
+        internal Rectangle Rect;
+        internal UIElement(UIElement parent, Rectangle rect, params object[] contexts) { Parent = parent; Rect = rect; Contexts = contexts; }
+        public Rectangle Rectangle => Rect;
+        /// <summary>The innermost part at a point of this one (the grid's element finds rows and cells).</summary>
+        public virtual UIElement ElementFromPoint(Point point) => Rect.Contains(point) ? this : null;
+
+        public UIElement GetAncestor(Type type)
+        {
+            for (UIElement e = this; e != null; e = e.Parent)
+                if (type.IsInstanceOfType(e)) return e;
+            return null;
+        }
+
+        public object GetContext(Type type)
+        {
+            for (UIElement e = this; e != null; e = e.Parent)
+                foreach (object o in e.Contexts)
+                    if (o != null && type.IsInstanceOfType(o)) return o;
+            return null;
+        }
+    }
+
+    /// <summary>Copies the settings of one settings object onto another of the same type (layouts
+    /// loaded from saved ones).</summary>
+    internal interface ISettings { }
+
+    internal static class Settings
+    {
+        internal static void Copy(object from, object to)
+        {
+            if (from == null || to == null) return;
+            foreach (PropertyInfo p in from.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (p.GetIndexParameters().Length > 0) continue;
+                Type t = p.PropertyType;
+                if (p.CanWrite && p.GetSetMethod() != null && (t.IsValueType || t == typeof(string) || t == typeof(Appearance) || t == typeof(ValueList)))
+                    p.SetValue(to, p.GetValue(from));
+                else if (!p.CanWrite && typeof(ISettings).IsAssignableFrom(t))
+                    Copy(p.GetValue(from), p.GetValue(to));
+            }
+        }
+    }
+}
