@@ -184,7 +184,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public PopupControlContainerTool(string key) : base(key) { }
         public string ControlName { get; set; }
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
-        ToolStripDropDown dropDown;
+        internal ToolStripDropDown dropDown;
 
         public void ClosePopup() => ((PopupControlContainerTool)Root).dropDown?.Close();
 
@@ -193,7 +193,7 @@ namespace Infragistics.Win.UltraWinToolbars
             var b = new ToolStripDropDownButton(SharedProps.Caption ?? Key, Image(large));
             if (large) { b.TextImageRelation = TextImageRelation.ImageAboveText; b.ImageScaling = ToolStripItemImageScaling.None; }
             var r = (PopupControlContainerTool)Root;
-            Control c = r.dropDown == null ? Manager?.FindControl(ControlName) : null;
+            Control c = r.dropDown == null ? Manager?.FindControl(r.ControlName) : null;
             if (c != null)
             {
                 c.Parent?.Controls.Remove(c);
@@ -377,7 +377,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     if (area != null) area.Height = host.Height;
                 }
                 int selected = host.Controls.OfType<TabControl>().FirstOrDefault()?.SelectedIndex ?? 0;
-                host.Controls.Clear();
+                foreach (Control c in host.Controls.Cast<Control>().ToList()) c.Dispose();
 
                 var tabs = new TabControl { Dock = DockStyle.Fill };
                 foreach (var rt in Ribbon.Tabs)
@@ -407,7 +407,17 @@ namespace Infragistics.Win.UltraWinToolbars
             finally { Building = false; }
         }
 
-        static ToolStripItem Show(ToolBase t, bool large, string group, bool inMenu)
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                foreach (var p in Tools.OfType<PopupControlContainerTool>()) p.dropDown?.Dispose();
+                host?.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        ToolStripItem Show(ToolBase t, bool large, string group, bool inMenu)
         {
             ToolStripItem i = t is ButtonTool && inMenu ? new ToolStripMenuItem(t.SharedProps.Caption ?? t.Key, t.Image(false), (s, e) => t.OnClick()) : t.CreateItem(large);
             i.Enabled = t.SharedProps.Enabled;

@@ -22,10 +22,14 @@ namespace Infragistics.Win
     /// <summary>Font settings of an appearance; Default leaves the control's font as it is.</summary>
     public class FontData
     {
-        public DefaultableBoolean Bold { get; set; }
+        internal Action Changed;
+        DefaultableBoolean bold;
+        string name;
+        float size;
+        public DefaultableBoolean Bold { get => bold; set { bold = value; Changed?.Invoke(); } }
         public string BoldAsString { get => Bold.ToString(); set => Bold = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value, true); }
-        public string Name { get; set; }
-        public float SizeInPoints { get; set; }
+        public string Name { get => name; set { name = value; Changed?.Invoke(); } }
+        public float SizeInPoints { get => size; set { size = value; Changed?.Invoke(); } }
 
         internal Font Apply(Font f)
         {
@@ -40,19 +44,27 @@ namespace Infragistics.Win
     /// the WinForms part that shows it; the other settings are kept.</summary>
     public class Appearance
     {
-        public Appearance() { }
-        public Color BackColor { get; set; }
+        public Appearance() { FontData.Changed = OnChanged; }
+
+        /// <summary>Raised when a setting that shows changes (grids showing it redraw).</summary>
+        internal event EventHandler Changed;
+        void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
+        Color back, fore;
+        object image;
+        HAlign hAlign;
+        VAlign vAlign;
+        public Color BackColor { get => back; set { back = value; OnChanged(); } }
+        public Color ForeColor { get => fore; set { fore = value; OnChanged(); } }
+        public object Image { get => image; set { image = value; OnChanged(); } }
+        public HAlign TextHAlign { get => hAlign; set { hAlign = value; OnChanged(); } }
+        public VAlign TextVAlign { get => vAlign; set { vAlign = value; OnChanged(); } }
         public Color BackColor2 { get; set; }
-        public Color ForeColor { get; set; }
         public Color BorderColor { get; set; }
         public Color BorderColor3DBase { get; set; }
         public GradientStyle BackGradientStyle { get; set; }
         public GradientAlignment BackGradientAlignment { get; set; }
         public FontData FontData { get; } = new FontData();
-        public object Image { get; set; }
         public HAlign ImageHAlign { get; set; }
-        public HAlign TextHAlign { get; set; }
-        public VAlign TextVAlign { get; set; }
         public string TextHAlignAsString { get => TextHAlign.ToString(); set => TextHAlign = (HAlign)Enum.Parse(typeof(HAlign), value, true); }
         public string TextVAlignAsString { get => TextVAlign.ToString(); set => TextVAlign = (VAlign)Enum.Parse(typeof(VAlign), value, true); }
         public TextTrimming TextTrimming { get; set; }

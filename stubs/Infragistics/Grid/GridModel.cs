@@ -71,14 +71,15 @@ namespace Infragistics.Win.UltraWinGrid
     public class UltraGridLayout : ISettings
     {
         public UltraGridLayout() : this((string)null) { }
-        public UltraGridLayout(string key) { Key = key; Bands = new BandsCollection(this); }
+        public UltraGridLayout(string key) { Key = key; BandsSerializer = new BandsCollection(this); }
         internal UltraGridLayout(UltraGrid grid) : this((string)null) { Grid = grid; }
 
         internal UltraGrid Grid;
         public string Key { get; set; }
-        public BandsCollection Bands { get; }
+        /// <summary>The bands of the bound source (the grid binds first if a new source is waiting).</summary>
+        public BandsCollection Bands { get { Grid?.EnsureBound(); return BandsSerializer; } }
         /// <summary>Bands set up at design time; bound bands with the same key take their settings.</summary>
-        public BandsCollection BandsSerializer => Bands;
+        public BandsCollection BandsSerializer { get; }
         public UltraGridOverride Override { get; } = new UltraGridOverride();
         public GroupByBox GroupByBox { get; } = new GroupByBox();
         public Appearance Appearance { get; set; } = new Appearance();
@@ -140,9 +141,12 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>Caption, position and look of a column, group or band header.</summary>
     public class HeaderBase : ISettings
     {
+        internal Action Changed;
+        string caption;
+        int position;
         public Appearance Appearance { get; set; } = new Appearance();
-        public string Caption { get; set; }
-        public int VisiblePosition { get; set; }
+        public string Caption { get => caption; set { caption = value; Changed?.Invoke(); } }
+        public int VisiblePosition { get => position; set { position = value; Changed?.Invoke(); } }
         public bool Fixed { get; set; }
         public object Tag { get; set; }
     }
@@ -238,7 +242,10 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class UltraGridColumn : ISettings
     {
-        public UltraGridColumn(string key) { Key = key; }
+        public UltraGridColumn(string key) { Key = key; Header.Changed = Redraw; }
+        void Redraw() => Band?.Grid?.RefreshDisplay();
+        bool hidden;
+        int width = 100;
         public UltraGridColumn(string key, int index, bool isBound) : this(key) { }
 
         public string Key { get; }
@@ -246,8 +253,8 @@ namespace Infragistics.Win.UltraWinGrid
         public int Index => Band?.Columns.IndexOf(this) ?? -1;
         public HeaderBase Header { get; } = new HeaderBase();
         public RowLayoutColumnInfo RowLayoutColumnInfo { get; } = new RowLayoutColumnInfo();
-        public bool Hidden { get; set; }
-        public int Width { get; set; } = 100;
+        public bool Hidden { get => hidden; set { hidden = value; Redraw(); } }
+        public int Width { get => width; set { width = value; Redraw(); } }
         public Activation CellActivation { get; set; }
         public Appearance CellAppearance { get; set; } = new Appearance();
         public Appearance MergedCellAppearance { get; set; } = new Appearance();
@@ -287,13 +294,14 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>A named set of columns under a common header (row layout groups).</summary>
     public class UltraGridGroup : ISettings
     {
-        public UltraGridGroup(string key, int id) { Key = key; }
-        public UltraGridGroup() { }
+        public UltraGridGroup(string key, int id) : this() { Key = key; }
+        public UltraGridGroup() { Header.Changed = () => Band?.Grid?.RefreshDisplay(); }
+        bool hidden;
         public string Key { get; set; }
         public UltraGridBand Band { get; internal set; }
         public HeaderBase Header { get; } = new HeaderBase();
         public Appearance CellAppearance { get; set; } = new Appearance();
-        public bool Hidden { get; set; }
+        public bool Hidden { get => hidden; set { hidden = value; Band?.Grid?.RefreshDisplay(); } }
         public RowLayoutColumnInfo RowLayoutGroupInfo { get; } = new RowLayoutColumnInfo();
     }
 

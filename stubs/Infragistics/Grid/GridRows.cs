@@ -157,7 +157,8 @@ namespace Infragistics.Win.UltraWinGrid
         public object ListObject { get; internal set; }
         public UltraGridRow ParentRow { get; }
         public int Index => ParentCollection?.IndexOf(this) ?? -1;
-        public Appearance Appearance { get; set; } = new Appearance();
+        Appearance appearance = new Appearance();
+        public Appearance Appearance { get => appearance; set { appearance = value; grid.RefreshDisplay(); } }
         public bool Hidden { get { return hidden; } set { hidden = value; grid.RefreshDisplay(); } }
         bool hidden;
         public bool Expanded { get => expanded; set { expanded = value; grid.RefreshDisplay(); } }
@@ -276,7 +277,11 @@ namespace Infragistics.Win.UltraWinGrid
         UltraGrid Grid => Band.Grid;
 
         public object Value { get => Row.GetCellValue(Column); set => SetValue(value, false); }
-        public void SetValue(object value, bool storeInUndo) => Row.SetValue(Column, value);
+        public void SetValue(object value, bool storeInUndo)
+        {
+            Row.SetValue(Column, value);
+            if (IsInEditMode && Grid.EditingControl != null) Grid.EditingControl.Text = DisplayText(Value);
+        }
         public object OriginalValue => Row.Original != null && Row.Original.TryGetValue(Column.Key, out object v) ? v : Value;
 
         /// <summary>What the cell shows: the text being typed while it is edited, else its value as
@@ -294,7 +299,11 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         Appearance appearance;
-        public Appearance Appearance { get => appearance ?? (appearance = new Appearance()); set => appearance = value; }
+        public Appearance Appearance
+        {
+            get { if (appearance == null) { appearance = new Appearance(); Grid?.RefreshDisplay(); } return appearance; }
+            set { appearance = value; Grid?.RefreshDisplay(); }
+        }
         internal bool HasAppearance => appearance != null;
         public Activation Activation { get; set; }
         public IValueList ValueList { get; set; }
