@@ -12,7 +12,7 @@ namespace Infragistics.Win.UltraWinDock
 {
     public enum CaptionStyle { Default, Always }
     public enum ChildPaneStyle { Default, TabGroup }
-    public enum DockedLocation { DockedLeft, DockedRight, DockedTop, DockedBottom, Floating }
+    public enum DockedLocation { DockedLeft, DockedRight }
     public enum WindowStyle { Default, RowsAlwaysFixedSizeColsCanAutoHide }
 
     public abstract class DockablePaneBase
@@ -36,8 +36,7 @@ namespace Infragistics.Win.UltraWinDock
     /// <summary>An area at an edge of the host holding panes.</summary>
     public class DockAreaPane : DockablePaneBase
     {
-        public DockAreaPane(DockedLocation location, Guid id) { DockedLocation = location; }
-        public DockedLocation DockedLocation { get; }
+        public DockAreaPane(DockedLocation location, Guid id) { }
         public ChildPaneStyle ChildPaneStyle { get; set; }
         public Guid DockedBefore { get; set; }
         public List<DockablePaneBase> Panes { get; } = new List<DockablePaneBase>();
@@ -54,7 +53,6 @@ namespace Infragistics.Win.UltraWinDock
 
     public class UltraDockManager : Component, ISupportInitialize
     {
-        public UltraDockManager() { }
         public UltraDockManager(IContainer container) { container?.Add(this); }
         public DockAreasCollection DockAreas { get; } = new DockAreasCollection();
         public IEnumerable<DockablePaneBase> ControlPanes => DockAreas.SelectMany(a => a.Panes).OfType<DockableControlPane>();
@@ -66,10 +64,10 @@ namespace Infragistics.Win.UltraWinDock
         public bool UseDefaultContextMenus { get; set; }
         public WindowStyle WindowStyle { get; set; }
 
-        public void BeginInit() { }
+        void ISupportInitialize.BeginInit() { }
 
         /// <summary>Lays out each dock area: its panes' windows fill it, one at a time, chosen by tabs.</summary>
-        public void EndInit()
+        void ISupportInitialize.EndInit()
         {
             foreach (var area in DockAreas)
             {

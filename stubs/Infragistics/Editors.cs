@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinEditors
 {
-    public enum NumericType { Integer, Double, Decimal }
+    public enum NumericType { Default, Double }
 
     /// <summary>A number box; MaskInput ("nnn.nn") sets the digits and decimals it takes.</summary>
     public class UltraNumericEditor : NumericUpDown
@@ -33,7 +33,7 @@ namespace Infragistics.Win.UltraWinEditors
         public object MinValue { get => Minimum; set => Minimum = Convert.ToDecimal(value); }
         public new object Value
         {
-            get => NumericType == NumericType.Integer ? (object)(int)base.Value : NumericType == NumericType.Double ? (double)base.Value : (object)base.Value;
+            get => NumericType == NumericType.Double ? (object)(double)base.Value : base.Value;
             set => base.Value = Math.Max(Minimum, Math.Min(Maximum, value == null || value is DBNull ? 0 : Convert.ToDecimal(value)));
         }
     }

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinTabs
 {
-    public enum TabOrientation { Default, TopLeft, BottomLeft }
+    public enum TabOrientation { Default, BottomLeft }
 }
 
 namespace Infragistics.Win.UltraWinTabControl
@@ -28,8 +28,7 @@ namespace Infragistics.Win.UltraWinTabControl
 
     public class SelectedTabChangedEventArgs : EventArgs
     {
-        internal SelectedTabChangedEventArgs(UltraTab previous, UltraTab tab) { PreviousSelectedTab = previous; Tab = tab; }
-        public UltraTab PreviousSelectedTab { get; }
+        internal SelectedTabChangedEventArgs(UltraTab tab) { Tab = tab; }
         public UltraTab Tab { get; }
     }
 
@@ -39,7 +38,7 @@ namespace Infragistics.Win.UltraWinTabControl
     /// <summary>The page of controls a tab shows.</summary>
     public class UltraTabPageControl : Panel
     {
-        public UltraTab Tab { get; internal set; }
+        internal UltraTab Tab;
     }
 
     /// <summary>The page whose controls every tab without a page of its own shows.</summary>
@@ -48,7 +47,7 @@ namespace Infragistics.Win.UltraWinTabControl
     public class UltraTab
     {
         public UltraTab() { }
-        public UltraTab(string key) { Key = key; }
+        internal UltraTab(string key) { Key = key; }
         string text;
         UltraTabPageControl page;
         internal UltraTabControl Control;
@@ -76,14 +75,12 @@ namespace Infragistics.Win.UltraWinTabControl
         public int Count => list.Count;
         public UltraTab this[int index] => list[index];
         public UltraTab this[string key] => list.FirstOrDefault(t => t.Key == key) ?? throw new ArgumentException("No tab " + key);
-        public bool Exists(string key) => list.Any(t => t.Key == key);
-        public int IndexOf(UltraTab tab) => list.IndexOf(tab);
-        public UltraTab Add(string key, string text) => Insert(list.Count, key, text);
+        internal int IndexOf(UltraTab tab) => list.IndexOf(tab);
         public UltraTab Insert(int index, string key, string text) { var t = new UltraTab(key) { Text = text }; Insert(index, t); return t; }
         public void Add(UltraTab tab) => Insert(list.Count, tab);
         public void AddRange(UltraTab[] tabs) { foreach (var t in tabs) { t.Control = owner; list.Add(t); } owner.TabsChanged(); }
         void Insert(int index, UltraTab tab) { tab.Control = owner; list.Insert(index, tab); owner.TabsChanged(); }
-        public void Remove(UltraTab tab) { if (list.Remove(tab)) { tab.Control = null; owner.TabsChanged(); } }
+        internal void Remove(UltraTab tab) { if (list.Remove(tab)) { tab.Control = null; owner.TabsChanged(); } }
         public void Clear() { foreach (var t in list) t.Control = null; list.Clear(); owner.TabsChanged(); }
         public IEnumerator<UltraTab> GetEnumerator() => list.ToList().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -167,10 +164,9 @@ namespace Infragistics.Win.UltraWinTabControl
 
         void Commit(UltraTab tab)
         {
-            var previous = selected;
             selected = tab;
             ShowTabs();
-            SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(previous, tab));
+            SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(tab));
         }
 
         bool Select(UltraTab tab)

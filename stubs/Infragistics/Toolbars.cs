@@ -12,8 +12,8 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinToolbars
 {
     public enum DockedPosition { Top, Bottom, Left, Right }
-    public enum DropDownArrowStyle { Default, Standard, Segmented, None }
-    public enum RibbonToolSize { Default, Normal, Large }
+    public enum DropDownArrowStyle { Default, Standard }
+    public enum RibbonToolSize { Default, Large }
     public enum StateButtonToolbarDisplayStyle { Default, Glyph }
 
     public class ToolClickEventArgs : EventArgs
@@ -45,11 +45,10 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         internal ToolBase Owner;
         string caption, toolTip;
-        bool enabled = true, visible = true;
+        bool enabled = true;
         public string Caption { get => caption; set { caption = value; Owner.Manager?.Refresh(); } }
         public string ToolTipText { get => toolTip; set { toolTip = value; Owner.Manager?.Refresh(); } }
         public bool Enabled { get => enabled; set { enabled = value; Owner.Manager?.Refresh(); } }
-        public bool Visible { get => visible; set { visible = value; Owner.Manager?.Refresh(); } }
         public AppearancesHolder AppearancesLarge { get; } = new AppearancesHolder();
         public AppearancesHolder AppearancesSmall { get; } = new AppearancesHolder();
     }
@@ -165,7 +164,6 @@ namespace Infragistics.Win.UltraWinToolbars
             set => SelectedIndex = value is ValueListItem i ? R.valueList.ValueListItems.IndexOf(i) : -1;
         }
         public object Value => (SelectedItem as ValueListItem)?.DataValue;
-        public string Text => (SelectedItem as ValueListItem)?.DisplayText;
 
         internal override ToolStripItem CreateItem(bool large)
         {
@@ -217,8 +215,6 @@ namespace Infragistics.Win.UltraWinToolbars
         internal readonly List<ToolBase> Items = new List<ToolBase>();
         internal UltraToolbarsManager Manager;
         public int Count => Items.Count;
-        public ToolBase this[int index] => Items[index];
-        public ToolBase this[string key] => Items.First(t => t.Key == key);
         public void AddRange(ToolBase[] tools) { Items.AddRange(tools); Manager?.Refresh(); }
         public ToolBase AddTool(string key) => InsertTool(Items.Count, key);
         public ToolBase InsertTool(int index, string key)
@@ -242,8 +238,6 @@ namespace Infragistics.Win.UltraWinToolbars
         readonly UltraToolbarsManager manager;
         internal readonly List<ToolBase> Items = new List<ToolBase>();
         internal RootToolsCollection(UltraToolbarsManager manager) { this.manager = manager; }
-        public int Count => Items.Count;
-        public ToolBase this[int index] => Items[index];
         public ToolBase this[string key] => Items.FirstOrDefault(t => t.Key == key) ?? throw new ArgumentException("No tool " + key);
         public bool Exists(string key) => Items.Any(t => t.Key == key);
         public void Add(ToolBase tool) { tool.manager = manager; tool.root = null; Items.Add(tool); manager.Refresh(); }
@@ -261,8 +255,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
     public class RibbonGroup
     {
-        public RibbonGroup(string key) { Key = key; Tools = new ToolsCollection(); }
-        public string Key { get; }
+        public RibbonGroup(string key) { Tools = new ToolsCollection(); }
         public string Caption { get; set; }
         public object Tag { get; set; }
         public ToolsCollection Tools { get; }
@@ -273,7 +266,7 @@ namespace Infragistics.Win.UltraWinToolbars
     public class RibbonTab
     {
         public RibbonTab(string key) { Key = key; }
-        public string Key { get; }
+        internal readonly string Key;
         public string Caption { get; set; }
         public RibbonGroupsCollection Groups { get; } = new RibbonGroupsCollection();
     }
@@ -322,8 +315,7 @@ namespace Infragistics.Win.UltraWinToolbars
         internal bool Building;
         Panel host;
 
-        public UltraToolbarsManager() { Tools = new RootToolsCollection(this); }
-        public UltraToolbarsManager(IContainer container) : this() { container?.Add(this); }
+        public UltraToolbarsManager(IContainer container) { Tools = new RootToolsCollection(this); container?.Add(this); }
 
         public RootToolsCollection Tools { get; }
         public Ribbon Ribbon { get; } = new Ribbon();
@@ -347,8 +339,8 @@ namespace Infragistics.Win.UltraWinToolbars
             Ribbon.Tabs.SelectMany(t => t.Groups).Select(g => g.Tools)
                 .Concat(new[] { Ribbon.ApplicationMenu.ToolAreaLeft.Tools, Ribbon.ApplicationMenu.ToolAreaRight.Tools });
 
-        public void BeginInit() => initializing = true;
-        public void EndInit() { initializing = false; Refresh(); }
+        void ISupportInitialize.BeginInit() => initializing = true;
+        void ISupportInitialize.EndInit() { initializing = false; Refresh(); }
 
         /// <summary>Shows the tools again after a change (at once, or after the current event when the
         /// form is showing).</summary>
@@ -421,7 +413,6 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             ToolStripItem i = t is ButtonTool && inMenu ? new ToolStripMenuItem(t.SharedProps.Caption ?? t.Key, t.Image(false), (s, e) => t.OnClick()) : t.CreateItem(large);
             i.Enabled = t.SharedProps.Enabled;
-            i.Visible = t.SharedProps.Visible;
             i.ToolTipText = t.SharedProps.ToolTipText ?? group;
             return i;
         }

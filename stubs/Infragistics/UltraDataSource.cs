@@ -10,19 +10,19 @@ namespace Infragistics.Win.UltraWinDataSource
 {
     public class RowAddedEventArgs : EventArgs
     {
-        public RowAddedEventArgs(UltraDataRow row) { Row = row; }
+        internal RowAddedEventArgs(UltraDataRow row) { Row = row; }
         public UltraDataRow Row { get; }
     }
 
     public class RowDeletingEventArgs : CancelEventArgs
     {
-        public RowDeletingEventArgs(UltraDataRow row) { Row = row; }
+        internal RowDeletingEventArgs(UltraDataRow row) { Row = row; }
         public UltraDataRow Row { get; }
     }
 
     public class CellDataUpdatedEventArgs : EventArgs
     {
-        public CellDataUpdatedEventArgs(UltraDataRow row, UltraDataColumn column, object newValue) { Row = row; Column = column; NewValue = newValue; }
+        internal CellDataUpdatedEventArgs(UltraDataRow row, UltraDataColumn column, object newValue) { Row = row; Column = column; NewValue = newValue; }
         public UltraDataRow Row { get; }
         public UltraDataColumn Column { get; }
         public object NewValue { get; }
@@ -35,8 +35,12 @@ namespace Infragistics.Win.UltraWinDataSource
     /// <summary>Rows of values in bands of columns, kept in memory; bound grids show and edit them.</summary>
     public class UltraDataSource : Component, ISupportInitialize
     {
-        public UltraDataSource() { Band = new UltraDataBand("Band 0") { Source = this }; Rows = new UltraDataRowsCollection(Band, null); }
-        public UltraDataSource(IContainer container) : this() { container?.Add(this); }
+        public UltraDataSource(IContainer container)
+        {
+            Band = new UltraDataBand("Band 0") { Source = this };
+            Rows = new UltraDataRowsCollection(Band, null);
+            container?.Add(this);
+        }
 
         public UltraDataBand Band { get; }
         public UltraDataRowsCollection Rows { get; }
@@ -59,18 +63,17 @@ namespace Infragistics.Win.UltraWinDataSource
         }
         internal void OnCellDataUpdated(UltraDataRow r, UltraDataColumn c, object v) => CellDataUpdated?.Invoke(this, new CellDataUpdatedEventArgs(r, c, v));
 
-        public void BeginInit() { }
-        public void EndInit() { }
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
     }
 
     public class UltraDataBand
     {
-        public UltraDataBand() : this(null) { }
-        public UltraDataBand(string key) { Key = key; Columns = new UltraDataColumnsCollection(this); ChildBands = new UltraDataBandsCollection(this); }
+        public UltraDataBand(string key) { Key = key; Columns = new UltraDataColumnsCollection(); ChildBands = new UltraDataBandsCollection(this); }
         public string Key { get; set; }
         public UltraDataColumnsCollection Columns { get; }
         public UltraDataBandsCollection ChildBands { get; }
-        public UltraDataBand ParentBand { get; internal set; }
+        internal UltraDataBand ParentBand;
         internal UltraDataSource source;
         internal UltraDataSource Source { get => source ?? ParentBand?.Source; set => source = value; }
     }
@@ -80,25 +83,17 @@ namespace Infragistics.Win.UltraWinDataSource
         readonly UltraDataBand owner;
         readonly List<UltraDataBand> list = new List<UltraDataBand>();
         internal UltraDataBandsCollection(UltraDataBand owner) { this.owner = owner; }
-        public int Count => list.Count;
-        public UltraDataBand this[int index] => list[index];
-        public UltraDataBand this[string key] => list.First(b => b.Key == key);
-        public UltraDataBand Add(string key) { var b = new UltraDataBand(key); Add(b); return b; }
-        void Add(UltraDataBand b) { b.ParentBand = owner; list.Add(b); }
-        public void AddRange(object[] bands) { foreach (UltraDataBand b in bands) Add(b); }
+        internal UltraDataBand this[string key] => list.First(b => b.Key == key);
+        public void AddRange(object[] bands) { foreach (UltraDataBand b in bands) { b.ParentBand = owner; list.Add(b); } }
         public IEnumerator<UltraDataBand> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
     }
 
     public class UltraDataColumn
     {
-        public UltraDataColumn() : this(null) { }
         public UltraDataColumn(string key) { Key = key; }
         public string Key { get; set; }
         public Type DataType { get; set; } = typeof(string);
-        public object DefaultValue { get; set; } = DBNull.Value;
-        public UltraDataBand Band { get; internal set; }
-        public int Index => Band.Columns.IndexOf(this);
 
         /// <summary>The value converted to the column's type where it converts; else as it came.</summary>
         internal object Convert(object value)
@@ -116,22 +111,12 @@ namespace Infragistics.Win.UltraWinDataSource
 
     public class UltraDataColumnsCollection : IEnumerable<UltraDataColumn>
     {
-        readonly UltraDataBand owner;
         readonly List<UltraDataColumn> list = new List<UltraDataColumn>();
-        internal UltraDataColumnsCollection(UltraDataBand owner) { this.owner = owner; }
-        public int Count => list.Count;
-        public UltraDataColumn this[int index] => list[index];
-        public UltraDataColumn this[string key] => list.FirstOrDefault(c => c.Key == key) ?? throw new ArgumentException("No column " + key);
-        public bool Exists(string key) => list.Any(c => c.Key == key);
-        public int IndexOf(UltraDataColumn c) => list.IndexOf(c);
-        public UltraDataColumn Add(string key) => Add(key, typeof(string));
-        public UltraDataColumn Add(string key, Type dataType)
-        {
-            var c = new UltraDataColumn(key) { DataType = dataType, Band = owner };
-            list.Add(c);
-            return c;
-        }
-        public void AddRange(object[] columns) { foreach (UltraDataColumn c in columns) { c.Band = owner; list.Add(c); } }
+        internal int Count => list.Count;
+        internal UltraDataColumn this[int index] => list[index];
+        internal UltraDataColumn this[string key] => list.FirstOrDefault(c => c.Key == key) ?? throw new ArgumentException("No column " + key);
+        internal bool Exists(string key) => list.Any(c => c.Key == key);
+        public void AddRange(object[] columns) { foreach (UltraDataColumn c in columns) list.Add(c); }
         public IEnumerator<UltraDataColumn> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
     }
@@ -145,17 +130,12 @@ namespace Infragistics.Win.UltraWinDataSource
 
         public UltraDataBand Band { get; }
         public UltraDataRow ParentRow { get; }
-        public UltraDataRowsCollection ParentCollection { get; }
-        public int Index => ParentCollection.IndexOf(this);
+        internal UltraDataRowsCollection ParentCollection;
+        internal bool Removed;
 
         public object this[string key] { get => GetCellValue(key); set => SetCellValue(key, value); }
-        public object this[UltraDataColumn column] { get => GetCellValue(column); set => SetCellValue(column, value); }
-        public object GetCellValue(string key) => GetCellValue(Band.Columns[key]);
-        public object GetCellValue(int index) => GetCellValue(Band.Columns[index]);
-        public object GetCellValue(UltraDataColumn column) => values.TryGetValue(column.Key, out object v) ? v : column.DefaultValue ?? DBNull.Value;
-        public void SetCellValue(string key, object value) => SetCellValue(Band.Columns[key], value);
-        public void SetCellValue(int index, object value) => SetCellValue(Band.Columns[index], value);
-        public void SetCellValue(UltraDataColumn column, object value) => Set(column, value, false);
+        public object GetCellValue(string key) => values.TryGetValue(Band.Columns[key].Key, out object v) ? v : DBNull.Value;
+        public void SetCellValue(string key, object value) => Set(Band.Columns[key], value, false);
 
         /// <summary>Stores a value; an edit made in a bound grid also raises CellDataUpdated.</summary>
         internal void Set(UltraDataColumn column, object value, bool fromGrid)
@@ -167,7 +147,7 @@ namespace Infragistics.Win.UltraWinDataSource
         }
 
         public UltraDataRowsCollection GetChildRows(string key) => GetChildRows(Band.ChildBands[key]);
-        public UltraDataRowsCollection GetChildRows(UltraDataBand band)
+        internal UltraDataRowsCollection GetChildRows(UltraDataBand band)
         {
             if (!children.TryGetValue(band, out var rows)) children[band] = rows = new UltraDataRowsCollection(band, this);
             return rows;
@@ -186,16 +166,14 @@ namespace Infragistics.Win.UltraWinDataSource
     {
         readonly List<UltraDataRow> list = new List<UltraDataRow>();
         internal UltraDataRowsCollection(UltraDataBand band, UltraDataRow parent) { Band = band; ParentRow = parent; }
-        public UltraDataBand Band { get; }
-        public UltraDataRow ParentRow { get; }
+        internal readonly UltraDataBand Band;
+        internal readonly UltraDataRow ParentRow;
         public int Count => list.Count;
         public UltraDataRow this[int index] => list[index];
-        public int IndexOf(UltraDataRow row) => list.IndexOf(row);
 
         public UltraDataRow Add() => Insert(list.Count, false, null);
         public UltraDataRow Add(params object[] values) => Insert(list.Count, false, values);
         public UltraDataRow Add(bool suppressRowAddedEvent, object[] values) => Insert(list.Count, suppressRowAddedEvent, values);
-        public UltraDataRow Insert(int index) => Insert(index, false, null);
         public UltraDataRow Insert(int index, bool suppressRowAddedEvent) => Insert(index, suppressRowAddedEvent, null);
         public UltraDataRow Insert(int index, bool suppressRowAddedEvent, object[] values)
         {
@@ -208,17 +186,18 @@ namespace Infragistics.Win.UltraWinDataSource
         }
 
         /// <summary>Removes a row unless a RowDeleting handler cancels; true when it went.</summary>
-        public bool Remove(UltraDataRow row)
+        internal bool Remove(UltraDataRow row)
         {
             if (!list.Contains(row) || Band.Source?.OnRowDeleting(row) == false) return false;
             list.Remove(row);
+            row.Removed = true;
             Band.Source?.OnChanged();
             return true;
         }
-        public void RemoveAt(int index) => Remove(list[index]);
 
         public void Clear()
         {
+            foreach (var r in list) r.Removed = true;
             list.Clear();
             Band.Source?.OnChanged();
         }

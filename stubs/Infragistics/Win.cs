@@ -10,13 +10,14 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
+    // The Default members are the state of a setting nobody set.
     public enum DefaultableBoolean { Default, True, False }
     public enum GradientAlignment { Default, Element }
-    public enum GradientStyle { Default, None, Horizontal, Vertical, VerticalBump }
+    public enum GradientStyle { Default, Horizontal, Vertical, VerticalBump }
     public enum HAlign { Default, Left, Center, Right }
-    public enum VAlign { Default, Top, Middle, Bottom }
-    public enum HeaderStyle { Default, Standard, WindowsXPCommand }
-    public enum TextTrimming { Default, None, EllipsisCharacter }
+    public enum VAlign { Default, Middle }
+    public enum HeaderStyle { Default, WindowsXPCommand }
+    public enum TextTrimming { Default, EllipsisCharacter }
     public enum UIElementBorderStyle { Default, None, Solid, Dotted }
 
     /// <summary>Font settings of an appearance; Default leaves the control's font as it is.</summary>
@@ -24,19 +25,16 @@ namespace Infragistics.Win
     {
         internal Action Changed;
         DefaultableBoolean bold;
-        string name;
-        float size;
-        public DefaultableBoolean Bold { get => bold; set { bold = value; Changed?.Invoke(); } }
-        public string BoldAsString { get => Bold.ToString(); set => Bold = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value, true); }
-        public string Name { get => name; set { name = value; Changed?.Invoke(); } }
-        public float SizeInPoints { get => size; set { size = value; Changed?.Invoke(); } }
+        public string BoldAsString
+        {
+            get => bold.ToString();
+            set { bold = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value, true); Changed?.Invoke(); }
+        }
 
         internal Font Apply(Font f)
         {
-            if (f == null || (Bold == DefaultableBoolean.Default && Name == null && SizeInPoints <= 0)) return f;
-            FontStyle st = Bold == DefaultableBoolean.Default ? f.Style
-                : Bold == DefaultableBoolean.True ? f.Style | FontStyle.Bold : f.Style & ~FontStyle.Bold;
-            return new Font(Name ?? f.FontFamily.Name, SizeInPoints > 0 ? SizeInPoints : f.SizeInPoints, st);
+            if (f == null || bold == DefaultableBoolean.Default) return f;
+            return new Font(f, bold == DefaultableBoolean.True ? f.Style | FontStyle.Bold : f.Style & ~FontStyle.Bold);
         }
     }
 
@@ -86,8 +84,7 @@ namespace Infragistics.Win
             if (TextHAlign != HAlign.Default || TextVAlign != VAlign.Default)
             {
                 string h = TextHAlign == HAlign.Center ? "Center" : TextHAlign == HAlign.Right ? "Right" : "Left";
-                string v = TextVAlign == VAlign.Top ? "Top" : TextVAlign == VAlign.Bottom ? "Bottom" : "Middle";
-                s.Alignment = (DataGridViewContentAlignment)Enum.Parse(typeof(DataGridViewContentAlignment), v + h);
+                s.Alignment = (DataGridViewContentAlignment)Enum.Parse(typeof(DataGridViewContentAlignment), "Middle" + h);
             }
         }
 
@@ -109,7 +106,7 @@ namespace Infragistics.Win
 
     public class ValueListItem
     {
-        public ValueListItem(object dataValue, string displayText) { DataValue = dataValue; DisplayText = displayText; }
+        internal ValueListItem(object dataValue, string displayText) { DataValue = dataValue; DisplayText = displayText; }
         public object DataValue { get; set; }
         public string DisplayText { get; set; }
         public override string ToString() => DisplayText;
@@ -118,8 +115,12 @@ namespace Infragistics.Win
     public class ValueListItemsCollection : List<ValueListItem>
     {
         public ValueListItem Add(object dataValue) => Add(dataValue, dataValue?.ToString());
-        public new ValueListItem Add(ValueListItem item) { base.Add(item); return item; }
-        public ValueListItem Add(object dataValue, string displayText) => Add(new ValueListItem(dataValue, displayText));
+        public ValueListItem Add(object dataValue, string displayText)
+        {
+            var item = new ValueListItem(dataValue, displayText);
+            base.Add(item);
+            return item;
+        }
     }
 
     /// <summary>A list of value/text pairs that a grid column or combo tool offers.</summary>
@@ -131,7 +132,7 @@ namespace Infragistics.Win
         public void Reset() => ValueListItems.Clear();
         public ValueListItem FindByDataValue(object value) => ValueListItems.FirstOrDefault(i => Equals(i.DataValue, value)
             || (i.DataValue != null && value != null && i.DataValue.ToString() == value.ToString()));
-        public string GetText(object dataValue) => FindByDataValue(dataValue)?.DisplayText;
+        string IValueList.GetText(object dataValue) => FindByDataValue(dataValue)?.DisplayText;
     }
 
     /// <summary>A part of a control found at a point: its ancestors and the objects it stands for
@@ -142,7 +143,6 @@ namespace Infragistics.Win
         internal object[] Contexts;
         internal Rectangle Rect;
         internal UIElement(UIElement parent, Rectangle rect, params object[] contexts) { Parent = parent; Rect = rect; Contexts = contexts; }
-        public Rectangle Rectangle => Rect;
         /// <summary>The innermost part at a point of this one (the grid's element finds rows and cells).</summary>
         public virtual UIElement ElementFromPoint(Point point) => Rect.Contains(point) ? this : null;
 

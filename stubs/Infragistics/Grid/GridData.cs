@@ -106,9 +106,9 @@ namespace Infragistics.Win.UltraWinGrid
         public override object Add(object parent, IDictionary<string, object> values)
         {
             var rows = parent == null ? band.Source.Rows : ((UltraDataRow)parent).GetChildRows(band);
-            return rows.Add(band.Columns.Select(c => values.TryGetValue(c.Key, out object v) ? v : c.DefaultValue).ToArray());
+            return rows.Add(band.Columns.Select(c => values.TryGetValue(c.Key, out object v) ? v : DBNull.Value).ToArray());
         }
         public override bool Delete(object row) => ((UltraDataRow)row).ParentCollection.Remove((UltraDataRow)row);
-        public override bool IsDeleted(object row) => ((UltraDataRow)row).ParentCollection.IndexOf((UltraDataRow)row) < 0;
+        public override bool IsDeleted(object row) => ((UltraDataRow)row).Removed;
     }
 }

@@ -6,32 +6,33 @@ using System.ComponentModel;
 
 namespace Infragistics.Win.UltraWinGrid
 {
-    public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }
+    // The Default (or None) members are the state of a setting nobody set.
+    public enum Activation { AllowEdit, NoEdit, Disabled }
     public enum AllowAddNew { Default, No, Yes, TemplateOnBottom }
     public enum AllowColSizing { Default, None, Free }
     public enum AutoFitStyle { None, ResizeAllColumns }
     public enum ButtonDisplayStyle { Default, Always }
     public enum CellClickAction { Default, CellSelect, EditAndSelectText, RowSelect }
     public enum ColumnStyle { Default, DropDownList }
-    public enum HeaderClickAction { Default, Select, SortSingle, SortMulti }
+    public enum HeaderClickAction { Default, SortSingle, SortMulti }
     public enum HeaderPlacement { Default, FixedOnTop }
     public enum MergedCellContentArea { Default, VisibleRect }
     public enum MergedCellStyle { Default, Never, Always }
     public enum PerformAutoSizeType { None, VisibleRows, AllRowsInBand }
     public enum PropertyCategories { All }
     public enum RowLayoutColumnInfoContext { Column, Group }
-    public enum RowLayoutSizing { Default, None, Horizontal }
-    public enum RowLayoutStyle { None, ColumnLayout, GroupLayout }
+    public enum RowLayoutSizing { Default, Horizontal }
+    public enum RowLayoutStyle { None, GroupLayout }
     public enum RowSizing { Default, Fixed }
     public enum ScrollBounds { ScrollToLastItem, ScrollToFill }
-    public enum ScrollStyle { Deferred, Immediate }
-    public enum SelectType { Default, None, Single, SingleAutoDrag, Extended }
-    public enum SiblingRow { First, Last, Next, Previous }
+    public enum ScrollStyle { Default, Immediate }
+    public enum SelectType { Default, Single, SingleAutoDrag, Extended }
+    public enum SiblingRow { Next, Previous }
     public enum SummaryDisplayAreas { Default, BottomFixed, GroupByRowsFooter }
-    public enum SummaryPosition { Left, Center, Right, UseSummaryPositionColumn }
+    public enum SummaryPosition { UseSummaryPositionColumn }
     public enum SummaryType { Sum, Custom, Formula }
     public enum UltraGridAction { AboveCell, BelowCell, NextCellByTab, PrevCellByTab, EnterEditMode, ExitEditMode, UndoCell }
-    public enum ViewStyleBand { Vertical, OutlookGroupBy }
+    public enum ViewStyleBand { Default, OutlookGroupBy }
 
     public class InitializeLayoutEventArgs : EventArgs
     {
@@ -75,13 +76,9 @@ namespace Infragistics.Win.UltraWinGrid
         public bool DisplayPromptMsg { get; set; } = true;
     }
 
-    public class BeforeExitEditModeEventArgs : CancelEventArgs { }
+    public class BeforeExitEditModeEventArgs : CancelEventArgs { internal BeforeExitEditModeEventArgs() { } }
 
-    public class AfterSelectChangeEventArgs : EventArgs
-    {
-        internal AfterSelectChangeEventArgs(Type type) { Type = type; }
-        public Type Type { get; }
-    }
+    public class AfterSelectChangeEventArgs : EventArgs { internal AfterSelectChangeEventArgs() { } }
 
     public class BeforeUltraGridPerformActionEventArgs : CancelEventArgs
     {
@@ -89,17 +86,12 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridAction UltraGridAction { get; }
     }
 
-    public class BandEventArgs : EventArgs
-    {
-        internal BandEventArgs(UltraGridBand band) { Band = band; }
-        public UltraGridBand Band { get; }
-    }
+    public class BandEventArgs : EventArgs { internal BandEventArgs() { } }
 
     /// <summary>Raised before a column's filter list opens: handlers may fill the list themselves.</summary>
     public class BeforeRowFilterDropDownEventArgs : CancelEventArgs
     {
-        internal BeforeRowFilterDropDownEventArgs(UltraGridColumn column, ValueList list) { Column = column; ValueList = list; }
-        public UltraGridColumn Column { get; }
+        internal BeforeRowFilterDropDownEventArgs(ValueList list) { ValueList = list; }
         public ValueList ValueList { get; }
     }
 

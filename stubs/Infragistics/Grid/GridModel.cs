@@ -14,11 +14,11 @@ namespace Infragistics.Win.UltraWinGrid
         internal readonly List<T> Items = new List<T>();
         readonly Func<T, string> key;
         internal KeyedList(Func<T, string> key) { this.key = key; }
-        public int Count => Items.Count;
+        internal int Count => Items.Count;
         public T this[int index] => Items[index];
         public T this[string key] => Items.FirstOrDefault(i => this.key(i) == key) ?? throw new ArgumentException("Key not found: " + key);
-        public bool Exists(string key) => Items.Any(i => this.key(i) == key);
-        public int IndexOf(T item) => Items.IndexOf(item);
+        internal bool Exists(string key) => Items.Any(i => this.key(i) == key);
+        internal int IndexOf(T item) => Items.IndexOf(item);
         public IEnumerator<T> GetEnumerator() => Items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => Items.GetEnumerator();
     }
@@ -70,7 +70,6 @@ namespace Infragistics.Win.UltraWinGrid
     /// kept in the grid's Layouts and loaded into it later.</summary>
     public class UltraGridLayout : ISettings
     {
-        public UltraGridLayout() : this((string)null) { }
         public UltraGridLayout(string key) { Key = key; BandsSerializer = new BandsCollection(this); }
         internal UltraGridLayout(UltraGrid grid) : this((string)null) { Grid = grid; }
 
@@ -160,7 +159,7 @@ namespace Infragistics.Win.UltraWinGrid
         public string Key { get; internal set; }
         public int Index => Layout?.Bands.IndexOf(this) ?? -1;
         public UltraGridLayout Layout { get; internal set; }
-        public UltraGridBand ParentBand { get; internal set; }
+        internal UltraGridBand ParentBand;
         public ColumnsCollection Columns { get; }
         public GroupsCollection Groups { get; }
         public SummarySettingsCollection Summaries { get; }
@@ -225,17 +224,6 @@ namespace Infragistics.Win.UltraWinGrid
     {
         readonly UltraGridBand band;
         internal ColumnsCollection(UltraGridBand band) : base(c => c.Key) { this.band = band; }
-        public UltraGridColumn Add(string key) => Add(key, key);
-        /// <summary>Adds a column the data source does not hold; its values live in the grid's rows.</summary>
-        public UltraGridColumn Add(string key, string caption)
-        {
-            var c = new UltraGridColumn(key);
-            c.Header.Caption = caption;
-            c.Header.VisiblePosition = Items.Count;
-            Insert(c);
-            band.Grid?.RefreshDisplay();
-            return c;
-        }
         public void AddRange(object[] columns) { foreach (UltraGridColumn c in columns) Insert(c); }
         internal void Insert(UltraGridColumn c) { c.Band = band; Items.Add(c); }
     }
@@ -246,11 +234,10 @@ namespace Infragistics.Win.UltraWinGrid
         void Redraw() => Band?.Grid?.RefreshDisplay();
         bool hidden;
         int width = 100;
-        public UltraGridColumn(string key, int index, bool isBound) : this(key) { }
 
         public string Key { get; }
-        public UltraGridBand Band { get; internal set; }
-        public int Index => Band?.Columns.IndexOf(this) ?? -1;
+        internal UltraGridBand Band;
+        internal int Index => Band?.Columns.IndexOf(this) ?? -1;
         public HeaderBase Header { get; } = new HeaderBase();
         public RowLayoutColumnInfo RowLayoutColumnInfo { get; } = new RowLayoutColumnInfo();
         public bool Hidden { get => hidden; set { hidden = value; Redraw(); } }
@@ -271,7 +258,7 @@ namespace Infragistics.Win.UltraWinGrid
         public object Tag { get; set; }
 
         /// <summary>The type of the values, taken from the data source when bound.</summary>
-        public Type DataType => Band?.Source?.ColumnType(Key) ?? typeof(string);
+        internal Type DataType => Band?.Source?.ColumnType(Key) ?? typeof(string);
         internal bool IsBound => Band?.Source?.HasColumn(Key) == true;
 
         internal void PerformAutoResize(Graphics g, PerformAutoSizeType type)
@@ -294,11 +281,10 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>A named set of columns under a common header (row layout groups).</summary>
     public class UltraGridGroup : ISettings
     {
-        public UltraGridGroup(string key, int id) : this() { Key = key; }
-        public UltraGridGroup() { Header.Changed = () => Band?.Grid?.RefreshDisplay(); }
+        public UltraGridGroup(string key, int id) { Key = key; Header.Changed = () => Band?.Grid?.RefreshDisplay(); }
         bool hidden;
         public string Key { get; set; }
-        public UltraGridBand Band { get; internal set; }
+        internal UltraGridBand Band;
         public HeaderBase Header { get; } = new HeaderBase();
         public Appearance CellAppearance { get; set; } = new Appearance();
         public bool Hidden { get => hidden; set { hidden = value; Band?.Grid?.RefreshDisplay(); } }
@@ -309,11 +295,8 @@ namespace Infragistics.Win.UltraWinGrid
     /// side by side in header order).</summary>
     public class RowLayoutColumnInfo : ISettings
     {
-        public RowLayoutColumnInfo() { }
-        public RowLayoutColumnInfo(RowLayoutColumnInfoContext context, string key) { Context = context; Key = key; }
-        public RowLayoutColumnInfo(RowLayoutColumnInfoContext context, string key, int index, DefaultableBoolean visible) : this(context, key) { }
-        public RowLayoutColumnInfoContext Context { get; }
-        public string Key { get; }
+        internal RowLayoutColumnInfo() { }
+        public RowLayoutColumnInfo(RowLayoutColumnInfoContext context, string key, int index, DefaultableBoolean visible) { }
         public int OriginX { get; set; }
         public int OriginY { get; set; }
         public int SpanX { get; set; }
@@ -328,8 +311,7 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>A named, saved arrangement of a band's row layout.</summary>
     public class RowLayout
     {
-        public RowLayout(string key) { Key = key; }
-        public string Key { get; }
+        public RowLayout(string key) { }
         public List<RowLayoutColumnInfo> ColumnInfos { get; } = new List<RowLayoutColumnInfo>();
         public RowLayoutStyle RowLayoutStyle { get; set; }
     }
@@ -339,10 +321,9 @@ namespace Infragistics.Win.UltraWinGrid
         readonly UltraGridBand band;
         internal readonly List<KeyValuePair<UltraGridColumn, bool>> Items = new List<KeyValuePair<UltraGridColumn, bool>>();
         internal SortedColumnsCollection(UltraGridBand band) { this.band = band; }
-        public int Count => Items.Count;
         /// <summary>Sorts the band's rows by the column too (after those already sorted by).</summary>
         public void Add(string key, bool descending) => Add(band.Columns[key], descending);
-        public void Add(UltraGridColumn column, bool descending)
+        internal void Add(UltraGridColumn column, bool descending)
         {
             Items.RemoveAll(p => p.Key == column);
             Items.Add(new KeyValuePair<UltraGridColumn, bool>(column, descending));
@@ -364,7 +345,7 @@ namespace Infragistics.Win.UltraWinGrid
             => Add(null, type, null, source, position, source);
         public SummarySettings Add(string key, SummaryType type, ICustomSummaryCalculator calculator, UltraGridColumn source, SummaryPosition position, UltraGridColumn positionColumn)
         {
-            var s = new SummarySettings { Key = key, SummaryType = type, CustomSummaryCalculator = calculator, SourceColumn = source, SummaryPosition = position, SummaryPositionColumn = positionColumn, Band = band };
+            var s = new SummarySettings { Key = key, SummaryType = type, CustomSummaryCalculator = calculator, SourceColumn = source, SummaryPositionColumn = positionColumn };
             Items.Add(s);
             band.Grid?.RefreshDisplay();
             return s;
@@ -374,13 +355,11 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>A total shown under the rows of a band: a sum, a custom calculation or fixed text.</summary>
     public class SummarySettings
     {
-        public string Key { get; internal set; }
-        public UltraGridBand Band { get; internal set; }
-        public SummaryType SummaryType { get; internal set; }
-        public ICustomSummaryCalculator CustomSummaryCalculator { get; internal set; }
+        internal string Key;
+        internal SummaryType SummaryType;
+        internal ICustomSummaryCalculator CustomSummaryCalculator;
         public UltraGridColumn SourceColumn { get; internal set; }
-        public SummaryPosition SummaryPosition { get; internal set; }
-        public UltraGridColumn SummaryPositionColumn { get; internal set; }
+        internal UltraGridColumn SummaryPositionColumn;
         public Appearance Appearance { get; } = new Appearance();
         public string DisplayFormat { get; set; }
         public SummaryDisplayAreas SummaryDisplayArea { get; set; }
@@ -427,7 +406,7 @@ namespace Infragistics.Win.UltraWinGrid
     public class ColumnFilter
     {
         internal ColumnFilter(UltraGridColumn column) { Column = column; }
-        public UltraGridColumn Column { get; }
+        internal readonly UltraGridColumn Column;
         public List<FilterCondition> FilterConditions { get; } = new List<FilterCondition>();
         internal bool Passes(UltraGridRow row) => FilterConditions.Count == 0
             || FilterConditions.Any(f => Equals(Convert.ToString(f.CompareValue), Convert.ToString(row.GetCellValue(Column))));

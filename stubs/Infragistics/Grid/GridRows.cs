@@ -19,11 +19,11 @@ namespace Infragistics.Win.UltraWinGrid
         internal UltraGridRow PendingAddRow;
 
         internal RowsCollection(UltraGrid grid, UltraGridBand band, UltraGridRow parent) { this.grid = grid; Band = band; ParentRow = parent; }
-        public UltraGridBand Band { get; }
-        public UltraGridRow ParentRow { get; }
+        internal readonly UltraGridBand Band;
+        internal readonly UltraGridRow ParentRow;
         public int Count { get { Sync(); return list.Count; } }
         public UltraGridRow this[int index] { get { Sync(); return list[index]; } }
-        public int IndexOf(UltraGridRow row) { Sync(); return list.IndexOf(row); }
+        internal int IndexOf(UltraGridRow row) { Sync(); return list.IndexOf(row); }
         public IEnumerator<UltraGridRow> GetEnumerator() { Sync(); return list.ToList().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
@@ -32,18 +32,16 @@ namespace Infragistics.Win.UltraWinGrid
 
         public void Refresh(RefreshRow action)
         {
-            if (action == RefreshRow.FireInitializeRow) foreach (var r in this) grid.FireInitializeRow(r, true);
+            foreach (var r in this) grid.FireInitializeRow(r, true);
             grid.RefreshDisplay();
         }
 
-        public void ExpandAll(bool recursive) => SetExpanded(true, recursive);
-        public void CollapseAll(bool recursive) => SetExpanded(false, recursive);
-        void SetExpanded(bool expanded, bool recursive)
+        public void CollapseAll(bool recursive)
         {
             foreach (var r in this)
             {
-                r.expanded = expanded;
-                if (recursive) foreach (var cb in r.ChildBands) cb.Rows.SetExpanded(expanded, true);
+                r.expanded = false;
+                if (recursive) foreach (var cb in r.ChildBands) cb.Rows.CollapseAll(true);
             }
             grid.RefreshDisplay();
         }
@@ -104,14 +102,12 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    public enum RefreshRow { None, RefreshDisplay, FireInitializeRow }
+    public enum RefreshRow { FireInitializeRow }
 
     public class SummaryValue
     {
-        internal SummaryValue(SummarySettings settings, RowsCollection rows) { SummarySettings = settings; Value = settings.Calculate(rows); SummaryText = settings.Text(rows); }
-        public SummarySettings SummarySettings { get; }
+        internal SummaryValue(SummarySettings settings, RowsCollection rows) { Value = settings.Calculate(rows); }
         public object Value { get; }
-        public string SummaryText { get; }
     }
 
     public class SummaryValuesCollection
@@ -127,7 +123,7 @@ namespace Infragistics.Win.UltraWinGrid
     {
         internal UltraGridChildBand(UltraGrid grid, UltraGridBand band, UltraGridRow parent) { Band = band; Rows = new RowsCollection(grid, band, parent); }
         public UltraGridBand Band { get; }
-        public string Key => Band.Key;
+        internal string Key => Band.Key;
         public RowsCollection Rows { get; }
     }
 
@@ -159,13 +155,12 @@ namespace Infragistics.Win.UltraWinGrid
         public int Index => ParentCollection?.IndexOf(this) ?? -1;
         Appearance appearance = new Appearance();
         public Appearance Appearance { get => appearance; set { appearance = value; grid.RefreshDisplay(); } }
-        public bool Hidden { get { return hidden; } set { hidden = value; grid.RefreshDisplay(); } }
-        bool hidden;
-        public bool Expanded { get => expanded; set { expanded = value; grid.RefreshDisplay(); } }
-        public bool IsDeleted { get; internal set; }
+        internal bool Hidden;
+        internal bool Expanded { get => expanded; set { expanded = value; grid.RefreshDisplay(); } }
+        internal bool deleted;
+        public bool IsDeleted => deleted || (ListObject != null && Band.Source != null && Band.Source.IsDeleted(ListObject));
         public bool IsAddRow => ListObject == null && !IsDeleted;
-        public bool IsActiveRow => grid.ActiveRow == this;
-        public bool Activated { get => IsActiveRow; set { if (value) grid.ActiveRow = this; else if (IsActiveRow) grid.ActiveRow = null; } }
+        public bool Activated { get => grid.ActiveRow == this; set { if (value) grid.ActiveRow = this; else if (grid.ActiveRow == this) grid.ActiveRow = null; } }
         public bool Selected
         {
             get => grid.Selected.Rows.Contains(this);
@@ -221,9 +216,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal IDictionary<string, object> LocalValues => local;
 
         public void Activate() => grid.ActiveRow = this;
-        public bool Delete() => Delete(true);
         public bool Delete(bool displayPrompt) => grid.DeleteRows(new[] { this }, displayPrompt);
-        public void Refresh() => grid.FireInitializeRow(this, true);
 
         public bool HasNextSibling() => GetSibling(SiblingRow.Next) != null;
         public bool HasPrevSibling() => GetSibling(SiblingRow.Previous) != null;
@@ -232,13 +225,8 @@ namespace Infragistics.Win.UltraWinGrid
             var rows = ParentCollection?.Where(r => !r.Hidden && !r.IsFilteredOut).ToList();
             if (rows == null || rows.Count == 0) return null;
             int i = rows.IndexOf(this);
-            switch (which)
-            {
-                case SiblingRow.First: return rows[0];
-                case SiblingRow.Last: return rows[rows.Count - 1];
-                case SiblingRow.Next: return i >= 0 && i + 1 < rows.Count ? rows[i + 1] : null;
-                default: return i > 0 ? rows[i - 1] : null;
-            }
+            if (which == SiblingRow.Next) return i >= 0 && i + 1 < rows.Count ? rows[i + 1] : null;
+            return i > 0 ? rows[i - 1] : null;
         }
 
         /// <summary>The part of the grid showing this row (null while it is not shown).</summary>
@@ -250,9 +238,7 @@ namespace Infragistics.Win.UltraWinGrid
         readonly UltraGridRow row;
         readonly Dictionary<UltraGridColumn, UltraGridCell> cells = new Dictionary<UltraGridColumn, UltraGridCell>();
         internal CellsCollection(UltraGridRow row) { this.row = row; }
-        public int Count => row.Band.Columns.Count;
         public UltraGridCell this[string key] => this[row.Band.Columns[key]];
-        public UltraGridCell this[int index] => this[row.Band.Columns[index]];
         public UltraGridCell this[UltraGridColumn column]
         {
             get
@@ -262,7 +248,6 @@ namespace Infragistics.Win.UltraWinGrid
                 return c;
             }
         }
-        public bool Exists(string key) => row.Band.Columns.Exists(key);
         public IEnumerator<UltraGridCell> GetEnumerator() => row.Band.Columns.Select(c => this[c]).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -282,7 +267,6 @@ namespace Infragistics.Win.UltraWinGrid
             Row.SetValue(Column, value);
             if (IsInEditMode && Grid.EditingControl != null) Grid.EditingControl.Text = DisplayText(Value);
         }
-        public object OriginalValue => Row.Original != null && Row.Original.TryGetValue(Column.Key, out object v) ? v : Value;
 
         /// <summary>What the cell shows: the text being typed while it is edited, else its value as
         /// the value list or the column's format shows it.</summary>
@@ -307,7 +291,6 @@ namespace Infragistics.Win.UltraWinGrid
         internal bool HasAppearance => appearance != null;
         public Activation Activation { get; set; }
         public IValueList ValueList { get; set; }
-        public bool Hidden { get; set; }
         public bool Selected
         {
             get => Grid.Selected.Cells.Contains(this);
@@ -351,10 +334,10 @@ namespace Infragistics.Win.UltraWinGrid
         internal SelectedItems(UltraGrid grid) { this.grid = grid; }
         public int Count => List.Count;
         public T this[int index] => List[index];
-        public bool Contains(T item) => List.Contains(item);
-        public void Add(T item) { if (!List.Contains(item)) { List.Add(item); grid.ShowSelection(); } }
-        public void AddRange(T[] items) { foreach (var i in items) if (!List.Contains(i)) List.Add(i); grid.ShowSelection(); }
-        public void Remove(T item) { if (List.Remove(item)) grid.ShowSelection(); }
+        internal bool Contains(T item) => List.Contains(item);
+        internal void Add(T item) { if (!List.Contains(item)) { List.Add(item); grid.ShowSelection(); } }
+        internal void Remove(T item) { if (List.Remove(item)) grid.ShowSelection(); }
+        public void AddRange(T[] items) { List.AddRange(items.Where(i => !List.Contains(i))); grid.ShowSelection(); }
         public void Clear() { List.Clear(); grid.ShowSelection(); }
         public IEnumerator<T> GetEnumerator() => List.ToList().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
