@@ -1,4 +1,3 @@
-using Core.Math;
 using Elravex.DVM.Layouts;
 using Elravex.DVM.Presenters;
 using Elravex.DVM.Services;

@@ -1,8 +1,5 @@
-using Elravex.DVM.CommonUtils;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Layouts;
-using Elravex.DVM.Libs;
-using Elravex.DVM.Libs.DvmConverter;
 using Elravex.DVM.Services;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
-using Core.Common;
 using Core.Documents;
-using Core.View;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Models.ControlSolution;
 using Elravex.DVM.Services;

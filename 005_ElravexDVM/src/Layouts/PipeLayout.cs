@@ -5,7 +5,6 @@ using Elravex.DVM.Services;
 using Elravex.DVM.ViewModels;
 using Elravex.DVM.Views;
 using Core.Documents;
-using Core.Math;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using Elravex.DVM.Models;
-using Elravex.DVM.UI;
 
 namespace Elravex.DVM.Layouts
 {

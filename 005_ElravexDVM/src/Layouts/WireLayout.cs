@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
 
-using Core.Common;
 using Core.Documents;
 
 using Elravex.DVM.Datas;

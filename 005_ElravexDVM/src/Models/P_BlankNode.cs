@@ -4,8 +4,6 @@ using System.Windows;
 using System.Collections.Generic;
 
 using Core.Documents;
-using Core.Datas;
-using Core.Extentions.System.Windows;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Services;
 

@@ -1,6 +1,4 @@
 using System;
-using Core.Collections;
-using Core.Converters;
 using Core.Documents;
 using Elravex.DVM.Datas;
 using XString = System.String;

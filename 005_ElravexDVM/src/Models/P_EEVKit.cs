@@ -1,7 +1,6 @@
 using System;
 using System.Windows ;
 using Core.Documents;
-using Core.Math;
 using Elravex.DVM.Services;
 using Elravex.DVM.Layouts;
 using Elravex.DVM.Datas;

@@ -1,5 +1,4 @@
 using Core.Documents;
-using Core.Math;
 using Elravex.DVM.CAD;
 using Elravex.DVM.Datas.PipingLayout;
 using Elravex.DVM.Services;

@@ -1,5 +1,4 @@
 using Core.Documents;
-using Core.Geometries;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Services;
 using System;

@@ -1,8 +1,4 @@
-using Core.Common;
 using Core.Documents;
-using Core.Documents.Extensions;
-using Core.Math;
-using Core.View.Extensions;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Services;
 using System;

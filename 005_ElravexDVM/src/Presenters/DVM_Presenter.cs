@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Core.Contexts;
 using Core.Documents;
 using Core.Views;
 using Core.Views.Presenters;

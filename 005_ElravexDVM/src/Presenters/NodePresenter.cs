@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Elravex.DVM.Models;
-using Elravex.DVM.Commands;
 using System.Windows.Shapes;
 using System.Xml.Linq;
 using System.IO;

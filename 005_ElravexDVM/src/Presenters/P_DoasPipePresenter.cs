@@ -5,7 +5,6 @@ using System.Windows;
 using Core.Documents;
 using Core.Views;
 using Core.Views.Presenters;
-using Core.Views.Properties;
 using Elravex.DVM.Models;
 using Elravex.DVM.Services;
 

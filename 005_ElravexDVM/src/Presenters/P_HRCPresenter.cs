@@ -1,5 +1,4 @@
 using CA = Core.Views.Presenters;
-using CD = Core.Views.Docs;
 using Elravex.DVM.Models;
 namespace Elravex.DVM.Presenters
 {

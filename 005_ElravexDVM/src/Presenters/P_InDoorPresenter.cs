@@ -8,7 +8,6 @@ using Core.Views;
 using Core.Commons;
 using Core.Views.Presenters;
 using Elravex.DVM.Layouts;
-using Elravex.DVM.Bizs;
 using Elravex.DVM.Models;
 using Elravex.DVM.Services;
 using System.Linq;

@@ -19,7 +19,6 @@ using Elravex.DVM.Datas;
 using Elravex.DVM.Services;
 using Elravex.DVM.Layouts;
 using Elravex.DVM.CAD;
-using Elravex.DVM.Elements;
 
 
 namespace Elravex.DVM.Presenters {

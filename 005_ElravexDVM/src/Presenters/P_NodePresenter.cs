@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using Elravex.DVM.Models;
 using System.Windows.Input;
-using Elravex.DVM.Commands;
 using System.Xml.Linq;
 using Elravex.DVM.Services;
 using Core.Views.Presenters;

@@ -12,7 +12,6 @@ using Core.Views.Presenters;
 using Elravex.DVM.Services;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Models;
-using Elravex.DVM.Models.Details;
 using Elravex.DVM.ViewModels;
 using Elravex.DVM.Layouts;
 using Elravex.DVM.CAD;

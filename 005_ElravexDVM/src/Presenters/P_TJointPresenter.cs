@@ -1,8 +1,6 @@
 using Elravex.DVM.CAD;
 using Elravex.DVM.Models;
-using Elravex.DVM.Models.Piping.Material;
 using Elravex.DVM.Services;
-using Elravex.DVM.Services.CAD;
 using System.Collections.Generic;
 using System.Linq;
 using System.Timers;
@@ -10,9 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using Core.Common.Extensions;
 using Core.Views.Presenters;
-using Elravex.CAD;
 
 namespace Elravex.DVM.Presenters
 {

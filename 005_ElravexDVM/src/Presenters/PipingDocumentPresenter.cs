@@ -7,18 +7,12 @@ using System.Windows.Documents;
 using System.Windows.Controls;
 using System.Collections.Generic;
 
-using Core.Datas;
-using Core.Extentions.System.Windows;
-using Core.Extentions.System.Windows.Media;
 using Core.Documents;
-using Core.Documents.ViewModels;
-using Core.Views.Patterns;
 using Core.Views.Presenters;
 using CoreElement = Core.Documents.Element;
 
 using Elravex.DVM.Models;
 using Elravex.DVM.Datas;
-using Elravex.DVM.Commands;
 using Elravex.DVM.Services;
 using Elravex.DVM.Models.Piping;
 

@@ -1,13 +1,8 @@
 using Elravex.DVM.Layouts;
 using Elravex.DVM.Models.ControlSolution;
 using Core.Documents;
-using Core.Imaging;
-using Core.Math;
-using Core.MVVM;
 using Core.Views;
 using Elravex.DVM.Datas;
-using Elravex.DVM.Forms;
-using Elravex.DVM.Models.CalculationSheet;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,7 +12,6 @@ using System.Xml.Linq;
 using System.Windows;
 using System.Windows.Forms.Integration;
 using System.Windows.Media.Media3D;
-using Core.Utilities;
 
 namespace Elravex.DVM.Services
 {

@@ -2,21 +2,13 @@ using System.Windows;
 using System.ComponentModel.Design;
 using System.Runtime.CompilerServices;
 
-using Core.SVG;
-using Core.Extentions.System.IO;
-using Core.Extentions.System.Xml.Linq;
 using Core.Documents;
-using Core.Documents.Messages;
 
 using Elravex.DVM.CAD;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Services;
 using Elravex.DVM.Layouts;
-using Elravex.DVM.Translations;
-using Elravex.DVM.Applications;
-using Elravex.DVM.Configurations;
 using Elravex.DVM.Models.Piping;
-using Elravex.DVM.Message.Elements;
 using Elravex.DVM.Models.ControlSolution;
 
 namespace Elravex.DVM.Services

@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Linq;
 using Elravex.DVM.Datas;
-using Elravex.DVM.Documents;
 using Elravex.DVM.Layouts;
 using Elravex.DVM.Models.Wiring;
 using Elravex.DVM.Presenters;
 using Elravex.DVM.ViewModels;
 using Elravex.DVM.Views;
 using Core.Documents;
-using Core.Services;
-using Core.Settings;
 using Core.Views;
 
 namespace Elravex.DVM.Services

@@ -5,7 +5,6 @@ using Elravex.DVM.Services;
 using Elravex.DVM.Views;
 using Core.Commons;
 using Core.Documents;
-using Core.Documents.Serialization;
 using Core.Views;
 using Microsoft.Win32;
 using System;

@@ -4,11 +4,7 @@ using System.Windows.Controls.Primitives;
 using Microsoft.Win32;
 using Core.Views.Presenters;
 using Core.Views;
-using Core.Test;
-using Core.Geometries;
-using Core.Commands;
 using Core.Documents;
-using Core.Documents.Operations;
 
 namespace Elravex.DVM.Views
 {

@@ -14,7 +14,6 @@ using Elravex.DVM.Services;
 using Elravex.DVM.Views;
 
 using Core.Documents;
-using Core.Document.Layers;
 using Core.Views;
 
 namespace Elravex.DVM.Views

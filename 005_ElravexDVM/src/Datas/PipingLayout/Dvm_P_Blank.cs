@@ -1,5 +1,4 @@
 using System.Xml.Linq;
-using Core.Contexts;
 
 namespace Elravex.DVM.Datas.PipingLayout
 {

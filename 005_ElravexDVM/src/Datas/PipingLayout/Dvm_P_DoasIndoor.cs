@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Linq;
 using Elravex.DVM.Models;
-using Elravex.DVM.Models.Server;
-using Core.Common;
 
 namespace Elravex.DVM.Datas.PipingLayout
 {

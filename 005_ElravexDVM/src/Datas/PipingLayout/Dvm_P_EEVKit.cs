@@ -1,6 +1,5 @@
 using Elravex.DVM.Models;
 using Elravex.DVM.Models.Wiring;
-using Core.Math;
 using System.Xml.Linq;
 
 namespace Elravex.DVM.Datas.PipingLayout

@@ -1,6 +1,4 @@
-using Elravex.DVM.Models.Server;
 using System.Xml.Linq;
-using Core.Common;
 
 namespace Elravex.DVM.Datas.PipingLayout
 {

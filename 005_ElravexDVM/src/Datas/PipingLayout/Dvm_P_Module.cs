@@ -2,13 +2,9 @@ using System.Windows;
 
 using Elravex.DVM;
 using Elravex.DVM.CAD;
-using Elravex.DVM.DataModels;
 using Elravex.DVM.Models;
-using Elravex.DVM.UI;
 using Elravex.DVM.Services;
-using Elravex.DVM.Controls;
 
-using Core.Common;
 
 using Elravex.DVM.Models.Wiring;
 

@@ -1,5 +1,4 @@
 using System.Xml.Linq;
-using Core.Document;
 
 namespace Elravex.DVM.Datas.PipingLayout
 {

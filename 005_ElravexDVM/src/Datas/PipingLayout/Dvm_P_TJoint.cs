@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Linq;
 using Elravex.DVM.Models.Piping;
-using Core.Document;
 
 namespace Elravex.DVM.Datas.PipingLayout
 {

@@ -1,13 +1,10 @@
 using System.Windows;
 using Core;
-using Core.Contexts;
 using Core.Documents;
 using Core.Views;
 using Elravex.DVM.CAD;
-using Elravex.DVM.Forms;
 using Elravex.DVM.Models.Piping;
 using Elravex.DVM.Services;
-using Elravex.DVM.Spreadsheet;
 
 namespace Elravex.DVM.Models.ControlSolution
 {

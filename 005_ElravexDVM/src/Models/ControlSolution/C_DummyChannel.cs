@@ -1,4 +1,3 @@
-using Core.Math;
 using Elravex.DVM.Services;
 
 namespace Elravex.DVM.Models.ControlSolution

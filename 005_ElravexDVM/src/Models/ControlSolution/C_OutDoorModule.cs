@@ -1,7 +1,6 @@
 using Elravex.DVM.Datas;
 using Elravex.DVM.Layouts;
 using Core.Documents;
-using Core.Math;
 using System;
 using System.Xml.Linq;
 

@@ -1,5 +1,3 @@
-using Core.Common;
-using Core.Common.Utils;
 using Core.Documents;
 using Elravex.DVM.Services;
 

@@ -5,7 +5,6 @@ using Core.Documents;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Services;
 using Elravex.DVM.Layouts;
-using Elravex.DVM.Configurations;
 
 namespace Elravex.DVM.Models.ControlSolution
 {

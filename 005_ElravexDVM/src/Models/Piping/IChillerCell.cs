@@ -1,5 +1,4 @@
 using Elravex.DVM.Datas;
-using Elravex.DVM.Configurations;
 using Elravex.DVM.Models.Piping;
 
 namespace Elravex.DVM.Models.Piping

@@ -1,5 +1,4 @@
 using Core.Documents;
-using Core.Math;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Layouts;
 using Elravex.DVM.Services;

@@ -1,4 +1,3 @@
-using Core.Converters;
 using Core.Documents;
 using Elravex.DVM.Datas;
 

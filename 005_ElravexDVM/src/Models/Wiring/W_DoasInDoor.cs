@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Core.Contexts;
 using Core.Documents;
 using Core.Views;
 using Core.Views.Presenters;
 using Elravex.DVM.CAD;
 using Elravex.DVM.Datas;
-using Elravex.DVM.Forms;
 using Elravex.DVM.Presenters;
 using Elravex.DVM.Services;
 

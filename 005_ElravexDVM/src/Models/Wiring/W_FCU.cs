@@ -1,6 +1,4 @@
 using Core.Documents;
-using Core.Percepiton;
-using Elravex.DVM.Extends.Documents;
 using Elravex.DVM.Models.Piping;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Services;

@@ -2,7 +2,6 @@ using Core.Documents;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Layouts;
 using Elravex.DVM.Services;
-using Elravex.Planning.Datas;
 using System;
 using System.Collections.Generic;
 using System.Linq;

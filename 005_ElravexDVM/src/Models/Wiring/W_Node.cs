@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Core.Documents;
 using Elravex.DVM.Services;
 using Elravex.DVM.Datas;
-using Core.Math;
 
 namespace Elravex.DVM.Models.Wiring {
 	[XElement]

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using Elravex.DVM.Datas;
 using Core.Documents;
-using Core.Converters;
 namespace Elravex.DVM.Models.Wiring
 {
     [XElement()]

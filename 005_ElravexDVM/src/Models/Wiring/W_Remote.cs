@@ -1,9 +1,6 @@
-using Elravex.DVM.Documents;
 using Elravex.DVM.Layouts;
-using Elravex.DVM.Panels.Wiring;
 using Elravex.DVM.Services;
 using Core.Documents;
-using Core.Math;
 using System;
 using System.Collections.Generic;
 using System.Linq;

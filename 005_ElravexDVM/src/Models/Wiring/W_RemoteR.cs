@@ -1,6 +1,4 @@
-using Elravex.DVM.Documents;
 using Core.Documents;
-using Core.Math;
 using System.Xml.Linq;
 
 namespace Elravex.DVM.Models.Wiring

@@ -6,8 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using Core.Common;
-using Core.Common.Utils;
 using Core.Documents;
 using Core.Views.Presenters;
 using Elravex.DVM.Models.ControlSolution;

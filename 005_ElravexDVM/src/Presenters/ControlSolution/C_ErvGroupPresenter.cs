@@ -1,6 +1,5 @@
 using Elravex.DVM.Models.ControlSolution;
 using Elravex.DVM.Services;
-using Core.Math;
 using Core.Views.Presenters;
 using System.Linq;
 using System.Windows;

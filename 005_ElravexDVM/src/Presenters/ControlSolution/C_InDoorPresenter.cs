@@ -5,9 +5,6 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 
 using Core.Documents;
-using Core.Documents.ViewModels;
-using Core.Extentions.System.Windows;
-using Core.Extentions.System.Windows.Media;
 using Core.Views.Presenters;
 
 using Elravex.DVM.CAD;

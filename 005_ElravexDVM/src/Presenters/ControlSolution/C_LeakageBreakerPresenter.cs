@@ -3,8 +3,6 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Collections.Generic;
 
-using Core.Documents.ViewModels;
-using Core.Extentions.System.Windows.Media;
 using Core.Views.Presenters;
 
 using Elravex.DVM.CAD;

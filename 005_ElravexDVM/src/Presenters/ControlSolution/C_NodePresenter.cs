@@ -1,5 +1,4 @@
 using Core.Commons;
-using Core.Types;
 using Core.Views.Presenters;
 using Elravex.DVM.Models.ControlSolution;
 using Elravex.DVM.Services;

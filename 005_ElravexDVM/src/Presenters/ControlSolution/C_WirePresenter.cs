@@ -7,7 +7,6 @@ using Elravex.DVM.Datas;
 using Elravex.DVM.Models.ControlSolution;
 using Elravex.DVM.Services;
 using Core.Views;
-using Core.Views.Infos;
 using Core.Views.Presenters;
 using System.Windows.Media;
 using System.Windows.Shapes;

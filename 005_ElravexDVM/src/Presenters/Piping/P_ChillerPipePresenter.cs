@@ -5,17 +5,13 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Elravex.DVM.CAD;
-using Elravex.DVM.Components;
 using Elravex.DVM.Datas;
-using Elravex.DVM.Forms;
-using Elravex.DVM.Forms.ViewModels;
 using Elravex.DVM.Models;
 using Elravex.DVM.Models.Piping;
 using Elravex.DVM.Services;
 using Core.Views.Presenters;
 using CAD = Elravex.DVM.CAD;
 using Core.Views;
-using Core.Converters;
 
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CA = Core.Views.Presenters;
-using CD = Core.Views.Docs;
 using Elravex.DVM.Models;
 using System.Windows;
 using Elravex.DVM.Models.Piping;

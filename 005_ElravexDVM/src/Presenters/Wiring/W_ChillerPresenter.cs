@@ -7,13 +7,8 @@ using Elravex.DVM.CAD;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Layouts;
 using Elravex.DVM.Models.Wiring;
-using Elravex.DVM.Schedule;
 using Elravex.DVM.Services;
 
-using Core.Graph;
-using Core.Document;
-using Core.Geometry;
-using Core.Utilities;
 using Core.Views.Presenters;
 
 namespace Elravex.DVM.Presenters.Wiring

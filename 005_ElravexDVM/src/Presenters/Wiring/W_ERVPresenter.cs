@@ -4,7 +4,6 @@ using Elravex.DVM.CAD;
 using System.Windows;
 using System.Windows.Controls;
 
-using Core.Common;
 using Core.Views.Presenters;
 
 namespace Elravex.DVM.Presenters.Wiring

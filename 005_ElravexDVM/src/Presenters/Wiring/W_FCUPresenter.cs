@@ -7,8 +7,6 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using Elravex.DVM.Models.Wiring;
 using Elravex.DVM.Services;
-using Core.Common;
-using Core.Common.Extensions;
 using Core.Views.Presenters;
 using Elravex.DVM.CAD;
 

@@ -1,6 +1,5 @@
 using Elravex.DVM.Models.Wiring;
 using Core.Views;
-using Core.Geometries;
 using Core.Documents;
 using System.Windows;
 using System.Windows.Controls;

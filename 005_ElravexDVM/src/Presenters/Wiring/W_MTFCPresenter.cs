@@ -4,11 +4,9 @@ using System.Linq;
 
 using Elravex.DVM;
 using Elravex.DVM.Models.Wiring;
-using Elravex.DVM.UI;
 using Elravex.DVM.CAD;
 using Elravex.DVM.Services;
 
-using Core.Common;
 using Core.Views.Presenters;
 
 using System.Windows;

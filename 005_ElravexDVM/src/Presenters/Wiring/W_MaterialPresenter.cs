@@ -2,7 +2,6 @@ using Elravex.DVM.CAD;
 using Elravex.DVM.Models;
 using Elravex.DVM.Models.Wiring;
 using Elravex.DVM.Services;
-using Elravex.DVM.Services.CAD;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,10 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using Core.Common.Extensions;
 using Core.Views.Presenters;
-using Elravex.DVM.Models.Wiring.Devices;
-using Elravex.CAD;
 
 namespace Elravex.DVM.Presenters.Wiring
 {

@@ -13,11 +13,6 @@ using Elravex.DVM.Layouts;
 using Elravex.DVM.Models.Wiring;
 using Elravex.DVM.Services;
 
-using Core.Mathematics;
-using Core.Document;
-using Core.Geometry;
-using Core.Graph;
-using Core.Utilities;
 using Core.Views.Presenters;
 
 namespace Elravex.DVM.Presenters.Wiring

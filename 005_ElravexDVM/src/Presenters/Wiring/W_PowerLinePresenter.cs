@@ -9,7 +9,6 @@ using System.Windows.Documents;
 
 using Core.Views;
 using Core.Documents;
-using Core.Views.Tools;
 using Core.Views.Presenters;
 
 using Elravex.DVM.Models;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CA = Core.Views.Presenters;
-using CD = Core.Views.Docs;
 using Elravex.DVM.Models;
 using Elravex.DVM.Models.Piping;
 using Elravex.DVM.Models.Wiring;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 
-using Core.Document;
 using Core.Views.Presenters;
 
 using Elravex.DVM.Models.Piping;

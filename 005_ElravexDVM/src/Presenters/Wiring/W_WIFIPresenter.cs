@@ -1,5 +1,4 @@
 using Core.Documents;
-using Core.Math;
 using Core.Views;
 using Core.Views.Presenters;
 using Elravex.DVM.CAD;

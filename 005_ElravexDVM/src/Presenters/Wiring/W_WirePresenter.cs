@@ -6,19 +6,14 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using Core.Documents;
-using Core.Math;
-using Core.Views.Controls;
 using Core.Views.Presenters;
-using Core.Windows;
 using Core.XMath;
 using Core.XMath.Curves;
 using Core.Views;
-using Core.Windows.Settings;
 
 using Elravex.DVM.Models.Wiring;
 using Elravex.DVM.Services;
 using Point = System.Windows.Point;
-using Elravex.DVM.Controls.Pickers;
 
 namespace Elravex.DVM.Presenters.Wiring {
 	[XElementPresenterAttribute]

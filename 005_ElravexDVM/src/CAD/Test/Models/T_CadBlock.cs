@@ -1,5 +1,4 @@
 using Core.Documents;
-using Core.Documents.Messages;
 
 using Elravex.DVM.Services;
 

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using Core.Contexts;
 using Core.Documents;
 using Core.Views;
 using Core.Views.Presenters;

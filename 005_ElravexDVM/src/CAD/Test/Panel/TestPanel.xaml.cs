@@ -3,8 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Core.Views;
 using Core.Documents;
-using Core.Geometries;
-using Core.Commands;
 using Elravex.DVM.Views;
 using Elravex.DVM;
 using Elravex.DVM.Layouts;

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 
-using Core.Critical;
 using Core.Views;
 using Core.Views.Presenters;
 

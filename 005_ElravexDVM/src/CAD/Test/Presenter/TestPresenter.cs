@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using Core.Contexts;
 using Core;
 using Core.Views;
 using Core.Views.Presenters;
