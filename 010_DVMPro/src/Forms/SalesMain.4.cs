@@ -66,7 +66,7 @@ namespace DVMPro.Forms
             o_unitStr = DVMPro.Data.UnitWrapper.UnitsMan.GetPipeDiaString();
             // Standard pipe sizes are shown by ToDisplayPipeDia. Other sizes are shown as the raw
             // number with two decimals.
-            if (to == PipeSizeUnit.Standard)
+            if (to == PipeSizeUnit.Inch)
                 o_strResult = DVMPro.Data.UnitWrapper.UnitsMan.ToDisplayPipeDia(size.ToString());
             else
                 o_strResult = string.Format("{0:0.00}", o_result);
@@ -75,7 +75,7 @@ namespace DVMPro.Forms
         private bool ConvertLengthUnitCallback(LengthUnit from, LengthUnit to, double length, ref double o_result, ref string o_strResult, ref string o_unitStr)
         {
             o_unitStr = DVMPro.Data.UnitWrapper.UnitsMan.GetLengthString();
-            if (to == LengthUnit.Feet)
+            if (to == LengthUnit.Inch)
                 o_result = DVMPro.Data.UnitWrapper.UnitsMan.ToInnerLength(length);
             else
                 o_result = DVMPro.Data.UnitWrapper.UnitsMan.ToDisplayLength(length);
@@ -85,7 +85,7 @@ namespace DVMPro.Forms
         private bool ConvertWeightUnitCallback(WeightUnit from, WeightUnit to, double weight, ref double o_result, ref string o_strResult, ref string o_unitStr)
         {
             o_unitStr = DVMPro.Data.UnitWrapper.UnitsMan.GetWeightString();
-            if (to == WeightUnit.lbs)
+            if (to == WeightUnit.LBS)
                 o_result = DVMPro.Data.UnitWrapper.UnitsMan.ToInnerWeight(weight);
             else
                 o_result = DVMPro.Data.UnitWrapper.UnitsMan.ToDisplayWeight(weight);
@@ -96,7 +96,7 @@ namespace DVMPro.Forms
         private bool ConvertCapacityUnitCallback(CapacityUnit from, CapacityUnit to, double capacity, ref double o_result, ref string o_strResult, ref string o_unitStr)
         {
             o_unitStr = DVMPro.Data.UnitWrapper.UnitsMan.GetCapacityString();
-            if (to == CapacityUnit.kBTUh)
+            if (to == CapacityUnit.BTU_H)
                 o_result = DVMPro.Data.UnitWrapper.UnitsMan.ToInnerCapacity(capacity);
             else
                 o_result = DVMPro.Data.UnitWrapper.UnitsMan.ToDisplayCapacity(capacity);

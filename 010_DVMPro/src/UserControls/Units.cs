@@ -1082,7 +1082,7 @@ namespace DVMPro.UserControls
 			if (((RadioButton)sender).Checked)
 			{
 				UnitsMan.SetCurPipeDiaUnit(DvmUnitConst.PipeDiaMillimeter);
-				Elravex.DVM.DVMService.Instance.CurrentPipeSizeUnit = Elravex.DVM.Services.PipeSizeUnit.Millimeter;
+				Elravex.DVM.DVMService.Instance.CurrentPipeSizeUnit = Elravex.DVM.Services.PipeSizeUnit.MilliMeter;
 			}
 			else
 			{
@@ -1098,12 +1098,12 @@ namespace DVMPro.UserControls
 			if (((RadioButton)sender).Checked)
 			{
 				UnitsMan.SetCurLenUnit(DvmUnitConst.LenMeter);
-				Elravex.DVM.DVMService.Instance.CurrentLengthUnit = Elravex.DVM.Services.LengthUnit.Meter;
+				Elravex.DVM.DVMService.Instance.CurrentLengthUnit = Elravex.DVM.Services.LengthUnit.MilliMeter;
 			}
 			else
 			{
 				UnitsMan.SetCurLenUnit(DvmUnitConst.LenFeet);
-				Elravex.DVM.DVMService.Instance.CurrentLengthUnit = Elravex.DVM.Services.LengthUnit.Feet;
+				Elravex.DVM.DVMService.Instance.CurrentLengthUnit = Elravex.DVM.Services.LengthUnit.Inch;
 			}
 			Units.LengthUnitString = UnitsMan.GetLengthString();
 			this.IsChanged = true;
@@ -1194,19 +1194,19 @@ namespace DVMPro.UserControls
 			else if (this.radioCap2.Checked)
 			{
 				UnitsMan.SetCurCapacityUnit(DvmUnitConst.CapacityBtuH);
-				Elravex.DVM.DVMService.Instance.CurrentCapacityUnit = Elravex.DVM.Services.CapacityUnit.BtuH;
+				Elravex.DVM.DVMService.Instance.CurrentCapacityUnit = Elravex.DVM.Services.CapacityUnit.BTU_H;
 				Units.CapacityFormat = "0";
 			}
 			else if (this.radioCap3.Checked)
 			{
 				UnitsMan.SetCurCapacityUnit(DvmUnitConst.CapacityKcalH);
-				Elravex.DVM.DVMService.Instance.CurrentCapacityUnit = Elravex.DVM.Services.CapacityUnit.KcalH;
+				Elravex.DVM.DVMService.Instance.CurrentCapacityUnit = Elravex.DVM.Services.CapacityUnit.KCAL_H;
 				Units.CapacityFormat = "0";
 			}
 			else if (this.radioCap4.Checked)
 			{
 				UnitsMan.SetCurCapacityUnit(DvmUnitConst.CapacityTon);
-				Elravex.DVM.DVMService.Instance.CurrentCapacityUnit = Elravex.DVM.Services.CapacityUnit.Ton;
+				Elravex.DVM.DVMService.Instance.CurrentCapacityUnit = Elravex.DVM.Services.CapacityUnit.USRT;
 				Units.CapacityFormat = "0.000";
 			}
 			Units.CapacityUnitString = UnitsMan.GetCapacityString();
@@ -1218,12 +1218,12 @@ namespace DVMPro.UserControls
 			if (((RadioButton)sender).Checked)
 			{
 				UnitsMan.SetCurWeightUnit(DvmUnitConst.WeightKg);
-				Elravex.DVM.DVMService.Instance.CurrentWeightUnit = Elravex.DVM.Services.WeightUnit.Kilogram;
+				Elravex.DVM.DVMService.Instance.CurrentWeightUnit = Elravex.DVM.Services.WeightUnit.KG;
 			}
 			else
 			{
 				UnitsMan.SetCurWeightUnit(DvmUnitConst.WeightLb);
-				Elravex.DVM.DVMService.Instance.CurrentWeightUnit = Elravex.DVM.Services.WeightUnit.Pound;
+				Elravex.DVM.DVMService.Instance.CurrentWeightUnit = Elravex.DVM.Services.WeightUnit.LBS;
 			}
 			Units.WeightUnitString = UnitsMan.GetWeightString();
 			this.IsChanged = true;
