@@ -5,6 +5,11 @@ namespace Elravex.DVM.Datas
 {
     static class XUtils
     {
+        public static T GetAttr<T>(this XElement element, string name)
+        {
+            return element.GetAttr<T>(name, default(T));
+        }
+
         public static T GetAttr<T>(this XElement element, string name, T defvalue)
         {
             T result = defvalue;
