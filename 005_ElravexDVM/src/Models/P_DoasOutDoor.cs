@@ -2,7 +2,6 @@ using System;
 using Core.Documents;
 using Elravex.DVM.Datas;
 using XString = System.String;
-using static Elravex.DVM.Services.Dvm;
 
 namespace Elravex.DVM.Models
 {

@@ -1,4 +1,5 @@
 using Core.Documents;
+using Elravex.DVM.Services;
 
 namespace Elravex.DVM.Models
 {

@@ -10,7 +10,6 @@ using Core.Views.Presenters;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Services;
 using XString = System.String;
-using static Elravex.DVM.Services.Dvm;
 
 namespace Elravex.DVM.Models.Wiring
 {

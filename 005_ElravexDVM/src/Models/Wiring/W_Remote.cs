@@ -1,4 +1,5 @@
 using Elravex.DVM.Layouts;
+using Elravex.DVM.Panels.Wiring;
 using Elravex.DVM.Services;
 using Core.Documents;
 using System;
