@@ -29,6 +29,10 @@ namespace Elravex.DVM.Layouts
             Report = new Dvm_P_Report();
         }
 
+        bool? m_isSystemChecked;
+        DrawingModes m_drawingMode;
+        List<SystemCheckResult> m_systemCheckResults;
+
         #region Properties
 
         public override DvmOutDoor OutDoor
@@ -650,6 +654,14 @@ namespace Elravex.DVM.Layouts
         internal virtual XElement WirtePipingLayoutXml(XNamespace dvm, ref int unit_id)
         {
             return WirtePipingLayoutXml(dvm, ref unit_id, true);
+        }
+
+        /// <summary>
+        /// The same save, with inner ids kept, called by name.
+        /// </summary>
+        internal XElement WirtePipingLayoutXml(XNamespace dvm, ref int unit_id, bool? useInnerID)
+        {
+            return WirtePipingLayoutXml(dvm, ref unit_id, useInnerID == true);
         }
 
         public virtual Dvm_P_Indoor Create_Dvm_P_Indoor(P_InDoor indoor=null)

@@ -865,7 +865,7 @@ namespace Elravex.DVM.Layouts
 				foreach(var child in node.Children) CollectNodes(child, prent_tree_item);
 			}
 		}
-		protected W_PowerLine AddPowerLine(W_Node from, W_Node to)
+		protected W_PowerLine AddPowerLine(W_Node from, W_Node to = null)
 		{
 			W_PowerLine line = Document.AddElement<W_PowerLine>(null);
 			line.From = from;
