@@ -229,7 +229,7 @@ namespace Elravex.DVM.Services
 
                     var doc = XDocument.Parse(strContol);
 
-                    XNamespace ns = "http://schemas.vendor.example";
+                    XNamespace ns = "http://www.quavilor.com";
 
                     foreach (var groups in doc.Descendants(ns + "group"))
                     {

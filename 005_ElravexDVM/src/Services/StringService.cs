@@ -66,7 +66,7 @@ namespace Elravex.DVM.Services
             try
             {
                 XDocument doc = XDocument.Parse(xmlStrings);
-                XNamespace dvm = "http://www.hvac-vendor.example";
+                XNamespace dvm = "http://www.quavilor.com";
                 foreach (var elem in doc.Descendants(dvm + "string"))
                 {
                     var id = elem.Attribute("id").Value;

@@ -116,7 +116,7 @@ namespace Elravex.DVM.Models.ControlSolution
             string str = "";
             if (DvmLayoutCaller.GetControlUnits(Node.DbID, type, IsInput, Number, ref str))
             {
-                var ns = (XNamespace)"http://www.samsung.com";
+                var ns = (XNamespace)"http://www.quavilor.com";
                 XDocument doc = XDocument.Parse(str);
 
                 m_links = doc.Descendants(ns + "unit").Select(o_ =>
