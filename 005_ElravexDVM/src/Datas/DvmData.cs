@@ -81,32 +81,6 @@ namespace Elravex.DVM.Datas
             get { return Name; }
         }
 
-        /// <summary>
-        /// Loaded once from IMAGES_PATH plus Image, ".png" added when Image has no extension. A
-        /// failed load is logged and gives null, and is tried again on the next read.
-        /// </summary>
-        public virtual ImageSource ImageSource
-        {
-            get
-            {
-                if (m_imageSource == null && !string.IsNullOrEmpty(Image))
-                {
-                    try
-                    {
-                        string imagePath = DVMService.IMAGES_PATH + Image;
-                        if (string.IsNullOrEmpty(Path.GetExtension(imagePath)))
-                            imagePath += ".png";
-                        m_imageSource = new BitmapImage(new Uri(imagePath));
-                    }
-                    catch (Exception exc)
-                    {
-                        DVMService.Instance.WriteException(exc);
-                    }
-                }
-                return m_imageSource as ImageSource;
-            }
-        }
-
         #endregion
 
         #region Dvm properties
@@ -275,5 +249,33 @@ namespace Elravex.DVM.Datas
         }
 
         #endregion
+
+        /// <summary>
+        /// Loaded once from IMAGES_PATH plus Image, ".png" added when Image has no extension. A
+        /// failed load is logged and gives null, and is tried again on the next read. Declared
+        /// last: where WPF is missing (Mono), a subclass overriding another member still loads
+        /// as long as this member comes after it.
+        /// </summary>
+        public virtual ImageSource ImageSource
+        {
+            get
+            {
+                if (m_imageSource == null && !string.IsNullOrEmpty(Image))
+                {
+                    try
+                    {
+                        string imagePath = DVMService.IMAGES_PATH + Image;
+                        if (string.IsNullOrEmpty(Path.GetExtension(imagePath)))
+                            imagePath += ".png";
+                        m_imageSource = new BitmapImage(new Uri(imagePath));
+                    }
+                    catch (Exception exc)
+                    {
+                        DVMService.Instance.WriteException(exc);
+                    }
+                }
+                return m_imageSource as ImageSource;
+            }
+        }
     }
 }
