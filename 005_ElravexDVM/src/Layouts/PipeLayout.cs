@@ -5,7 +5,6 @@ using Elravex.DVM.Services;
 using Elravex.DVM.ViewModels;
 using Elravex.DVM.Views;
 using Core.Documents;
-using Core.Math;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -29,6 +28,10 @@ namespace Elravex.DVM.Layouts
             View.Document = Document;
             Report = new Dvm_P_Report();
         }
+
+        bool? m_isSystemChecked;
+        DrawingModes m_drawingMode;
+        List<SystemCheckResult> m_systemCheckResults;
 
         #region Properties
 
@@ -651,6 +654,14 @@ namespace Elravex.DVM.Layouts
         internal virtual XElement WirtePipingLayoutXml(XNamespace dvm, ref int unit_id)
         {
             return WirtePipingLayoutXml(dvm, ref unit_id, true);
+        }
+
+        /// <summary>
+        /// The same save, with inner ids kept, called by name.
+        /// </summary>
+        internal XElement WirtePipingLayoutXml(XNamespace dvm, ref int unit_id, bool? useInnerID)
+        {
+            return WirtePipingLayoutXml(dvm, ref unit_id, useInnerID == true);
         }
 
         public virtual Dvm_P_Indoor Create_Dvm_P_Indoor(P_InDoor indoor=null)

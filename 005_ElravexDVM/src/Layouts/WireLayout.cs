@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
 
-using Core.Common;
 using Core.Documents;
 
 using Elravex.DVM.Datas;
@@ -866,7 +865,7 @@ namespace Elravex.DVM.Layouts
 				foreach(var child in node.Children) CollectNodes(child, prent_tree_item);
 			}
 		}
-		protected W_PowerLine AddPowerLine(W_Node from, W_Node to)
+		protected W_PowerLine AddPowerLine(W_Node from, W_Node to = null)
 		{
 			W_PowerLine line = Document.AddElement<W_PowerLine>(null);
 			line.From = from;

@@ -4,19 +4,12 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using System.Windows;
-using Core.Collections;
-using Core.Control;
-using Core.Converters;
-using Core.Diagnostics;
 using Core.Documents;
-using Core.Math;
 using Core.Views;
 using Core.Views.Presenters;
-using Elravex.DVM.Controllers;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Services;
 using XString = System.String;
-using static Elravex.DVM.Services.Dvm;
 
 namespace Elravex.DVM.Models.Wiring
 {
