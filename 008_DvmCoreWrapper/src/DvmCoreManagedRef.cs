@@ -128,6 +128,16 @@ namespace DvmCoreWrapper
 
         }
 
+        /// <summary>
+        /// Reads back the revised capacities of the indoor added with objID; false when there is
+        /// none.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool getIndoorRevCapacity(int objID, ref double cTC, ref double cSHC, ref double hTC)
+        {
+            return NativeMethods.J_DvmCapacityRevision_getIndoorRevCapacity(m_pDvmCapacityRevision, objID, ref cTC, ref cSHC, ref hTC);
+        }
+
         #region IDisposable Members
 
         /// <summary>

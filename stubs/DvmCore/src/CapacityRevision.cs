@@ -50,6 +50,14 @@ namespace DvmCoreWrapper
             }
             return Err.CROK_NONAME;
         }
+
+        public bool GetRevCapacity(int objID, ref double cTC, ref double cSHC, ref double hTC)
+        {
+            RevIndoor i = indoors.FirstOrDefault(o => o.ObjID == objID);
+            if (i == null) return false;
+            cTC = i.RevCTC; cSHC = i.RevCSHC; hTC = i.RevHTC;
+            return true;
+        }
     }
 
     /// <summary>

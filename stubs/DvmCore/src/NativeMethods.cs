@@ -77,6 +77,10 @@ namespace DvmCoreWrapper
         }
         public static void J_DvmCapacityRevision_clearIndoor(DvmCapacityRevision* p) { Cr(p).ClearIndoor(); }
         public static int J_DvmCapacityRevision_reviseCapacity(DvmCapacityRevision* p) { return Cr(p).Revise(); }
+        public static bool J_DvmCapacityRevision_getIndoorRevCapacity(DvmCapacityRevision* p, int objID, ref double cTC, ref double cSHC, ref double hTC)
+        {
+            return Cr(p).GetRevCapacity(objID, ref cTC, ref cSHC, ref hTC);
+        }
         #endregion
 
         #region DvmCpctRevDoas
