@@ -294,3 +294,16 @@ INSERT INTO LocalStrings (key, string, langBCD) VALUES
 (40058,'Gas pipe','02'),
 (40059,'High-pressure gas pipe','02'),
 (40067,'Circuit breaker','02');
+INSERT INTO LocalStrings (key, string, langBCD) VALUES
+(31301,'Series','02'),
+(31302,'Hydro ratio','02'),
+(31303,'Hydro units run with the indoor units','02'),
+(31304,'High ambient cooling capacity','02'),
+(31305,'Operation capacity option 5','02'),
+(31306,'Operation capacity option 5 applies to heat recovery outdoor units. See the manual of the outdoor unit for the conditions under which it may be used.','02'),
+(31307,'The corrected capacities of outdoor-air (DOAS) units are estimates for the design conditions entered. Check them against the data of the units before you use them.','02'),
+(31308,'Install an oil trap on the gas pipe where it rises to the outdoor unit, and again at the intervals the installation manual of the outdoor unit gives.','02'),
+(31309,'Water-cooled outdoor unit: install an oil trap on the gas pipe where it rises to the outdoor unit, and again at the intervals its installation manual gives.','02'),
+(31310,'Gas-engine (GHP) outdoor unit: install an oil trap on the gas pipe where it rises to the outdoor unit, and again at the intervals its installation manual gives.','02'),
+(31311,'Oil trap','02'),
+(31312,'Hydro units','02');

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using DVMPro.Entity;
 using DVMPro.UserControls;
 using Infragistics.Win.UltraWinGrid;
 using DVMPro.Data;

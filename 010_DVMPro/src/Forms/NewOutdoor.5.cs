@@ -3,9 +3,7 @@ using System.Drawing.Printing;
 using System.Resources;
 using System.Windows.Forms;
 
-using DVMPro.Business;
 using DVMPro.Data;
-using DVMPro.Utility;
 using DVMPro.Resources;
 
 using Infragistics.Win.UltraWinGrid;

@@ -9,6 +9,7 @@ using DVMPro.Resources;
 using Infragistics.Win.UltraWinGrid;
 using System.Linq;
 using System.Drawing;
+using Appearance = DVMPro.UI.Appearance;
 
 
 namespace DVMPro.Forms
