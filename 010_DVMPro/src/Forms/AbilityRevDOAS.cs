@@ -11,10 +11,8 @@ using System.Xml.Linq;
 using DVMPro.Resources;
 using DVMPro.Data;
 using Infragistics.Win;
-using DVM.Common.Base;
 using static DVMPro.Data.UnitWrapper;
 using DVMPro.UI;
-using DVMPro.Data.DOAS;
 using DVMPro.UserControls;
 using DvmCoreWrapper;
 

@@ -7,7 +7,6 @@ using Infragistics.Win;
 using DVMPro.Data;
 using System.Xml.Linq;
 using System.Linq;
-using DVM_Core;
 using DVMPro.Resources;
 using Infragistics.Win.UltraWinDataSource;
 
@@ -352,7 +351,7 @@ namespace DVMPro.Forms
 		}
 
         // 두번째 표 AHU type 에 따라
-        private void ugrdIndoors_InitializeRow(object sender, InitializeRowEventArgs e)
+        protected virtual void ugrdIndoors_InitializeRow(object sender, InitializeRowEventArgs e)
         {
             // This runs only on first initialization, so a row refresh does not force the mode
             // back to 1.
@@ -379,7 +378,7 @@ namespace DVMPro.Forms
             }
         }
 
-        private void IndoorDesignConditions_KeyDown(object sender, KeyEventArgs e)
+        protected virtual void IndoorDesignConditions_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
@@ -432,7 +431,7 @@ namespace DVMPro.Forms
             }
         }
 
-        private void chkAltitude_CheckedChanged(object sender, EventArgs e)
+        protected virtual void chkAltitude_CheckedChanged(object sender, EventArgs e)
         {
 
         }

@@ -4,17 +4,14 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
-using DVMPro.Utilities;
-using Office = DVMDLL.CreateSchedule.Translators.Office;
 using System.Diagnostics.CodeAnalysis;
 using Infragistics.Win.UltraWinEditors;
-using DVMDLL.Build_Status;
 
 namespace DVMPro.Forms
 {
-    public partial class AbilityRevWaterHydroNoSimops : Form
+    public partial class AbilityRevWaterHydroNoSimops : AbilityRevGeneralHydroNoSimops
     {
-        private void ugrdIndoors_InitializeRow(object sender, InitializeRowEventArgs e)
+        protected override void ugrdIndoors_InitializeRow(object sender, InitializeRowEventArgs e)
         {
             try
             {
@@ -37,7 +34,7 @@ namespace DVMPro.Forms
         //---------------------------------------------------------
         // hook up design conditions textboxes to applyallzones
         //---------------------------------------------------------
-        private void IndoorDesignConditions_KeyDown(object sender, KeyEventArgs e)
+        protected override void IndoorDesignConditions_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
@@ -81,7 +78,7 @@ namespace DVMPro.Forms
                 }
             }
         }
-        private void chkAltitude_CheckedChanged(object sender, EventArgs e)
+        protected override void chkAltitude_CheckedChanged(object sender, EventArgs e)
         {
             // This flips the current state instead of reading Checked, so it tracks the check box
             // only if the two start in step.
