@@ -169,7 +169,7 @@ namespace DVMPro.Forms
             this.groupCooling.Controls.Add(this.lblTempUnit2);
             this.groupCooling.Location = new System.Drawing.Point(12, 8);
             this.groupCooling.Name = "groupCooling";
-            this.groupCooling.Size = new System.Drawing.Size(300, 80);
+            this.groupCooling.Size = new System.Drawing.Size(330, 80);
             this.groupCooling.TabIndex = 0;
             this.groupCooling.TabStop = false;
             this.groupCooling.Tag = "30616";
@@ -179,7 +179,7 @@ namespace DVMPro.Forms
             //
             this.lblCoolOdr.Location = new System.Drawing.Point(6, 22);
             this.lblCoolOdr.Name = "lblCoolOdr";
-            this.lblCoolOdr.Size = new System.Drawing.Size(64, 20);
+            this.lblCoolOdr.Size = new System.Drawing.Size(58, 20);
             this.lblCoolOdr.TabIndex = 1;
             this.lblCoolOdr.Tag = "30014";
             this.lblCoolOdr.Text = "Outdoor";
@@ -187,9 +187,9 @@ namespace DVMPro.Forms
             //
             // lblOdrCdbt
             //
-            this.lblOdrCdbt.Location = new System.Drawing.Point(72, 22);
+            this.lblOdrCdbt.Location = new System.Drawing.Point(66, 22);
             this.lblOdrCdbt.Name = "lblOdrCdbt";
-            this.lblOdrCdbt.Size = new System.Drawing.Size(130, 20);
+            this.lblOdrCdbt.Size = new System.Drawing.Size(180, 20);
             this.lblOdrCdbt.TabIndex = 2;
             this.lblOdrCdbt.Tag = "30056";
             this.lblOdrCdbt.Text = "Dry bulb";
@@ -197,16 +197,16 @@ namespace DVMPro.Forms
             //
             // txtOdrCdbt
             //
-            this.txtOdrCdbt.Location = new System.Drawing.Point(206, 22);
+            this.txtOdrCdbt.Location = new System.Drawing.Point(250, 22);
             this.txtOdrCdbt.Name = "txtOdrCdbt";
-            this.txtOdrCdbt.Size = new System.Drawing.Size(56, 21);
+            this.txtOdrCdbt.Size = new System.Drawing.Size(46, 21);
             this.txtOdrCdbt.TabIndex = 3;
             this.txtOdrCdbt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             //
             // lblTempUnit1
             //
             this.lblTempUnit1.AutoSize = true;
-            this.lblTempUnit1.Location = new System.Drawing.Point(266, 25);
+            this.lblTempUnit1.Location = new System.Drawing.Point(300, 25);
             this.lblTempUnit1.Name = "lblTempUnit1";
             this.lblTempUnit1.TabIndex = 4;
             this.lblTempUnit1.Tag = "30421";
@@ -216,7 +216,7 @@ namespace DVMPro.Forms
             //
             this.lblCoolIdr.Location = new System.Drawing.Point(6, 50);
             this.lblCoolIdr.Name = "lblCoolIdr";
-            this.lblCoolIdr.Size = new System.Drawing.Size(64, 20);
+            this.lblCoolIdr.Size = new System.Drawing.Size(58, 20);
             this.lblCoolIdr.TabIndex = 5;
             this.lblCoolIdr.Tag = "30013";
             this.lblCoolIdr.Text = "Indoor";
@@ -224,9 +224,9 @@ namespace DVMPro.Forms
             //
             // lblIdrCwbt
             //
-            this.lblIdrCwbt.Location = new System.Drawing.Point(72, 50);
+            this.lblIdrCwbt.Location = new System.Drawing.Point(66, 50);
             this.lblIdrCwbt.Name = "lblIdrCwbt";
-            this.lblIdrCwbt.Size = new System.Drawing.Size(130, 20);
+            this.lblIdrCwbt.Size = new System.Drawing.Size(180, 20);
             this.lblIdrCwbt.TabIndex = 6;
             this.lblIdrCwbt.Tag = "30057";
             this.lblIdrCwbt.Text = "Wet bulb";
@@ -234,9 +234,9 @@ namespace DVMPro.Forms
             //
             // txtIdrCwbt
             //
-            this.txtIdrCwbt.Location = new System.Drawing.Point(206, 50);
+            this.txtIdrCwbt.Location = new System.Drawing.Point(250, 50);
             this.txtIdrCwbt.Name = "txtIdrCwbt";
-            this.txtIdrCwbt.Size = new System.Drawing.Size(56, 21);
+            this.txtIdrCwbt.Size = new System.Drawing.Size(46, 21);
             this.txtIdrCwbt.TabIndex = 7;
             this.txtIdrCwbt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtIdrCwbt.KeyDown += new System.Windows.Forms.KeyEventHandler(this.IndoorDesignConditions_KeyDown);
@@ -244,7 +244,7 @@ namespace DVMPro.Forms
             // lblTempUnit2
             //
             this.lblTempUnit2.AutoSize = true;
-            this.lblTempUnit2.Location = new System.Drawing.Point(266, 53);
+            this.lblTempUnit2.Location = new System.Drawing.Point(300, 53);
             this.lblTempUnit2.Name = "lblTempUnit2";
             this.lblTempUnit2.TabIndex = 8;
             this.lblTempUnit2.Tag = "30421";
@@ -262,7 +262,7 @@ namespace DVMPro.Forms
             this.groupHeating.Controls.Add(this.lblTempUnit4);
             this.groupHeating.Location = new System.Drawing.Point(12, 92);
             this.groupHeating.Name = "groupHeating";
-            this.groupHeating.Size = new System.Drawing.Size(300, 80);
+            this.groupHeating.Size = new System.Drawing.Size(330, 80);
             this.groupHeating.TabIndex = 1;
             this.groupHeating.TabStop = false;
             this.groupHeating.Tag = "30617";
@@ -272,7 +272,7 @@ namespace DVMPro.Forms
             //
             this.lblHeatOdr.Location = new System.Drawing.Point(6, 22);
             this.lblHeatOdr.Name = "lblHeatOdr";
-            this.lblHeatOdr.Size = new System.Drawing.Size(64, 20);
+            this.lblHeatOdr.Size = new System.Drawing.Size(58, 20);
             this.lblHeatOdr.TabIndex = 1;
             this.lblHeatOdr.Tag = "30014";
             this.lblHeatOdr.Text = "Outdoor";
@@ -280,9 +280,9 @@ namespace DVMPro.Forms
             //
             // lblOdrHdbt
             //
-            this.lblOdrHdbt.Location = new System.Drawing.Point(72, 22);
+            this.lblOdrHdbt.Location = new System.Drawing.Point(66, 22);
             this.lblOdrHdbt.Name = "lblOdrHdbt";
-            this.lblOdrHdbt.Size = new System.Drawing.Size(130, 20);
+            this.lblOdrHdbt.Size = new System.Drawing.Size(180, 20);
             this.lblOdrHdbt.TabIndex = 2;
             this.lblOdrHdbt.Tag = "30056";
             this.lblOdrHdbt.Text = "Dry bulb";
@@ -290,16 +290,16 @@ namespace DVMPro.Forms
             //
             // txtOdrHdbt
             //
-            this.txtOdrHdbt.Location = new System.Drawing.Point(206, 22);
+            this.txtOdrHdbt.Location = new System.Drawing.Point(250, 22);
             this.txtOdrHdbt.Name = "txtOdrHdbt";
-            this.txtOdrHdbt.Size = new System.Drawing.Size(56, 21);
+            this.txtOdrHdbt.Size = new System.Drawing.Size(46, 21);
             this.txtOdrHdbt.TabIndex = 3;
             this.txtOdrHdbt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             //
             // lblTempUnit3
             //
             this.lblTempUnit3.AutoSize = true;
-            this.lblTempUnit3.Location = new System.Drawing.Point(266, 25);
+            this.lblTempUnit3.Location = new System.Drawing.Point(300, 25);
             this.lblTempUnit3.Name = "lblTempUnit3";
             this.lblTempUnit3.TabIndex = 4;
             this.lblTempUnit3.Tag = "30421";
@@ -309,7 +309,7 @@ namespace DVMPro.Forms
             //
             this.lblHeatIdr.Location = new System.Drawing.Point(6, 50);
             this.lblHeatIdr.Name = "lblHeatIdr";
-            this.lblHeatIdr.Size = new System.Drawing.Size(64, 20);
+            this.lblHeatIdr.Size = new System.Drawing.Size(58, 20);
             this.lblHeatIdr.TabIndex = 5;
             this.lblHeatIdr.Tag = "30013";
             this.lblHeatIdr.Text = "Indoor";
@@ -317,9 +317,9 @@ namespace DVMPro.Forms
             //
             // lblIdrHdbt
             //
-            this.lblIdrHdbt.Location = new System.Drawing.Point(72, 50);
+            this.lblIdrHdbt.Location = new System.Drawing.Point(66, 50);
             this.lblIdrHdbt.Name = "lblIdrHdbt";
-            this.lblIdrHdbt.Size = new System.Drawing.Size(130, 20);
+            this.lblIdrHdbt.Size = new System.Drawing.Size(180, 20);
             this.lblIdrHdbt.TabIndex = 6;
             this.lblIdrHdbt.Tag = "30056";
             this.lblIdrHdbt.Text = "Dry bulb";
@@ -327,9 +327,9 @@ namespace DVMPro.Forms
             //
             // txtIdrHdbt
             //
-            this.txtIdrHdbt.Location = new System.Drawing.Point(206, 50);
+            this.txtIdrHdbt.Location = new System.Drawing.Point(250, 50);
             this.txtIdrHdbt.Name = "txtIdrHdbt";
-            this.txtIdrHdbt.Size = new System.Drawing.Size(56, 21);
+            this.txtIdrHdbt.Size = new System.Drawing.Size(46, 21);
             this.txtIdrHdbt.TabIndex = 7;
             this.txtIdrHdbt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtIdrHdbt.KeyDown += new System.Windows.Forms.KeyEventHandler(this.IndoorDesignConditions_KeyDown);
@@ -337,7 +337,7 @@ namespace DVMPro.Forms
             // lblTempUnit4
             //
             this.lblTempUnit4.AutoSize = true;
-            this.lblTempUnit4.Location = new System.Drawing.Point(266, 53);
+            this.lblTempUnit4.Location = new System.Drawing.Point(300, 53);
             this.lblTempUnit4.Name = "lblTempUnit4";
             this.lblTempUnit4.TabIndex = 8;
             this.lblTempUnit4.Tag = "30421";
@@ -354,9 +354,9 @@ namespace DVMPro.Forms
             this.groupPiping.Controls.Add(this.chkAltitude);
             this.groupPiping.Controls.Add(this.txtAltitude);
             this.groupPiping.Controls.Add(this.lblLengthUnit3);
-            this.groupPiping.Location = new System.Drawing.Point(320, 8);
+            this.groupPiping.Location = new System.Drawing.Point(348, 8);
             this.groupPiping.Name = "groupPiping";
-            this.groupPiping.Size = new System.Drawing.Size(290, 164);
+            this.groupPiping.Size = new System.Drawing.Size(264, 164);
             this.groupPiping.TabIndex = 2;
             this.groupPiping.TabStop = false;
             this.groupPiping.Tag = "30015";
@@ -366,7 +366,7 @@ namespace DVMPro.Forms
             //
             this.lblPipingLength.Location = new System.Drawing.Point(6, 24);
             this.lblPipingLength.Name = "lblPipingLength";
-            this.lblPipingLength.Size = new System.Drawing.Size(130, 20);
+            this.lblPipingLength.Size = new System.Drawing.Size(120, 20);
             this.lblPipingLength.TabIndex = 0;
             this.lblPipingLength.Tag = "30105";
             this.lblPipingLength.Text = "Pipe length";
@@ -374,7 +374,7 @@ namespace DVMPro.Forms
             //
             // unumPipingLength
             //
-            this.unumPipingLength.Location = new System.Drawing.Point(142, 24);
+            this.unumPipingLength.Location = new System.Drawing.Point(130, 24);
             this.unumPipingLength.MaskInput = "{LOC}nnn.nn";
             this.unumPipingLength.MinValue = 0;
             this.unumPipingLength.Name = "unumPipingLength";
@@ -386,7 +386,7 @@ namespace DVMPro.Forms
             // lblLengthUnit1
             //
             this.lblLengthUnit1.AutoSize = true;
-            this.lblLengthUnit1.Location = new System.Drawing.Point(216, 27);
+            this.lblLengthUnit1.Location = new System.Drawing.Point(204, 27);
             this.lblLengthUnit1.Name = "lblLengthUnit1";
             this.lblLengthUnit1.TabIndex = 2;
             this.lblLengthUnit1.Tag = "30422";
@@ -396,7 +396,7 @@ namespace DVMPro.Forms
             //
             this.lblPipingHeight.Location = new System.Drawing.Point(6, 56);
             this.lblPipingHeight.Name = "lblPipingHeight";
-            this.lblPipingHeight.Size = new System.Drawing.Size(130, 20);
+            this.lblPipingHeight.Size = new System.Drawing.Size(120, 20);
             this.lblPipingHeight.TabIndex = 3;
             this.lblPipingHeight.Tag = "30106";
             this.lblPipingHeight.Text = "Height difference";
@@ -404,7 +404,7 @@ namespace DVMPro.Forms
             //
             // unumPipingHeight
             //
-            this.unumPipingHeight.Location = new System.Drawing.Point(142, 56);
+            this.unumPipingHeight.Location = new System.Drawing.Point(130, 56);
             this.unumPipingHeight.MaskInput = "{LOC}nnn.nn";
             this.unumPipingHeight.MinValue = 0;
             this.unumPipingHeight.Name = "unumPipingHeight";
@@ -416,7 +416,7 @@ namespace DVMPro.Forms
             // lblLengthUnit2
             //
             this.lblLengthUnit2.AutoSize = true;
-            this.lblLengthUnit2.Location = new System.Drawing.Point(216, 59);
+            this.lblLengthUnit2.Location = new System.Drawing.Point(204, 59);
             this.lblLengthUnit2.Name = "lblLengthUnit2";
             this.lblLengthUnit2.TabIndex = 5;
             this.lblLengthUnit2.Tag = "30422";
@@ -424,7 +424,7 @@ namespace DVMPro.Forms
             //
             // chkAltitude
             //
-            this.chkAltitude.Location = new System.Drawing.Point(24, 88);
+            this.chkAltitude.Location = new System.Drawing.Point(14, 88);
             this.chkAltitude.Name = "chkAltitude";
             this.chkAltitude.Size = new System.Drawing.Size(112, 20);
             this.chkAltitude.TabIndex = 6;
@@ -435,7 +435,7 @@ namespace DVMPro.Forms
             //
             // txtAltitude
             //
-            this.txtAltitude.Location = new System.Drawing.Point(142, 88);
+            this.txtAltitude.Location = new System.Drawing.Point(130, 88);
             this.txtAltitude.Name = "txtAltitude";
             this.txtAltitude.Size = new System.Drawing.Size(70, 21);
             this.txtAltitude.TabIndex = 7;
@@ -444,7 +444,7 @@ namespace DVMPro.Forms
             // lblLengthUnit3
             //
             this.lblLengthUnit3.AutoSize = true;
-            this.lblLengthUnit3.Location = new System.Drawing.Point(216, 91);
+            this.lblLengthUnit3.Location = new System.Drawing.Point(204, 91);
             this.lblLengthUnit3.Name = "lblLengthUnit3";
             this.lblLengthUnit3.TabIndex = 8;
             this.lblLengthUnit3.Tag = "30422";

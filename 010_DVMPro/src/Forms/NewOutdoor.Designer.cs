@@ -250,9 +250,9 @@ namespace DVMPro.Forms
             //
             // lblName
             //
-            this.lblName.Location = new System.Drawing.Point(2, 24);
+            this.lblName.Location = new System.Drawing.Point(0, 24);
             this.lblName.Name = "lblName";
-            this.lblName.Size = new System.Drawing.Size(134, 20);
+            this.lblName.Size = new System.Drawing.Size(146, 20);
             this.lblName.TabIndex = 0;
             this.lblName.Tag = "30035";
             this.lblName.Text = "Name";
@@ -260,16 +260,16 @@ namespace DVMPro.Forms
             //
             // txtName
             //
-            this.txtName.Location = new System.Drawing.Point(140, 24);
+            this.txtName.Location = new System.Drawing.Point(150, 24);
             this.txtName.Name = "txtName";
-            this.txtName.Size = new System.Drawing.Size(166, 21);
+            this.txtName.Size = new System.Drawing.Size(156, 21);
             this.txtName.TabIndex = 1;
             //
             // lblClass1
             //
-            this.lblClass1.Location = new System.Drawing.Point(2, 52);
+            this.lblClass1.Location = new System.Drawing.Point(0, 52);
             this.lblClass1.Name = "lblClass1";
-            this.lblClass1.Size = new System.Drawing.Size(134, 20);
+            this.lblClass1.Size = new System.Drawing.Size(146, 20);
             this.lblClass1.TabIndex = 2;
             this.lblClass1.Tag = "30109";
             this.lblClass1.Text = "Category";
@@ -280,18 +280,18 @@ namespace DVMPro.Forms
             this.cmbClass1.DisplayMember = "baseNM";
             this.cmbClass1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbClass1.FormattingEnabled = true;
-            this.cmbClass1.Location = new System.Drawing.Point(140, 52);
+            this.cmbClass1.Location = new System.Drawing.Point(150, 52);
             this.cmbClass1.Name = "cmbClass1";
-            this.cmbClass1.Size = new System.Drawing.Size(166, 21);
+            this.cmbClass1.Size = new System.Drawing.Size(156, 21);
             this.cmbClass1.TabIndex = 3;
             this.cmbClass1.ValueMember = "baseCD";
             this.cmbClass1.SelectedIndexChanged += new System.EventHandler(this.cmbClass1_SelectedIndexChanged);
             //
             // lblClass2
             //
-            this.lblClass2.Location = new System.Drawing.Point(2, 80);
+            this.lblClass2.Location = new System.Drawing.Point(0, 80);
             this.lblClass2.Name = "lblClass2";
-            this.lblClass2.Size = new System.Drawing.Size(134, 20);
+            this.lblClass2.Size = new System.Drawing.Size(146, 20);
             this.lblClass2.TabIndex = 4;
             this.lblClass2.Tag = "30040";
             this.lblClass2.Text = "Type";
@@ -302,18 +302,18 @@ namespace DVMPro.Forms
             this.cmbClass2.DisplayMember = "name";
             this.cmbClass2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbClass2.FormattingEnabled = true;
-            this.cmbClass2.Location = new System.Drawing.Point(140, 80);
+            this.cmbClass2.Location = new System.Drawing.Point(150, 80);
             this.cmbClass2.Name = "cmbClass2";
-            this.cmbClass2.Size = new System.Drawing.Size(166, 21);
+            this.cmbClass2.Size = new System.Drawing.Size(156, 21);
             this.cmbClass2.TabIndex = 5;
             this.cmbClass2.ValueMember = "baseCD";
             this.cmbClass2.SelectedIndexChanged += new System.EventHandler(this.cmbClass2_SelectedIndexChanged);
             //
             // lblHvac
             //
-            this.lblHvac.Location = new System.Drawing.Point(2, 108);
+            this.lblHvac.Location = new System.Drawing.Point(0, 108);
             this.lblHvac.Name = "lblHvac";
-            this.lblHvac.Size = new System.Drawing.Size(134, 20);
+            this.lblHvac.Size = new System.Drawing.Size(146, 20);
             this.lblHvac.TabIndex = 6;
             this.lblHvac.Tag = "30110";
             this.lblHvac.Text = "HVAC type";
@@ -324,18 +324,18 @@ namespace DVMPro.Forms
             this.cmbHvac.DisplayMember = "baseNM";
             this.cmbHvac.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbHvac.FormattingEnabled = true;
-            this.cmbHvac.Location = new System.Drawing.Point(140, 108);
+            this.cmbHvac.Location = new System.Drawing.Point(150, 108);
             this.cmbHvac.Name = "cmbHvac";
-            this.cmbHvac.Size = new System.Drawing.Size(166, 21);
+            this.cmbHvac.Size = new System.Drawing.Size(156, 21);
             this.cmbHvac.TabIndex = 7;
             this.cmbHvac.ValueMember = "baseCD";
             this.cmbHvac.SelectedIndexChanged += new System.EventHandler(this.cmbHvac_SelectedIndexChanged);
             //
             // lblClass3
             //
-            this.lblClass3.Location = new System.Drawing.Point(2, 136);
+            this.lblClass3.Location = new System.Drawing.Point(0, 136);
             this.lblClass3.Name = "lblClass3";
-            this.lblClass3.Size = new System.Drawing.Size(134, 20);
+            this.lblClass3.Size = new System.Drawing.Size(146, 20);
             this.lblClass3.TabIndex = 8;
             this.lblClass3.Tag = "31301";
             this.lblClass3.Text = "Series";
@@ -346,18 +346,18 @@ namespace DVMPro.Forms
             this.cmbClass3.DisplayMember = "baseNM";
             this.cmbClass3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbClass3.FormattingEnabled = true;
-            this.cmbClass3.Location = new System.Drawing.Point(140, 136);
+            this.cmbClass3.Location = new System.Drawing.Point(150, 136);
             this.cmbClass3.Name = "cmbClass3";
-            this.cmbClass3.Size = new System.Drawing.Size(166, 21);
+            this.cmbClass3.Size = new System.Drawing.Size(156, 21);
             this.cmbClass3.TabIndex = 9;
             this.cmbClass3.ValueMember = "baseCD";
             this.cmbClass3.SelectedIndexChanged += new System.EventHandler(this.cmbClass3_SelectedIndexChanged);
             //
             // lblCombRatio
             //
-            this.lblCombRatio.Location = new System.Drawing.Point(2, 168);
+            this.lblCombRatio.Location = new System.Drawing.Point(0, 168);
             this.lblCombRatio.Name = "lblCombRatio";
-            this.lblCombRatio.Size = new System.Drawing.Size(134, 20);
+            this.lblCombRatio.Size = new System.Drawing.Size(146, 20);
             this.lblCombRatio.TabIndex = 10;
             this.lblCombRatio.Tag = "30062";
             this.lblCombRatio.Text = "Combination ratio";
@@ -366,7 +366,7 @@ namespace DVMPro.Forms
             // numCombRatio
             //
             this.numCombRatio.Increment = new decimal(new int[] { 10, 0, 0, 0 });
-            this.numCombRatio.Location = new System.Drawing.Point(140, 168);
+            this.numCombRatio.Location = new System.Drawing.Point(150, 168);
             this.numCombRatio.Maximum = new decimal(new int[] { 130, 0, 0, 0 });
             this.numCombRatio.Name = "numCombRatio";
             this.numCombRatio.Size = new System.Drawing.Size(80, 21);
@@ -377,7 +377,7 @@ namespace DVMPro.Forms
             // lblCombRatioUnit
             //
             this.lblCombRatioUnit.AutoSize = true;
-            this.lblCombRatioUnit.Location = new System.Drawing.Point(224, 171);
+            this.lblCombRatioUnit.Location = new System.Drawing.Point(234, 171);
             this.lblCombRatioUnit.Name = "lblCombRatioUnit";
             this.lblCombRatioUnit.Size = new System.Drawing.Size(15, 13);
             this.lblCombRatioUnit.TabIndex = 12;
@@ -385,9 +385,9 @@ namespace DVMPro.Forms
             //
             // lblHydroRatio
             //
-            this.lblHydroRatio.Location = new System.Drawing.Point(2, 196);
+            this.lblHydroRatio.Location = new System.Drawing.Point(0, 196);
             this.lblHydroRatio.Name = "lblHydroRatio";
-            this.lblHydroRatio.Size = new System.Drawing.Size(134, 20);
+            this.lblHydroRatio.Size = new System.Drawing.Size(146, 20);
             this.lblHydroRatio.TabIndex = 13;
             this.lblHydroRatio.Tag = "31302";
             this.lblHydroRatio.Text = "Hydro ratio";
@@ -396,7 +396,7 @@ namespace DVMPro.Forms
             // numHydroRatio
             //
             this.numHydroRatio.Enabled = false;
-            this.numHydroRatio.Location = new System.Drawing.Point(140, 196);
+            this.numHydroRatio.Location = new System.Drawing.Point(150, 196);
             this.numHydroRatio.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
             this.numHydroRatio.Name = "numHydroRatio";
             this.numHydroRatio.Size = new System.Drawing.Size(80, 21);
@@ -407,7 +407,7 @@ namespace DVMPro.Forms
             // lblHydroRatioUnit
             //
             this.lblHydroRatioUnit.AutoSize = true;
-            this.lblHydroRatioUnit.Location = new System.Drawing.Point(224, 199);
+            this.lblHydroRatioUnit.Location = new System.Drawing.Point(234, 199);
             this.lblHydroRatioUnit.Name = "lblHydroRatioUnit";
             this.lblHydroRatioUnit.Size = new System.Drawing.Size(15, 13);
             this.lblHydroRatioUnit.TabIndex = 15;
