@@ -69,7 +69,7 @@ namespace Elravex.DVM.Presenters
                     var p0 = m_pathPoints[p0i];
                     var p1 = m_pathPoints[p1i];
                     var pt = default(Point);
-                    var dist = XMathUtil.DistanceSquaredSegmentPoint(p0, p1, wsPt, ref pt);
+                    var dist = XMathUtil.DistanceSquaredSegmentPoint(p0, p1, wsPt, out pt);
                     if (dist < min)
                     {
                         min = dist;

@@ -26,6 +26,10 @@ namespace Elravex.DVM.Presenters
 		protected Polyline m_path;
 		protected Polyline m_pathPicker;
 		protected List<Point> m_pathPoints;
+		/// <summary>
+		/// Bend point of a routed path, where the line turns from the output towards the target.
+		/// </summary>
+		protected Point m_pathMiddle;
 
 		public P_PipePresenter()
 		{
