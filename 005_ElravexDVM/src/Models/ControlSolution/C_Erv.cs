@@ -4,6 +4,7 @@ using Core.Documents;
 
 namespace Elravex.DVM.Models.ControlSolution
 {
+    [XElement]
     public class C_Erv : C_OutDoor
     {
         #region DvmData

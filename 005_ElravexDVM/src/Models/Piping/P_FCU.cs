@@ -1,3 +1,4 @@
+using Core.Documents;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Services;
 using System;
@@ -5,6 +6,7 @@ using System.Linq;
 
 namespace Elravex.DVM.Models.Piping
 {
+    [XElement]
     public class P_FCU : P_Node
     {
         public DvmFCU DvmFCU
