@@ -30,14 +30,20 @@ namespace Core.Commons {
         #endregion
 
         #region SmallImage
-        public Func<ImageSource> GetSmallImage;
-        ImageSource _smallImage;
+        // The images and their functions are kept as object: a field naming a WPF type would stop
+        // the class from loading where WPF is missing (Mono), and the view models use it there.
+        object _getSmallImage;
+        public Func<ImageSource> GetSmallImage {
+            get { return _getSmallImage as Func<ImageSource>; }
+            set { _getSmallImage = value; }
+        }
+        object _smallImage;
         public ImageSource SmallImage {
             get {
                 // While GetSmallImage is set, assigning SmallImage stores the value but does not
                 // change what is returned.
                 if (GetSmallImage != null) return GetSmallImage();
-                return _smallImage;
+                return _smallImage as ImageSource;
             }
             set {
                 _smallImage = value;
@@ -46,12 +52,16 @@ namespace Core.Commons {
         }
         #endregion
         #region LargeImage
-        public Func<ImageSource> GetLargeImage;
-        ImageSource _largeImage;
+        object _getLargeImage;
+        public Func<ImageSource> GetLargeImage {
+            get { return _getLargeImage as Func<ImageSource>; }
+            set { _getLargeImage = value; }
+        }
+        object _largeImage;
         public ImageSource LargeImage {
             get {
                 if (GetLargeImage != null) return GetLargeImage();
-                return _largeImage;
+                return _largeImage as ImageSource;
             }
             set {
                 _largeImage = value;
