@@ -154,8 +154,9 @@ namespace Core.Documents
         {
             get
             {
-                // Only root elements are returned. Children are reached through their parent.
-                return this.ElementTable.Elements.Values.Where(o_ => o_.Parent == null);
+                // Every live element, children included (deleted ones are left out): the diagrams
+                // look their nodes up here, a joint under a pipe as well as the outdoor unit.
+                return this.ElementTable.Elements.Values.Where(o_ => !o_.IsDeleted && !o_.IsDisposed);
             }
         }
 
@@ -191,7 +192,7 @@ namespace Core.Documents
         public T Element<T>(string name) where T : Element
         {
             // Searches root elements only and returns null when none matches both type and name.
-            return this.Elements.Where(o_ => o_ is T && o_.Name == name).Cast<T>().FirstOrDefault();
+            return this.Elements.Where(o_ => o_.Parent == null && o_ is T && o_.Name == name).Cast<T>().FirstOrDefault();
         }
 
         public void ClearUndoStack()

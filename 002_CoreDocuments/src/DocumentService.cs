@@ -5,6 +5,7 @@ namespace Core.Documents
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.IO;
+    using System.Linq;
     using System.Reflection;
     using System.Windows;
     using System.Xml;
@@ -48,8 +49,17 @@ namespace Core.Documents
             }
             if (!ss) return;
 
-            // Only types marked with XElementAttribute are registered.
-            var types = assem.GetTypes();
+            // Only types marked with XElementAttribute are registered. Where some types cannot
+            // load (WPF types without WPF, under Mono), the ones that loaded are registered.
+            Type[] types;
+            try
+            {
+                types = assem.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                types = e.Types.Where(o_ => o_ != null).ToArray();
+            }
             foreach (var v in types)
             {
                 if (Attribute.GetCustomAttribute(v, typeof(XElementAttribute)) != null)
@@ -112,10 +122,10 @@ namespace Core.Documents
 
                 try
                 {
-                    var ss = Application.GetResourceStream(IdialogUri);
+                    var ss = Core.Commons.ComponentResource.Open(IdialogUri);
                     if (ss != null)
                     {
-                        var xmlreader = XmlReader.Create(ss.Stream);
+                        var xmlreader = XmlReader.Create(ss);
                         var xmldoc = XDocument.Load(xmlreader);
                         foreach (var v in xmldoc.Descendants("AllowedAssembly"))
                         {
