@@ -133,7 +133,14 @@ namespace Elravex.DVM
             // The core libraries log their caught exceptions into the same sales log.
             Core.Commons.LogManager.Writer = LogService.WriteLog;
             Core.Documents.DocumentService.LoadXElements(this.GetType().Assembly);
-            Core.Views.ViewService.LoadElementPresenters(this.GetType().Assembly);
+            // Where WPF is missing (Mono) nothing is drawn and no presenter can load, so none
+            // registers; the documents work without them.
+            try
+            {
+                Core.Views.ViewService.LoadElementPresenters(this.GetType().Assembly);
+            }
+            catch (FileNotFoundException) { }
+            catch (TypeLoadException) { }
             m_controlSolutionLayout = new ControlSolutionLayout();
         }
 
@@ -323,7 +330,7 @@ namespace Elravex.DVM
                     try
                     {
                         var file = strPath + string.Format("/P{0}.jpg", item.OutDoor.ID);
-                        item.PipeLayout.View.SaveImageAs(file);
+                        item.PipeLayout.SaveViewImage(file);
                     }
                     catch { }
 
@@ -340,7 +347,7 @@ namespace Elravex.DVM
                         {
                             file = strPath + string.Format("/W{0}.jpg", item.OutDoor.ID);
                         }
-                        item.WireLayout.View.SaveImageAs(file);
+                        item.WireLayout.SaveViewImage(file);
                     }
                     catch { }
                 }
@@ -350,7 +357,7 @@ namespace Elravex.DVM
                     try
                     {
                         var file = strPath + string.Format("/C{0}.jpg", item.BuildingID);
-                        item.View.SaveImageAs(file);
+                        item.SaveViewImage(file);
                     }
                     catch { }
                 }

@@ -251,12 +251,20 @@ namespace Elravex.DVM.Datas
         #endregion
 
         /// <summary>
-        /// Loaded once from IMAGES_PATH plus Image, ".png" added when Image has no extension. A
-        /// failed load is logged and gives null, and is tried again on the next read. Declared
-        /// last: where WPF is missing (Mono), a subclass overriding another member still loads
-        /// as long as this member comes after it.
+        /// The record's picture (ImageSourceObject).
         /// </summary>
-        public virtual ImageSource ImageSource
+        public ImageSource ImageSource
+        {
+            get { return ImageSourceObject as ImageSource; }
+        }
+
+        /// <summary>
+        /// Loaded once from IMAGES_PATH plus Image, ".png" added when Image has no extension. A
+        /// failed load is logged and gives null, and is tried again on the next read. Typed object,
+        /// so that a record overriding it still loads where WPF is missing (Mono): an override
+        /// whose signature names a WPF type stops the class from loading.
+        /// </summary>
+        protected virtual object ImageSourceObject
         {
             get
             {
@@ -274,7 +282,7 @@ namespace Elravex.DVM.Datas
                         DVMService.Instance.WriteException(exc);
                     }
                 }
-                return m_imageSource as ImageSource;
+                return m_imageSource;
             }
         }
     }

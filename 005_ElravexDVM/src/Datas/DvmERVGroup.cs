@@ -62,11 +62,11 @@ namespace Elravex.DVM.Datas
             Image = cimage;
             Block = cblock;
         }
-        public override ImageSource ImageSource
+        protected override object ImageSourceObject
         {
             get
             {
-                return base.ImageSource;
+                return base.ImageSourceObject;
             }
         }
     }

@@ -107,14 +107,15 @@ namespace Elravex.DVM.Datas
                     }
                     catch (Exception e) { DVMService.Instance.WriteException(e); }
                 }
-                return m_remoconImageSource;
+                return m_remoconImageSource as ImageSource;
             }
         }
         bool? m_hasRemocon;
         string m_remoconModel;
         string m_remoconImage;
         string m_remoconBlock;
-        ImageSource m_remoconImageSource;
+        // Kept as object, so that the class loads where WPF is missing (Mono).
+        object m_remoconImageSource;
         #endregion
     }
 }

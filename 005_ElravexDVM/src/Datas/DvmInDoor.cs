@@ -15,17 +15,19 @@ namespace Elravex.DVM.Datas
     /// </summary>
     public class DvmInDoor : DvmData, IDvmInDoor
     {
+        // The pictures are kept as object: a field of a WPF type would stop the class from
+        // loading where WPF is missing (Mono).
         private bool? m_hasRemocon;
         private string m_remoconModel;
         private string m_remoconImage;
         private string m_remoconBlock;
-        private ImageSource m_remoconImageSource;
+        private object m_remoconImageSource;
 
         private bool? m_hasRemocon2;
         private string m_remoconModel2;
         private string m_remoconImage2;
         private string m_remoconBlock2;
-        private ImageSource m_remoconImageSource2;
+        private object m_remoconImageSource2;
 
         private double m_CCap;
         private int m_powerLineCount = -1;
@@ -34,13 +36,13 @@ namespace Elravex.DVM.Datas
         private string m_mtfcModel = null;
         private string m_mtfcImage = null;
         private string m_mtfcBlock = null;
-        private ImageSource m_mtfcImageSource;
+        private object m_mtfcImageSource;
 
         private bool? m_haswifi = null;
         private string m_wifiModel = null;
         private string m_wifiImage = null;
         private string m_wifiBlock = null;
-        private ImageSource m_wifiImageSource;
+        private object m_wifiImageSource;
 
         public DvmInDoor()
         {
@@ -318,7 +320,7 @@ namespace Elravex.DVM.Datas
                         DVMService.Instance.WriteException(exc);
                     }
                 }
-                return m_remoconImageSource;
+                return m_remoconImageSource as ImageSource;
             }
         }
         #endregion
@@ -420,7 +422,7 @@ namespace Elravex.DVM.Datas
                         DVMService.Instance.WriteException(exc);
                     }
                 }
-                return m_remoconImageSource2;
+                return m_remoconImageSource2 as ImageSource;
             }
         }
         #endregion
@@ -501,7 +503,7 @@ namespace Elravex.DVM.Datas
                         DVMService.Instance.WriteException(exc);
                     }
                 }
-                return m_mtfcImageSource;
+                return m_mtfcImageSource as ImageSource;
             }
         }
         #endregion
@@ -584,7 +586,7 @@ namespace Elravex.DVM.Datas
                         DVMService.Instance.WriteException(exc);
                     }
                 }
-                return m_wifiImageSource;
+                return m_wifiImageSource as ImageSource;
             }
         }
         #endregion

@@ -331,7 +331,7 @@ namespace Elravex.DVM.Datas
             base.ReadXml(xElement);
         }
 
-        public override ImageSource ImageSource
+        protected override object ImageSourceObject
         {
             get
             {
@@ -345,7 +345,7 @@ namespace Elravex.DVM.Datas
                     return this.OutDoorLayout.Modules.First().ImageSource;
                 }
 
-                return base.ImageSource;
+                return base.ImageSourceObject;
             }
         }
     }

@@ -92,7 +92,7 @@ namespace Elravex.DVM.Layouts
             }
 
             InvokeAfterReset();
-            View.ZoomFit();
+            ZoomFit();
             InvokePropertyChanged("Label");
         }
 
@@ -418,7 +418,7 @@ namespace Elravex.DVM.Layouts
             {
                 isReadPipingLayoutXml = false;
                 Document.ClearUndoStack();
-                View.ZoomFit();
+                ZoomFit();
 
                 LogService.AppendLog("ReadPipingLayoutXml()  " + (DateTime.Now - dt).ToString());
             }

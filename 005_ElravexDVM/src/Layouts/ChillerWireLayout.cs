@@ -182,7 +182,7 @@ namespace Elravex.DVM.Layouts
                 // These run even if the inner transaction was aborted, so the view still refreshes
                 // and zooms.
                 this.InvokeDocumentChanged();
-                this.View.ZoomFit();
+                ZoomFit();
                 this.InvokePropertyChanged("Label");
             }
             catch (Exception ex)

@@ -27,8 +27,11 @@ namespace Elravex.DVM.Layouts
         public ControlSolutionLayout()
         {
             Document = DocumentService.NewDocument();
-            View = new Elravex.DVM.Views.ControlSolutionDiagramView();
-            View.Document = Document;
+            CreateView(() =>
+            {
+                View = new Elravex.DVM.Views.ControlSolutionDiagramView();
+                View.Document = Document;
+            });
         }
 
         bool? m_isSystemChecked;
@@ -144,7 +147,7 @@ namespace Elravex.DVM.Layouts
             // this build can't be undone.
             doc.EndTransaction();
             doc.ClearUndoStack();
-            View.ZoomFit();
+            ZoomFit();
         }
 
         private void AddOutDoor(int row, OutDoorLayout outDoorLayout)
@@ -668,7 +671,7 @@ namespace Elravex.DVM.Layouts
             // The undo stack is cleared in both outcomes, so the user cannot undo back into the
             // pre-load diagram.
             Document.ClearUndoStack();
-            View.ZoomFit();
+            ZoomFit();
         }
 
         /// <summary>
@@ -709,7 +712,7 @@ namespace Elravex.DVM.Layouts
                 Document.AbortTransaction();
             }
             Document.ClearUndoStack();
-            View.ZoomFit();
+            ZoomFit();
         }
 
         internal string WriteLayoutXml()

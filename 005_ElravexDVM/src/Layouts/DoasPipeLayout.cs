@@ -55,7 +55,7 @@ namespace Elravex.DVM.Layouts
             // These run even after an aborted build, so the view and the Label binding always
             // refresh.
             InvokeAfterReset();
-            View.ZoomFit();
+            ZoomFit();
             InvokePropertyChanged("Label");
         }
 

@@ -1,6 +1,7 @@
-using System; using Elravex.DVM;
+using System; using System.IO; using Elravex.DVM;
 using Elravex.DVM.Datas; using Core.Documents;
 using Core.Views; using System.ComponentModel;
+using Elravex.DVM.Views;
 
 namespace Elravex.DVM.Layouts
 {
@@ -8,7 +9,9 @@ namespace Elravex.DVM.Layouts
     {
         private bool m_isActive = false;
         private Document m_document;
-        private View m_view;
+        // Kept as object: a field of the view's type would stop every layout class from loading
+        // where WPF is missing (Mono). There the layouts keep their documents without views.
+        private object m_view;
 
         public event Action<LayoutBase> DocumentChanged;
 
@@ -46,12 +49,75 @@ namespace Elravex.DVM.Layouts
         {
             get
             {
-                return m_view;
+                return m_view as View;
             }
             protected set
             {
                 m_view = value;
             }
+        }
+
+        /// <summary>
+        /// Builds the view (create sets View). Where WPF is missing the view's types do not load:
+        /// the layout then has no view, and ZoomFit, UpdateView and SaveViewImage do nothing.
+        /// </summary>
+        protected void CreateView(Action create)
+        {
+            try
+            {
+                create();
+            }
+            catch (FileNotFoundException) { }
+            catch (TypeLoadException) { }
+        }
+
+        // Each call below touches the view only in a method of its own, reached only when there
+        // is a view, so that the callers also run without WPF.
+        internal void ZoomFit()
+        {
+            if (m_view != null) ViewZoomFit();
+        }
+
+        void ViewZoomFit()
+        {
+            View.ZoomFit();
+        }
+
+        /// <summary>
+        /// Redraws the view from the document.
+        /// </summary>
+        internal void UpdateView()
+        {
+            if (m_view != null) ViewUpdate();
+        }
+
+        void ViewUpdate()
+        {
+            View.DocumentPresenter.Update();
+        }
+
+        internal void SaveViewImage(string file)
+        {
+            if (m_view != null) ViewSaveImage(file);
+        }
+
+        void ViewSaveImage(string file)
+        {
+            View.SaveImageAs(file);
+        }
+
+        /// <summary>
+        /// Adds (or removes) a handler of the view's selection changes.
+        /// </summary>
+        internal void HookSelection(Action handler, bool add)
+        {
+            if (m_view != null) ViewHookSelection(handler, add);
+        }
+
+        void ViewHookSelection(Action handler, bool add)
+        {
+            if (add) View.DocumentPresenter.SelectinChanged += handler;
+            else View.DocumentPresenter.SelectinChanged -= handler;
         }
         public virtual bool IsActive
         {

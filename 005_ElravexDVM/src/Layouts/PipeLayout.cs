@@ -24,8 +24,11 @@ namespace Elravex.DVM.Layouts
         public PipeLayout()
         {
             Document = Core.Documents.DocumentService.NewDocument();
-            View = new PipingDiagramView();
-            View.Document = Document;
+            CreateView(() =>
+            {
+                View = new PipingDiagramView();
+                View.Document = Document;
+            });
             Report = new Dvm_P_Report();
         }
 
@@ -205,7 +208,7 @@ namespace Elravex.DVM.Layouts
             if (AfterReset != null)
                 AfterReset(this);
 
-            View.ZoomFit();
+            ZoomFit();
 
             InvokePropertyChanged("Label");
         }
@@ -482,8 +485,8 @@ namespace Elravex.DVM.Layouts
             Document.ClearUndoStack();
 
             InvokeDocumentChanged();
-            View.DocumentPresenter.Update();
-            OutDoorLayout.WireLayout.View.DocumentPresenter.Update();
+            UpdateView();
+            OutDoorLayout.WireLayout.UpdateView();
 
             ControlSolutionService.Instance.ActiveLayout.Update();
 
@@ -1073,7 +1076,7 @@ namespace Elravex.DVM.Layouts
                         ApplyDvm_P_Datas(nodeTable,
                             modules,
                             joints, headers, eevkits, mcus, pipes, ref systemcheckInvalid);
-                        View.DocumentPresenter.Update();
+                        UpdateView();
                         return;
                     }
                     else if (dvm_outdoor.IsAutoDraw)
@@ -1367,7 +1370,7 @@ namespace Elravex.DVM.Layouts
                     PipingService.Instance.InvokeAfterSystemUnChecked(this);
                 }
 
-                View.ZoomFit();
+                ZoomFit();
                 LogService.AppendLog("ReadPipingLayoutXml()  " + (DateTime.Now - startDt));
             }
         }

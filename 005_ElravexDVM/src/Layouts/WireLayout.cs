@@ -73,7 +73,7 @@ namespace Elravex.DVM.Layouts
 					OutDoorNode.ColumnCount = value;
 					Document.EndTransaction();
 				}
-				View.ZoomFit();
+				ZoomFit();
 			}
 		}
 
@@ -184,7 +184,7 @@ namespace Elravex.DVM.Layouts
 			{
 				m_inOutPowerConnectType=value;
 				
-				(View as WiringDiagramView).DocumentPresenter.Update();
+				UpdateView();
 			}
 		}
 
@@ -209,8 +209,11 @@ namespace Elravex.DVM.Layouts
 		public WireLayout()
 		{
 			Document = DocumentService.NewDocument(OpenModes.New);
-			View = new WiringDiagramView();
-			View.Document = Document;
+			CreateView(() =>
+			{
+				View = new WiringDiagramView();
+				View.Document = Document;
+			});
 		}
 		#endregion
 
@@ -476,7 +479,7 @@ namespace Elravex.DVM.Layouts
 				finally	{ Document.ClearUndoStack(); }
 				
 				InvokeDocumentChanged();
-				View.ZoomFit();
+				ZoomFit();
 				
 				InvokePropertyChanged("Label");
 			}
@@ -706,7 +709,7 @@ namespace Elravex.DVM.Layouts
 				finally	{ Document.ClearUndoStack(); }
 				
 				InvokeDocumentChanged();
-				View.ZoomFit();
+				ZoomFit();
 				
 				InvokePropertyChanged("Label");
 			}

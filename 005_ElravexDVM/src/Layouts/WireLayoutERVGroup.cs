@@ -79,7 +79,7 @@ namespace Elravex.DVM.Layouts
                 }
                 // These run even if the rebuild was aborted.
                 InvokeDocumentChanged();
-                View.ZoomFit();
+                ZoomFit();
                 InvokePropertyChanged(nameof(Label));
             }
             catch (Exception ex)

@@ -76,12 +76,14 @@ namespace Elravex.DVM.Services
 
         public static bool SHOW_LAYOUT_GRID = false;
 
-        public static Color COLOR_WIRE = Colors.DarkBlue;
-        public static Color COLOR_INDOOR_BOARD = Colors.DarkGray;
-        public static Color COLOR_MARERIAL_BOARD = Colors.DarkGray;
-        public static Color COLOR_OUDOOR_BOARD = Colors.DarkGray;
-        public static Color COLOR_MODULE_BOARD = Colors.DarkGray;
-        public static Color COLOR_REMOTE_BOARD = Colors.DarkGray;
+        // Read through getters: a static field of a WPF type would stop the whole class from
+        // loading where WPF is missing (Mono).
+        public static Color COLOR_WIRE => Colors.DarkBlue;
+        public static Color COLOR_INDOOR_BOARD => Colors.DarkGray;
+        public static Color COLOR_MARERIAL_BOARD => Colors.DarkGray;
+        public static Color COLOR_OUDOOR_BOARD => Colors.DarkGray;
+        public static Color COLOR_MODULE_BOARD => Colors.DarkGray;
+        public static Color COLOR_REMOTE_BOARD => Colors.DarkGray;
 
         private bool m_isInitialized = false;
 
@@ -132,7 +134,7 @@ namespace Elravex.DVM.Services
                 if (m_activeLayout != null)
                 {
                     m_activeLayout.IsActive = false;
-                    m_activeLayout.View.DocumentPresenter.SelectinChanged -= DocumentPresenter_SelectinChanged;
+                    m_activeLayout.HookSelection(DocumentPresenter_SelectinChanged, false);
                 }
 
                 var old = m_activeLayout;
@@ -141,7 +143,7 @@ namespace Elravex.DVM.Services
                 if (m_activeLayout != null)
                 {
                     m_activeLayout.IsActive = true;
-                    m_activeLayout.View.DocumentPresenter.SelectinChanged += DocumentPresenter_SelectinChanged;
+                    m_activeLayout.HookSelection(DocumentPresenter_SelectinChanged, true);
                 }
                 InvokeActiveLayoutChanged(old);
             }
@@ -363,7 +365,7 @@ namespace Elravex.DVM.Services
             foreach (var layout in m_layouts)
             {
                 if (layout.OutdoorList.Contains(obj.OutDoorLayout))
-                    layout.View.DocumentPresenter.Update();
+                    layout.UpdateView();
             }
         }
 

@@ -356,7 +356,7 @@ namespace Elravex.DVM.Services
 
         internal void Update()
         {
-            foreach (var o in LayoutList) o.View.DocumentPresenter.Update();
+            foreach (var o in LayoutList) o.UpdateView();
         }
 
         #endregion

@@ -29,10 +29,10 @@ namespace Elravex.DVM.Services
             Uri uri = new Uri("/Elravex.DVM;component/Services/Strings.xml", UriKind.Relative);
             try 
             {
-                var rsi = Application.GetResourceStream(uri);
+                var rsi = Core.Commons.ComponentResource.Open(uri);
                 if (rsi != null)
                 {
-                    XmlReader reader = XmlReader.Create(rsi.Stream);
+                    XmlReader reader = XmlReader.Create(rsi);
                     XDocument doc = XDocument.Load(reader);
                     XNamespace dvm = "http://www.hvac-vendor.example";
                     foreach (var elem in doc.Descendants(dvm + "string"))

@@ -165,18 +165,20 @@ namespace Elravex.DVM.Services
 		public static double POWER_LINE_THICK = 0.5;
 		public static double WIRE_THICK = 0.5;
 
-		public static System.Windows.Media.Color COLOR_WIRE = System.Windows.Media.Colors.Blue;
-		public static System.Windows.Media.Color COLOR_WIRE_RMT = System.Windows.Media.Colors.SkyBlue;
-		public static System.Windows.Media.Color COLOR_PW_LINE = System.Windows.Media.Colors.DarkRed;
+		// Read through getters: a static field of a WPF type would stop the whole class from
+		// loading where WPF is missing (Mono).
+		public static System.Windows.Media.Color COLOR_WIRE => System.Windows.Media.Colors.Blue;
+		public static System.Windows.Media.Color COLOR_WIRE_RMT => System.Windows.Media.Colors.SkyBlue;
+		public static System.Windows.Media.Color COLOR_PW_LINE => System.Windows.Media.Colors.DarkRed;
 
-		public static System.Windows.Media.Color COLOR_INDOOR_BOARD = System.Windows.Media.Colors.LightGray;
-		public static System.Windows.Media.Color COLOR_MARERIAL_BOARD = System.Windows.Media.Colors.LightGray;
-		public static System.Windows.Media.Color COLOR_OUDOOR_BOARD = System.Windows.Media.Colors.LightGray;
-		public static System.Windows.Media.Color COLOR_MODULE_BOARD = System.Windows.Media.Colors.LightGray;
-		public static System.Windows.Media.Color COLOR_REMOTE_BOARD = System.Windows.Media.Colors.DarkGray;
-		public static System.Windows.Media.Color COLOR_MTFC_BOARD = System.Windows.Media.Colors.DarkGray;
-		public static System.Windows.Media.Color COLOR_WIFI_BOARD = System.Windows.Media.Colors.DarkGray;
-		public static System.Windows.Media.Color COLOR_ACC_BOARD = System.Windows.Media.Colors.Black;
+		public static System.Windows.Media.Color COLOR_INDOOR_BOARD => System.Windows.Media.Colors.LightGray;
+		public static System.Windows.Media.Color COLOR_MARERIAL_BOARD => System.Windows.Media.Colors.LightGray;
+		public static System.Windows.Media.Color COLOR_OUDOOR_BOARD => System.Windows.Media.Colors.LightGray;
+		public static System.Windows.Media.Color COLOR_MODULE_BOARD => System.Windows.Media.Colors.LightGray;
+		public static System.Windows.Media.Color COLOR_REMOTE_BOARD => System.Windows.Media.Colors.DarkGray;
+		public static System.Windows.Media.Color COLOR_MTFC_BOARD => System.Windows.Media.Colors.DarkGray;
+		public static System.Windows.Media.Color COLOR_WIFI_BOARD => System.Windows.Media.Colors.DarkGray;
+		public static System.Windows.Media.Color COLOR_ACC_BOARD => System.Windows.Media.Colors.Black;
 
 		#endregion
 
@@ -258,7 +260,7 @@ namespace Elravex.DVM.Services
 				// after the handlers have finished.
 				if (ActiveLayout != null)
 				{
-					(ActiveLayout.View as WiringDiagramView).DocumentPresenter.Update();
+					ActiveLayout.UpdateView();
 				}
 			}
 		}
@@ -355,7 +357,7 @@ namespace Elravex.DVM.Services
 				m_showPowerCaps = value;
 				if (ActiveLayout != null)
 				{
-					(ActiveLayout.View as WiringDiagramView).DocumentPresenter.Update();
+					ActiveLayout.UpdateView();
 				}
 			}
 		}
@@ -373,7 +375,7 @@ namespace Elravex.DVM.Services
 				m_showGNDLines = value;
 				if (ActiveLayout != null)
 				{
-					(ActiveLayout.View as WiringDiagramView).DocumentPresenter.Update();
+					ActiveLayout.UpdateView();
 				}
 			}
 		}

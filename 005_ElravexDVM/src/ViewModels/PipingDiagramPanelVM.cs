@@ -682,7 +682,7 @@ namespace Elravex.DVM.ViewModels
             // refreshing this panel once it is no longer active.
             if (arg1 != null)
             {
-                arg1.View.DocumentPresenter.SelectinChanged -= OnSelectinChanged;
+                arg1.HookSelection(OnSelectinChanged, false);
                 arg1.DocumentChanged -= OnDocumentChanged;
                 arg1.AfterReset -= OnAfterReset;
             }
@@ -691,7 +691,7 @@ namespace Elravex.DVM.ViewModels
             if (arg2 != null)
             {
                 arg2.DocumentChanged += new Action<LayoutBase>(OnDocumentChanged);
-                arg2.View.DocumentPresenter.SelectinChanged += new System.Action(OnSelectinChanged);
+                arg2.HookSelection(OnSelectinChanged, true);
                 arg2.AfterReset += new Action<PipeLayout>(OnAfterReset);
             }
         }
