@@ -1,0 +1,47 @@
+using System.Linq;
+using System.Xml.Linq;
+using Elravex.DVM;
+using Elravex.DVM.Models.ControlSolution;
+using Elravex.DVM.Services;
+using Xunit;
+
+namespace DVMPro.Tests.ElravexDVM
+{
+    public class ControlSolutionTests
+    {
+        // From Dvm.Catalogue: the outdoor unit's repeater and power supply chosen in place of
+        // their dummies, a central controller left of the repeater, wired to it; units numbered
+        // on from 500000.
+        const string Layout = @"<dvm:wiringLayout xmlns:dvm=""http://schemas.vendor.example"">
+  <dvm:layout bldId=""1"" bldName=""Main"">
+    <dvm:units>
+      <dvm:outdoor id=""1"" col=""2"" row=""1"" indoorNum=""3"" mcuNum=""0"" />
+      <dvm:control id=""500001"" odr_id=""1"" dbid=""900"" col=""3"" row=""1"" model=""RP-1"" num=""0"" />
+      <dvm:control id=""500002"" odr_id=""0"" dbid=""902"" col=""4"" row=""1"" model=""CC-1"" num=""3"" />
+      <dvm:control id=""500003"" odr_id=""1"" dbid=""901"" col=""1"" row=""0"" model=""PS-1"" num=""0"" />
+    </dvm:units>
+    <dvm:wires>
+      <dvm:wire idFrom=""500001"" idTo=""1"" portFrom=""0"" portTo=""0"" samelevel=""false"" tp=""TP1"" core=""2"" />
+      <dvm:wire idFrom=""500002"" idTo=""500001"" portFrom=""0"" portTo=""0"" samelevel=""false"" tp=""TP2"" core=""3"" />
+    </dvm:wires>
+  </dvm:layout>
+</dvm:wiringLayout>";
+
+        [Fact]
+        public void ControlLayoutIsReadAndWrittenBack()
+        {
+            Dvm.OpenProject();
+
+            DVMService.Instance.SetControlSolutionLayoutXml(Layout);
+
+            var doc = ControlSolutionService.Instance.LayoutList.Single().Document;
+            // The dummies were replaced by the chosen units; the indoor's power supply stays open.
+            Assert.Equal("RP-1", doc.Elements.OfType<C_Repeater>().Single().DvmControlUnit.Model);
+            Assert.Empty(doc.Elements.OfType<C_RepeaterDummy>());
+            Assert.Equal("PS-1", doc.Elements.OfType<C_PowerSupply>().Single().DvmControlUnit.Model);
+            Assert.Single(doc.Elements.OfType<C_PowerSupplyDummy>());
+            Assert.True(XNode.DeepEquals(XElement.Parse(Layout), XElement.Parse(DVMService.Instance.GetControlSolutionLayoutXml())),
+                DVMService.Instance.GetControlSolutionLayoutXml());
+        }
+    }
+}
