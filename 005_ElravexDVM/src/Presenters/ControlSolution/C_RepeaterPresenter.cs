@@ -1,9 +1,8 @@
-using System.Collections.Generic;
 using System.Windows;
-using System.Windows.Shapes;
 
 using Core.Views.Presenters;
 
+using Elravex.DVM.Datas;
 using Elravex.DVM.Models.ControlSolution;
 using Elravex.DVM.Services;
 
@@ -25,33 +24,17 @@ namespace Elravex.DVM.Presenters.ControlSolution
     }
 
     /// <summary>
-    /// The place of a unit's repeater before one is chosen: a dashed box where the repeater would
-    /// stand. A control unit dropped on it replaces it.
+    /// The place of a unit's repeater before one is chosen: the top of its cell.
     /// </summary>
     [XElementPresenter]
-    public class C_RepeaterDummyPresenter : C_NodePresenter, IC_DummyPresenter
+    public class C_RepeaterDummyPresenter : C_DummyNodePresenter
     {
-        Rectangle m_rectangle;
-
         public C_RepeaterDummy Dummy => Node as C_RepeaterDummy;
 
         public override double Width => ControlSolutionService.REPEATER_WIDTH;
 
         public override double Height => ControlSolutionService.REPEATER_HEIGHT;
 
-        public override Rect BoundingBox
-        {
-            get
-            {
-                if (m_region.IsEmpty)
-                    UpdateRegion();
-                return m_region;
-            }
-        }
-
-        /// <summary>
-        /// The repeater's place: the top of its cell.
-        /// </summary>
         public override void UpdateRegion()
         {
             m_region = CellRegion;
@@ -61,51 +44,9 @@ namespace Elravex.DVM.Presenters.ControlSolution
             Y = m_region.Y;
         }
 
-        public override void Update()
+        protected override void Replace(DvmControlUnit unit)
         {
-            UpdateRegion();
-            base.Update();
-            m_rectangle = DummyBox.Update(this, m_rectangle);
-            OnIsSelectedChanged();
-        }
-
-        protected override void OnIsSelectedChanged()
-        {
-            base.OnIsSelectedChanged();
-            DummyBox.ShowSelection(m_rectangle, IsSelected);
-        }
-
-        public override void Clear()
-        {
-            base.Clear();
-            m_rectangle = null;
-        }
-
-        protected override bool CanDelete()
-        {
-            return false;
-        }
-
-        internal override void PrepareWriteImage(HashSet<UIElement> hide)
-        {
-            DummyBox.Hide(this, hide);
-            base.PrepareWriteImage(hide);
-        }
-
-        protected override void OnDragEnter(DragEventArgs e)
-        {
-            DummyBox.DragEnter(m_rectangle, e);
-        }
-
-        protected override void OnDragLeave(DragEventArgs e)
-        {
-            OnIsSelectedChanged();
-        }
-
-        protected override void OnDrop(DragEventArgs e)
-        {
-            OnIsSelectedChanged();
-            DummyBox.Drop(this, e, unit_ => Dummy.Replace(unit_));
+            Dummy.Replace(unit);
         }
     }
 }
