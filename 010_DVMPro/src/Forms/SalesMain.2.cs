@@ -8,7 +8,6 @@ using System.Xml.Linq;
 
 using Core;
 
-using DVMPro.Common;
 using DVMPro.Resources;
 
 using Infragistics.Win.UltraWinTabControl;
@@ -17,7 +16,6 @@ using LateBindingApi.Excel;
 using LateBindingApi.Excel.Enums;
 
 using exc = DVMPro.Data;
-using DVMPro.Forms.ExportWord;
 using LateBindingApi;
 using DVMPro.Data;
 using DataTable = System.Data.DataTable;

@@ -16,14 +16,12 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinGrid;
 
 using DVMPro.Data;
-using DVMPro.Report.USA_Report_Class;
 using DVMPro.Resources;
 using Elravex.DVM.Services;
 using Elravex.DVM;
 using DVMPro.UserControls;
 using DVMPro.Report;
 
-using LateBindingApi.Excel;
 
 namespace DVMPro.Forms
 {

@@ -1,11 +1,8 @@
 using static DVMPro.UI.Appearance;
 using Elravex.DVM;
 using DVMPro.Data;
-using DVMPro.Data.DataWrapper;
 using static DVMPro.Data.PriceWrapper;
 using DVMPro.Resources;
-using DVMPro.Setting;
-using DvmCoreManaged;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;

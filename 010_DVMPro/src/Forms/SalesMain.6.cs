@@ -10,7 +10,6 @@ using System.Xml.Linq;
 
 using Microsoft.Win32;
 using DVMPro.Data;
-using DVMPro.CommonUtils;
 using LateBindingApi.Excel;
 using LateBindingApi.Excel.Enums;
 
@@ -21,8 +20,6 @@ using Infragistics.Win.UltraWinTabControl;
 using DevExpress.XtraVerticalGrid;
 using Infragistics.Win.UltraWinGrid;
 
-using DvmCore;
-using DVMPro.DVMChillerReport;
 
 
 #endregion

@@ -6,14 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 
-using DVMPro.Controls;
-using DVMPro.DAL;
 using DVMPro.Data;
-using DVMPro.ExportPDF;
 using DVMPro.Resources;
-using DVMPro.Software;
 using DVMPro.Forms;
-using DVMPro.General;
 using System.Xml.Linq;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

@@ -568,5 +568,34 @@ namespace DVMPro.Forms
 
         #endregion
 
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl utpIndoor;
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl utpPipe;
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl utpWire;
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl utpController;
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl2;
+        private Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage ultraTabSharedControlsPage1;
+        private Infragistics.Win.UltraWinTabControl.UltraTabControl ultraTabControl1;
+        private DVMPro.UserControls.Units units1;
+        internal DVMPro.UserControls.IndoorMgr indoorMgr1;
+        private DVMPro.UserControls.UnitPrefix unitPrefix;
+        private DVMPro.UserControls.EquipListType equipListType;
+        private System.Windows.Forms.StatusStrip statusStrip1;
+        internal System.Windows.Forms.ToolStripStatusLabel statusLabel1;
+        internal Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ultraToolbarsManager1;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _SalesMain_Toolbars_Dock_Area_Left;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _SalesMain_Toolbars_Dock_Area_Right;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _SalesMain_Toolbars_Dock_Area_Top;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _SalesMain_Toolbars_Dock_Area_Bottom;
     }
 }

@@ -8,6 +8,7 @@ using Elravex.DVM.Panels;
 using Elravex.DVM.Services;
 
 using EldeDex.IO;
+using File = System.IO.File;
 
 using DVMPro.Data;
 
