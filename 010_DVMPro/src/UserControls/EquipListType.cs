@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DVMPro.Spread;
-using Elravex.DVM.Common;
 
 namespace DVMPro.UserControls
 {

@@ -9,7 +9,6 @@ using System.Xml.Linq;
 using DVMPro.Data;
 using DVMPro.Forms;
 using DVMPro.Resources;
-using DVMPro.TableLayout;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
 

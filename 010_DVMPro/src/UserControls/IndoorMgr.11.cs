@@ -9,7 +9,6 @@ using DVMPro;
 using DVMPro.Data;
 using DVMPro.Forms;
 using DVMPro.Resources;
-using DVMPro.Model;
 
 using Infragistics.Win;
 using Infragistics.Win.Misc;

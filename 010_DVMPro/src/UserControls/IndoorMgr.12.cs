@@ -6,7 +6,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
-using DVMPro.CommonClass;
 using Infragistics.Win.UltraWinTabControl;
 using Ionic.Zip;
 using System.Runtime.Remoting.Messaging;

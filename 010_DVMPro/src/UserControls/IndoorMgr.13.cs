@@ -5,22 +5,15 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using LateBindingApi.Core;
-using ElravexCore.Project;
 using System.Data.SQLite;
 using Infragistics.Win.UltraWinDataSource;
-using DVMPro.Dialog;
 using Infragistics.Win.UltraWinTabControl;
-using DVMPro.Models;
-using DVMPro.Util;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
-using DVMPro.Project;
 using Infragistics.Win;
 using System.Security.Policy;
-using ElravexCore.Data;
 using Ionic.Zip;
-using DvmCoreManaged;
 
 namespace DVMPro.UserControls
 {

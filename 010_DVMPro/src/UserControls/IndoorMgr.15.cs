@@ -19,17 +19,8 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinDataSource;
 
-using DVMPro.DBInit;
-using DVMPro.Comm;
-using DVMPro.FormControls;
-using DVMPro.Classes;
-using DVMPro.Base;
-using DVMPro.FormControls.Indoor;
 using System.Data.SqlClient;
-using DVMPro.DvmOther;
-using DVMPro.Forms.BACnet;
 
-using DVMPro.FormControls.Search;
 
 #endregion
 

@@ -7,28 +7,14 @@ namespace DVMPro.UserControls
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
-		/// <summary> 
-		/// 사용 중인 모든 리소스를 정리합니다.
-		/// </summary>
-		/// <param name="disposing">관리되는 리소스를 삭제해야 하면 true이고, 그렇지 않으면 false입니다.</param>
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
 		#region 구성 요소 디자이너에서 생성한 코드
 
 		/// <summary> 
 		/// 디자이너 지원에 필요한 메서드입니다. 
 		/// 이 메서드의 내용을 코드 편집기로 수정하지 마세요.
 		/// </summary>
-		private void InitializeComponent()
+		private void InitializeComponentPart3()
 		{
-            this.components = new System.ComponentModel.Container();
             Infragistics.Win.UltraWinGrid.UltraGridLayout ultraGridLayout1 = new Infragistics.Win.UltraWinGrid.UltraGridLayout("editMode");
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand1 = new Infragistics.Win.UltraWinGrid.UltraGridBand("floor", -1);
@@ -160,9 +146,6 @@ namespace DVMPro.UserControls
             Infragistics.Win.Appearance appearance52 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance53 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance54 = new Infragistics.Win.Appearance();
-            this.ugrdSpace = new Infragistics.Win.UltraWinGrid.UltraGrid();
-            ((System.ComponentModel.ISupportInitialize)(this.ugrdSpace)).BeginInit();
-            this.SuspendLayout();
             // 
             // ugrdSpace
             // 
@@ -711,14 +694,6 @@ namespace DVMPro.UserControls
             this.ugrdSpace.DragOver += new System.Windows.Forms.DragEventHandler(this.ugrdSpace_DragOver);
             this.ugrdSpace.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ugrdSpace_KeyDown);
             this.ugrdSpace.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ugrdSpace_MouseUp);
-            // 
-            // IndoorMgr
-            // 
-            this.Controls.Add(this.ugrdSpace);
-            this.Name = "IndoorMgr";
-            this.Size = new System.Drawing.Size(325, 514);
-            ((System.ComponentModel.ISupportInitialize)(this.ugrdSpace)).EndInit();
-            this.ResumeLayout(false);
 
 		}
         #endregion

@@ -15,7 +15,6 @@ namespace DVMPro.UserControls
 	using Infragistics.Win.UltraWinTabControl;
 	using Infragistics.Win.UltraWinToolbars;
 	using Ionic.Zip;
-	using DvmCoreManaged;
 	using System.Xml.Linq;
 	using DVMPro.Data;
 	using DVMPro.Resources;

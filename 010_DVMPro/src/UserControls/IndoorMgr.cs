@@ -33,15 +33,6 @@ namespace DVMPro.UserControls
         private UltraGridCell _addRowCell;
         private OutdoorDragDropInfo _dropInfo;
         NewOutdoor _frmNewOutdoorSelection = null;
-        private class OutdoorDragDropInfo
-        {
-            public bool dragClickSave { get; set; }
-            public Point dragMouseDownPosition { get; set; }
-            public UltraGridRow sourceRow { get; set; }
-            public bool dragRowSelected { get; set; }
-            public bool isSpaceInEditMode { get; set; }
-            public bool indoorSelectMode { get; set; }
-        }
         private bool _isSpaceInEditMode = false;
         private List<UltraGridCell> _indoorSelectionCells = new List<UltraGridCell>();
         #endregion Drag Drop related

@@ -5,31 +5,14 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using AcspUtility;
-using DVM_Chiller.Common;
-using DVM_Chiller.DataAccess;
-using DVMPro.Common;
-using DVMPro.DataAccessLayer;
 using DVMPro.Forms;
-using DVMPro.Forms.IndoorForms;
-using DVMPro.Forms.OutdoorForms;
-using DVMPro.IVCommon;
-using DVMPro.IVCommon.MapSearch;
-using DvmCoreManaged;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Elravex.DVM;
-using DVM.SPMultiOem.Core.Model.ChillerModel;
-using DVM.SPMultiOem.Core.Abstracts;
 using Infragistics.Win.UltraWinDataSource;
-using DVMPro.Controls;
 using Infragistics.Win.UltraWinEditors;
-using DVM_Chiller.Forms.ChillerForms;
-using DVMPro.FcuMeter;
-using DVMPro.Forms.FcuForms;
 using DVMPro.Report;
 using DVMPro.Data;
-using DVM.SPMultiOem.Core.Model.FCUModel;
 
 namespace DVMPro.UserControls {
 	partial class IndoorMgr {

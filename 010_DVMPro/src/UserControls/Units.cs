@@ -2,7 +2,6 @@
 
 using DvmCoreWrapper;
 using static DVMPro.Data.UnitWrapper;
-using DVMPro.Services;
 using System;
 using System.ComponentModel;
 using System.Drawing;
