@@ -173,7 +173,7 @@ namespace Infragistics.Win.UltraWinDataSource
 
         public UltraDataRow Add() => Insert(list.Count, false, null);
         public UltraDataRow Add(params object[] values) => Insert(list.Count, false, values);
-        public UltraDataRow Add(bool suppressRowAddedEvent, object[] values) => Insert(list.Count, suppressRowAddedEvent, values);
+        public UltraDataRow Add(bool suppressRowAddedEvent, params object[] values) => Insert(list.Count, suppressRowAddedEvent, values);
         public UltraDataRow Insert(int index, bool suppressRowAddedEvent) => Insert(index, suppressRowAddedEvent, null);
         public UltraDataRow Insert(int index, bool suppressRowAddedEvent, object[] values)
         {

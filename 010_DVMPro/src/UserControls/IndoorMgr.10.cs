@@ -271,8 +271,8 @@ namespace DVMPro.UserControls
             // 화면 로딩
             foreach (var res in select)
             {
-                // Values are added by position and must follow the udsFCU column order. The first
-                // value is the unchecked selection flag.
+                // Values are added by position and must follow the udsFCU column order; the
+                // leading false lets the data source raise RowAdded.
                 udsFCU.Rows.Add(false,
                                    res.fcuName, res.modelNM,
                                    string.IsNullOrEmpty(res.ctc) ? DBNull.Value : Units.ToDisplayCapacity(res.ctc),
