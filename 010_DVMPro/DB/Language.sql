@@ -294,3 +294,22 @@ INSERT INTO LocalStrings (key, string, langBCD) VALUES
 (40058,'Gas pipe','02'),
 (40059,'High-pressure gas pipe','02'),
 (40067,'Circuit breaker','02');
+INSERT INTO LocalStrings (key, string, langBCD) VALUES
+(30701,'At most four Wi-Fi kits can be connected to the indoor units of one outdoor unit.','02'),
+(30702,'The selection holds EHS units. Check the water side of the system as shown below.','02'),
+(30703,'Enter the project name.','02'),
+(30704,'Project name','02'),
+(30705,'Use','02'),
+(30706,'Clear prices','02'),
+(30707,'Import','02'),
+(30708,'Delete','02'),
+(30709,'The file could not be imported.','02'),
+(30710,'Price table','02'),
+(30711,'Prices','02'),
+(30712,'Currency','02'),
+(30714,'Creating the report...','02'),
+(30716,'Remark','02'),
+(30717,'Rows','02'),
+(30718,'Width','02'),
+(30719,'Height','02'),
+(30720,'Depth','02');
