@@ -33,7 +33,7 @@ namespace DVMPro.UserControls
             if (xUnitLayout == null || xERVGroup == null) return;
 
             // ERV 그룹안의 ERV들을 일반 보유리스트로 추가한 다음,
-            IEnumerable<XElement> ervList = xERVGroup.Descendants($"{XmlHandler.DvmNameSpace}indoor");
+            IEnumerable<XElement> ervList = xERVGroup.Descendants(XmlHandler.DvmNameSpace + "indoor");
             foreach (XElement erv in ervList)
                 xUnitLayout.Add(erv);
 
@@ -228,21 +228,21 @@ namespace DVMPro.UserControls
 
             // Chiller에 Linked된 FCU 정보
             // ** Tip ** Use the variable way if you want to use multiple linq query or loop in one method
-            var xLinkedFCU = XmlHandler.XDocProj.Root.Element($"{XmlHandler.DvmNameSpace}layout")
-                            .Element($"{XmlHandler.DvmNameSpace}unitLayout").Descendants($"{XmlHandler.DvmNameSpace}fcu")
-                            .Where(i => i.Parent.Name == $"{XmlHandler.DvmNameSpace}chiller")
+            var xLinkedFCU = XmlHandler.XDocProj.Root.Element(XmlHandler.DvmNameSpace + "layout")
+                            .Element(XmlHandler.DvmNameSpace + "unitLayout").Descendants(XmlHandler.DvmNameSpace + "fcu")
+                            .Where(i => i.Parent.Name == (XmlHandler.DvmNameSpace + "chiller"))
                             .Select(i => new { fcuId = i.Attribute("id").Value, chillerId = i.Parent.Attribute("id").Value });
 
             // The from/DefaultIfEmpty pair acts as a left join. Every FCU in the building is kept,
             // and linkedFCU is null when no chiller parent holds an FCU with the same id.
-            var allFCUs = from allFCU in xBuilding.Descendants($"{XmlHandler.DvmNameSpace}fcu")// fcu를 기준으로 조인
+            var allFCUs = from allFCU in xBuilding.Descendants(XmlHandler.DvmNameSpace + "fcu")// fcu를 기준으로 조인
                           from linkedFCU in // this part is same as LEFT JOIN
                               xLinkedFCU.Where(linkFCU => allFCU.Attribute("id").Value == linkFCU.fcuId).DefaultIfEmpty()
                           select new { allFCU, linkedFCU };
 
 
             var select = from a in allFCUs
-                         let xRoom = a.allFCU.Parent.Name == $"{XmlHandler.DvmNameSpace}room" ? a.allFCU.Parent : null
+                         let xRoom = a.allFCU.Parent.Name == (XmlHandler.DvmNameSpace + "room") ? a.allFCU.Parent : null
                          select new
                          {
                              // Attribute(...).Value throws when an attribute is missing, so each
@@ -288,9 +288,9 @@ namespace DVMPro.UserControls
 
 
             // 실만들기(fcu가 없는 실) 추가
-            var fcuNullRooms = xBuilding.Descendants($"{XmlHandler.DvmNameSpace}room").Where(_r =>
-                                                        _r.Descendants($"{XmlHandler.DvmNameSpace}fcu").Count() == 0 &&
-                                                        _r.Descendants($"{XmlHandler.DvmNameSpace}indoor").Count() == 0);
+            var fcuNullRooms = xBuilding.Descendants(XmlHandler.DvmNameSpace + "room").Where(_r =>
+                                                        _r.Descendants(XmlHandler.DvmNameSpace + "fcu").Count() == 0 &&
+                                                        _r.Descendants(XmlHandler.DvmNameSpace + "indoor").Count() == 0);
             foreach (var room in fcuNullRooms)
             {
                 udsFCU.Rows.Add(false,
