@@ -307,3 +307,22 @@ INSERT INTO LocalStrings (key, string, langBCD) VALUES
 (31310,'Gas-engine (GHP) outdoor unit: install an oil trap on the gas pipe where it rises to the outdoor unit, and again at the intervals its installation manual gives.','02'),
 (31311,'Oil trap','02'),
 (31312,'Hydro units','02');
+INSERT INTO LocalStrings (key, string, langBCD) VALUES
+(30701,'At most four Wi-Fi kits can be connected to the indoor units of one outdoor unit.','02'),
+(30702,'The selection holds EHS units. Check the water side of the system as shown below.','02'),
+(30703,'Enter the project name.','02'),
+(30704,'Project name','02'),
+(30705,'Use','02'),
+(30706,'Clear prices','02'),
+(30707,'Import','02'),
+(30708,'Delete','02'),
+(30709,'The file could not be imported.','02'),
+(30710,'Price table','02'),
+(30711,'Prices','02'),
+(30712,'Currency','02'),
+(30714,'Creating the report...','02'),
+(30716,'Remark','02'),
+(30717,'Rows','02'),
+(30718,'Width','02'),
+(30719,'Height','02'),
+(30720,'Depth','02');
