@@ -9,10 +9,15 @@ namespace DVMPro.Forms
     /// <summary>
     /// The price tables of the price list (PriceWrapper.PriceMan): which one the prices are taken
     /// from, and emptying a table. OK writes the list back; Cancel reads it again, so the changes
-    /// made here are dropped.
+    /// made here are dropped, and keeps the table that was in use.
     /// </summary>
     public partial class UserPrice : Form
     {
+        /// <summary>
+        /// The table in use when the dialog opened (the main window's price list shows it).
+        /// </summary>
+        private string _tableInUse;
+
         public UserPrice()
         {
             InitializeComponent();
@@ -27,6 +32,7 @@ namespace DVMPro.Forms
                 if (column.Tag != null && int.TryParse(column.Tag.ToString(), out key))
                     column.Text = LocalStrings.GetLocalString(key);
             }
+            _tableInUse = PriceWrapper.PriceMan.getCurPriceTable();
             LoadTables();
         }
 
@@ -95,6 +101,8 @@ namespace DVMPro.Forms
         private void btnCancel_Click(object sender, EventArgs e)
         {
             PriceWrapper.PriceMan.readInnerXml();
+            if (!string.IsNullOrEmpty(_tableInUse))
+                PriceWrapper.PriceMan.setCurPriceTable(_tableInUse);
             DialogResult = DialogResult.Cancel;
             Close();
         }

@@ -903,8 +903,7 @@ namespace DVMPro.Report
 
                         // Slashes in the model name are replaced because they would otherwise be
                         // read as directory separators in the file path.
-                        chillerPath = filePath + modelNM;
-                        chillerPath = chillerPath.Replace("/", "_");
+                        chillerPath = filePath + modelNM.Replace("/", "_");
 
                         string mPath = chillerPath;
                         int mcount = 0;

@@ -28,7 +28,7 @@ namespace DVMPro.Report
 
         /// <summary>
         /// Fills the report at reportPath (a copy of the template) and saves it there. Pictures are
-        /// the .png files of imageDir, in name order.
+        /// the .jpg files of imageDir (as DVMService.SaveLayout writes the diagrams), in name order.
         /// </summary>
         public void StartReport(string reportPath, string imageDir)
         {
@@ -63,7 +63,7 @@ namespace DVMPro.Report
                             wordApp.Selection.TypeText("");
                             if (!string.IsNullOrEmpty(imageDir) && Directory.Exists(imageDir))
                             {
-                                foreach (string image in Directory.GetFiles(imageDir, "*.png").OrderBy(f => f))
+                                foreach (string image in Directory.GetFiles(imageDir, "*.jpg").OrderBy(f => f))
                                 {
                                     document.InlineShapes.AddPicture(image);
                                     wordApp.Selection.TypeParagraph();
