@@ -701,6 +701,8 @@ namespace DVMPro.Forms
 
                 bool bUsePriceList = Globals.MainForm.UsePriceList;
                 string commaOption = bCommaSplit ? "," : ";";
+                // The ';' file is the list for a decimal comma: its prices are written with one.
+                System.Globalization.NumberFormatInfo decimals = new System.Globalization.NumberFormatInfo { NumberDecimalSeparator = bCommaSplit ? "." : "," };
                 string[] headerPL = new string[] {"Item No"  ,"Parent Item No" , "Model Code", "1st channel Account No", "Unit Price", "BO Quantity", "Effective Volume (%)",  "Description"  };
                 if (bUsePriceList)
                 {
@@ -746,7 +748,7 @@ namespace DVMPro.Forms
                     // or blank, quantity, fixed 100 effective volume, and an empty description
                     // after the final separator, giving eight fields to match headerPL.
                     str = String.Format("{0}{5}{5}{1}{5}{5}{2}{5}{3}{5}{4}{5}", displayCounter,
-                        newTbl.Rows[i]["modelNM"], dEffectiveRate > 0 ? dEffectiveRate.ToString() : string.Empty, //Unit Price
+                        newTbl.Rows[i]["modelNM"], dEffectiveRate > 0 ? dEffectiveRate.ToString(decimals) : string.Empty, //Unit Price
                         newTbl.Rows[i]["cnt"], 100, commaOption);
                     csvFile.WriteLine(str);
                     displayCounter += 10;
