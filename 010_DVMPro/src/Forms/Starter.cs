@@ -964,7 +964,8 @@ namespace DVMPro.Forms
             {
                 var updaterPath = String.Concat(Application.StartupPath, "\\UpdateFiles\\Updater.exe");
 
-                var updateDirPath = Application.StartupPath + "\\Updater.exe";
+                // Path.Combine: a path joined with '\\' gives, under Mono, the folder above as the started program's base.
+                var updateDirPath = Path.Combine(Application.StartupPath, "Updater.exe");
                 if (File.Exists(updaterPath))
                 {
                     File.Copy(updaterPath, updateDirPath, true);
@@ -1168,7 +1169,7 @@ namespace DVMPro.Forms
 
             Process.Start(new ProcessStartInfo
             {
-                FileName = Application.StartupPath + string.Format("\\{0}.exe", USAExtension.GetExeFileName(false)),
+                FileName = Path.Combine(Application.StartupPath, string.Format("{0}.exe", USAExtension.GetExeFileName(false))),
 
                 // 레지스트리에 저장된 AutoCAD 버전
                 Arguments = acVersion.ToString()
