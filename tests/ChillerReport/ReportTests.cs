@@ -11,6 +11,8 @@ using WinForms = System.Windows.Forms;
 
 namespace DVMPro.Tests.ChillerReport
 {
+    using Report = DVMChillerReport.Report;   // not the program's namespace DVMPro.Report
+
     public class ReportTests
     {
         class Chiller
