@@ -215,7 +215,8 @@ namespace Infragistics.Win.UltraWinTabControl
             UltraTabPageControl page = selected?.TabPage ?? shared;
             foreach (var p in Controls.OfType<UltraTabPageControl>())
             {
-                p.Visible = p == page;
+                // Only the page on show takes input, whatever Enabled the designer gave it.
+                p.Visible = p.Enabled = p == page;
                 if (p == page) { p.Dock = DockStyle.Fill; p.BringToFront(); }
             }
         }

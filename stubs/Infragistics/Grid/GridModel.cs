@@ -16,8 +16,10 @@ namespace Infragistics.Win.UltraWinGrid
         internal KeyedList(Func<T, string> key) { this.key = key; }
         internal int Count => Items.Count;
         public T this[int index] => Items[index];
-        public T this[string key] => Items.FirstOrDefault(i => this.key(i) == key) ?? throw new ArgumentException("Key not found: " + key);
-        internal bool Exists(string key) => Items.Any(i => this.key(i) == key);
+        // Keys are found whatever their case ("roomId" finds the column "roomID").
+        public T this[string key] => Items.FirstOrDefault(i => Same(this.key(i), key)) ?? throw new ArgumentException("Key not found: " + key);
+        internal bool Exists(string key) => Items.Any(i => Same(this.key(i), key));
+        static bool Same(string a, string b) => string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
         internal int IndexOf(T item) => Items.IndexOf(item);
         public IEnumerator<T> GetEnumerator() => Items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => Items.GetEnumerator();

@@ -320,6 +320,7 @@ namespace Infragistics.Win.UltraWinGrid
             Func<UltraGridRow, UltraGridRow, bool> same = (a, b) => ev != null ? ev.ShouldCellsBeMerged(a, b, Column)
                 : Equals(a.GetCellValue(Column), b.GetCellValue(Column));
             int i = rows.IndexOf(this.Row), lo = i, hi = i;
+            if (i < 0) return new[] { this }; // the add-row has no neighbours
             while (lo > 0 && same(rows[lo - 1], rows[lo])) lo--;
             while (hi + 1 < rows.Count && same(rows[hi], rows[hi + 1])) hi++;
             return rows.Skip(lo).Take(hi - lo + 1).Select(r => r.Cells[Column]).ToArray();
