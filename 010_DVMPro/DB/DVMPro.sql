@@ -235,3 +235,10 @@ INSERT INTO ControllerOutdoor VALUES (101,'0101','01'),(101,'0301','01'),(101,'0
 
 CREATE TABLE ControllerLine (upCtrlID INTEGER, lowCtrlID INTEGER, upChannelNo INTEGER, lowChannelNo INTEGER, portBCD TEXT, isSameLevel BOOLEAN);
 INSERT INTO ControllerLine VALUES (101,102,-1,-1,'01',0),(101,131,-1,-1,'01',0);
+
+-- German ('03') as a second language: its code, and the names of the codes and indoor types as in English.
+-- Keep these last, so that they copy every name added above them.
+INSERT INTO BaseCode VALUES ('02','03','Deutsch',2);
+INSERT INTO BaseCodeNaming VALUES ('02','03','02','Deutsch');
+INSERT INTO BaseCodeNaming SELECT groupCD, baseCD, '03', name FROM BaseCodeNaming WHERE langBCD = '02';
+INSERT INTO IndoorType SELECT indoorClass2BCD, indoorTypeID, '03', name FROM IndoorType WHERE langBCD = '02';

@@ -326,3 +326,14 @@ INSERT INTO LocalStrings (key, string, langBCD) VALUES
 (30718,'Width','02'),
 (30719,'Height','02'),
 (30720,'Depth','02');
+
+-- German ('03'): the English strings, with the main window's tabs, project tools and building name
+-- translated. Keep this statement last, so that it copies every key added above it.
+INSERT INTO LocalStrings (key, string, langBCD)
+SELECT key, CASE key
+    WHEN 30013 THEN 'Innengeräte' WHEN 30015 THEN 'Rohrleitungen' WHEN 30016 THEN 'Verdrahtung'
+    WHEN 30017 THEN 'Steuerung' WHEN 30018 THEN 'Neu' WHEN 30019 THEN 'Öffnen' WHEN 30020 THEN 'Speichern'
+    WHEN 30167 THEN 'Speichern unter' WHEN 30021 THEN 'Information' WHEN 30118 THEN 'Einheiten'
+    WHEN 30024 THEN 'Gebäude' WHEN 30028 THEN 'Datei' WHEN 30029 THEN 'Projekt'
+    ELSE string END, '03'
+FROM LocalStrings WHERE langBCD = '02';
