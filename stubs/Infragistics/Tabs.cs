@@ -115,6 +115,8 @@ namespace Infragistics.Win.UltraWinTabControl
             strip.ImageList = images;
             strip.Selecting += (s, e) => { if (!showing && e.TabPage?.Tag is UltraTab t) e.Cancel = !Changing(t); };
             strip.Selected += (s, e) => { if (!showing && e.TabPage?.Tag is UltraTab t) Commit(t); };
+            // A click on the headers is the tab control's own (in its coordinates, as TabFromPoint takes them).
+            strip.MouseUp += (s, e) => OnMouseUp(new MouseEventArgs(e.Button, e.Clicks, e.X + strip.Left, e.Y + strip.Top, e.Delta));
             Controls.Add(strip);
         }
 
