@@ -47,6 +47,7 @@ namespace DVMPro.Tests.Program
         readonly object _oldDataLocation;
         readonly Thread _thread;
         readonly List<Action> _restoreCallbacks = new List<Action>();
+        readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
         Control _invoker;
 
         public ProgramFixture()
@@ -85,8 +86,10 @@ namespace DVMPro.Tests.Program
                 try
                 {
                     Application.ThreadException += (s, e) => { lock (Errors) Errors.Add(e.Exception); };
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
                     _invoker = new Control();
                     _invoker.CreateControl();
+                    SynchronizationContext.SetSynchronizationContext(new ProgramContext(_invoker));
                     var answerer = new System.Windows.Forms.Timer { Interval = 100 };
                     answerer.Tick += (s, e) => AnswerBoxes();
                     answerer.Start();
@@ -210,11 +213,47 @@ namespace DVMPro.Tests.Program
                 _invoker.BeginInvoke((Action)(() => (Main != null && !Main.IsDisposed ? (Form)Main : Starter)?.Close()));
             _thread.Join(TimeSpan.FromSeconds(30));
             _restoreCallbacks.ForEach(restore => restore());
+            WindowsFormsSynchronizationContext.AutoInstall = _autoInstall;
             if (_oldDataLocation == null)
                 Registry.LocalMachine.OpenSubKey(@"Software\QUAVILOR\New DVM-Pro\R1.0", true)?.DeleteValue("DataLocation", false);
             else
                 Registry.SetValue(DataKey, "DataLocation", _oldDataLocation);
             _service.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The program thread's SynchronizationContext, in place of Windows Forms' own (which Mono ties to the first thread
+    /// that used Windows Forms, maybe a test's): posts such as a BackgroundWorker's events run on the program's thread;
+    /// the runtime's await continuations run on the pool, as under .NET. Mono's web client awaits without
+    /// ConfigureAwait(false), so under a Windows Forms context its continuations would wait for the program's thread,
+    /// itself waiting in a synchronous web-service call: a stall until the call's timeout.
+    /// </summary>
+    sealed class ProgramContext : SynchronizationContext
+    {
+        readonly Control _invoker;
+
+        public ProgramContext(Control invoker)
+        {
+            _invoker = invoker;
+        }
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            if (d.Method.DeclaringType.Namespace == "System.Threading.Tasks")
+                base.Post(d, state);
+            else
+                _invoker.BeginInvoke(d, state);
+        }
+
+        public override void Send(SendOrPostCallback d, object state)
+        {
+            _invoker.Invoke(d, state);
+        }
+
+        public override SynchronizationContext CreateCopy()
+        {
+            return this;
         }
     }
 }
