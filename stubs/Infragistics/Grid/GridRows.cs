@@ -203,6 +203,8 @@ namespace Infragistics.Win.UltraWinGrid
             else
             {
                 local[column.Key] = value;
+                // A value given to the add-row makes it a new row, added to the source when it is left.
+                if (IsAddRow && ParentCollection != null && ParentCollection.PendingAddRow == null) { ParentCollection.PendingAddRow = this; grid.Touch(); }
                 grid.OnSourceChanged(this, true);
             }
         }
