@@ -236,6 +236,8 @@ namespace DVMPro.Forms
         public void ReloadProj()
         {
             if (XmlHandler.XDocProj == null) return;
+            // A project just opened or made new has nothing unsaved.
+            IsXmlChanged = false;
             XmlHandler.RefreshIndoorAccessories();
             XmlHandler.RefreshOutdoorAccessories();
 
@@ -342,8 +344,9 @@ namespace DVMPro.Forms
                     SetMainTitle();
                     InsertRecentlyUsedFiles(sfd.FileName);
                 }
+                else
+                    return;     // nothing saved: the project stays changed
             }
-            // The dirty flag is cleared even if the dialog is cancelled.
             IsXmlChanged = false;
         }
 
