@@ -23,7 +23,7 @@ namespace DVMPro.Tests.Program
     /// program's wsAddrDvm setting pointed at it, the registry's DataLocation at a folder of its own holding a copy of
     /// Info/, then the start window run on a thread of its own and its Sales handler called: Globals.MainForm (Main)
     /// is the main window, shown modal on that thread. Tests reach the windows through Run; every message box, on any
-    /// thread, is answered with Answer (its first button where it has none such) and its text kept in Boxes.
+    /// thread, is answered with Answer (its first button where it has none such) and its text kept for TakeBoxes.
     /// </summary>
     public class ProgramFixture : IDisposable
     {
