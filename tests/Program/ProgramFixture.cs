@@ -168,7 +168,8 @@ namespace DVMPro.Tests.Program
                 if (!_answered.Add(box))
                     continue;
                 var buttons = Get<Button[]>(box, "buttons");
-                Button button = buttons.FirstOrDefault(b => b != null && b.DialogResult == Answer) ?? buttons[0];
+                // Mono's box buttons carry no fitting DialogResult (Yes has None, No has Cancel): found by their text.
+                Button button = buttons.FirstOrDefault(b => b != null && b.Text == Answer.ToString()) ?? buttons[0];
                 lock (_boxes)
                     _boxes.Add(Get<string>(box, "msgbox_text"));
                 box.BeginInvoke((Action)button.PerformClick);
