@@ -58,6 +58,7 @@ namespace DVMPro.Tests.MainWindow
                 Assert.StartsWith(file, Main.Text);
             });
             Assert.Contains("<dvm:projectName>Office</dvm:projectName>", File.ReadAllText(file));
+            File.Delete(file);   // off the recent list the window keeps when it closes
         }
 
         [Fact]
@@ -324,6 +325,7 @@ namespace DVMPro.Tests.MainWindow
                 Assert.False(tools.Tools.Exists(first));
                 Assert.Equal(second, XmlHandler.DvmxPath);
             });
+            File.Delete(second);
         }
 
         [Fact]
@@ -368,6 +370,25 @@ namespace DVMPro.Tests.MainWindow
                 Assert.Same(before, XmlHandler.XDocProj);
             });
             Assert.Equal(new[] { "This file belongs to the drawing program and cannot be opened here." }, _program.TakeBoxes());
+        }
+
+        [Fact]
+        public void ARoomLoadSetsHowManyUnitsOfAModelAreAdded()
+        {
+            _program.Run(() =>
+            {
+                var indoors = Grid(Main, "ugrdIndoors");
+                Project(NewProj.Mode.CreateMode, "Office");
+                AddRoom(Main, "Lobby");
+                Type(indoors, "rCoolingTC", "10", 0);   // kW
+                indoors.ActiveCell = indoors.Rows[0].Cells["roomNM"];
+                AddIndoor(Main, "4-way cassette", "IC-056");
+                // 10 kW over 5.6 kW a unit: 2 units; 4 of the 2.8 kW model
+                Assert.Equal(4, Convert.ToInt32(Grid(Main, "ugModel").Rows.Single(r => (string)r.GetCellValue("modelNM") == "IC-028").GetCellValue("count")));
+                XElement room = Space.Descendants(Ns + "room").Single();
+                Assert.Equal("10", room.Attribute("ctc").Value);
+                Assert.Equal(new[] { "Lobby1", "Lobby2" }, room.Elements(Ns + "indoor").Select(i => i.Attribute("name").Value));
+            });
         }
     }
 }

@@ -81,15 +81,15 @@ namespace DVMPro.Tests.MainWindow
                 Call(handlers, grid + "_" + step, target, new DragEventArgs(new DataObject(cells), 0, at.X, at.Y, DragDropEffects.All, DragDropEffects.All));
         }
 
-        /// <summary>Text typed into a cell of the grid's add-row (its last line).</summary>
-        public static void Type(UltraGrid grid, string column, string text)
+        /// <summary>Text typed into a cell of a line of the grid (by default the add-row, its last line).</summary>
+        public static void Type(UltraGrid grid, string column, string text, int line = -1)
         {
             var band = grid.DisplayLayout.Bands[0];
             var visible = (System.Collections.IList)Prop(band, "VisibleColumns");
             var view = (DataGridView)grid;
             grid.ActiveRow = null;
             grid.DisplayLayout.UIElement.ElementFromPoint(Point.Empty);   // the view brought up to date
-            view.CurrentCell = view.Rows[view.Rows.Count - 1].Cells[visible.IndexOf(band.Columns[column])];
+            view.CurrentCell = view.Rows[line < 0 ? view.Rows.Count - 1 : line].Cells[visible.IndexOf(band.Columns[column])];
             view.BeginEdit(true);
             view.EditingControl.Text = text;
             view.EndEdit();
