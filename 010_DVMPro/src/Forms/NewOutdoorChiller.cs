@@ -606,6 +606,9 @@ namespace DVMPro.Forms
                 default:
                     break;
             }
+            // A condition the message asks for is missing: nothing is selected.
+            if (nRes != 0)
+                return;
 
             //리스트 clear
             ClearChillerList();

@@ -211,10 +211,10 @@ namespace Infragistics.Win.UltraWinGrid
                 for (parent = Grid.ActiveRow; parent != null && parent.Band != ParentBand; parent = parent.ParentRow) { }
                 if (parent == null) throw new InvalidOperationException("No active row of band " + ParentBand.Key);
             }
-            object record = Source.Add(parent?.ListObject, new Dictionary<string, object>());
+            object record = Source.Add(parent?.Record, new Dictionary<string, object>());
             Grid.Touch();
             RowsCollection rows = parent == null ? Grid.Rows : parent.ChildBands[Key].Rows;
-            UltraGridRow row = rows.First(r => r.ListObject == record);
+            UltraGridRow row = rows.First(r => r.Record == record);
             Grid.ActiveRow = row;
             return row;
         }

@@ -50,11 +50,11 @@ namespace Infragistics.Win.UltraWinGrid
         /// InitializeRow raised for them), rows of gone records are dropped.</summary>
         internal void Sync()
         {
-            if (Band?.Source == null || syncedVersion == grid.Version || (ParentRow != null && ParentRow.ListObject == null)) return;
+            if (Band?.Source == null || syncedVersion == grid.Version || (ParentRow != null && ParentRow.Record == null)) return;
             syncedVersion = grid.Version;
             var created = new List<UltraGridRow>();
             var rows = new List<UltraGridRow>();
-            foreach (object o in Band.Source.Rows(ParentRow?.ListObject))
+            foreach (object o in Band.Source.Rows(ParentRow?.Record))
             {
                 if (!Band.RowCache.TryGetValue(o, out UltraGridRow r))
                 {
@@ -146,11 +146,14 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal UltraGridRow(UltraGrid grid, UltraGridBand band, object listObject, UltraGridRow parent)
         {
-            this.grid = grid; Band = band; ListObject = listObject; ParentRow = parent;
+            this.grid = grid; Band = band; Record = listObject; ParentRow = parent;
         }
 
         public UltraGridBand Band { get; }
-        public object ListObject { get; internal set; }
+        /// <summary>The source's own row: a DataRow of a bound table, an UltraDataRow.</summary>
+        internal object Record { get; set; }
+        /// <summary>The row as the binding lists it: a DataRowView for a row of a table.</summary>
+        public object ListObject => Record is System.Data.DataRow r ? r.Table.DefaultView.Cast<System.Data.DataRowView>().FirstOrDefault(v => v.Row == r) ?? Record : Record;
         public UltraGridRow ParentRow { get; }
         public int Index => ParentCollection?.IndexOf(this) ?? -1;
         Appearance appearance = new Appearance();
@@ -158,8 +161,8 @@ namespace Infragistics.Win.UltraWinGrid
         internal bool Hidden;
         internal bool Expanded { get => expanded; set { expanded = value; grid.RefreshDisplay(); } }
         internal bool deleted;
-        public bool IsDeleted => deleted || (ListObject != null && Band.Source != null && Band.Source.IsDeleted(ListObject));
-        public bool IsAddRow => ListObject == null && !IsDeleted;
+        public bool IsDeleted => deleted || (Record != null && Band.Source != null && Band.Source.IsDeleted(Record));
+        public bool IsAddRow => Record == null && !IsDeleted;
         public bool Activated { get => grid.ActiveRow == this; set { if (value) grid.ActiveRow = this; else if (grid.ActiveRow == this) grid.ActiveRow = null; } }
         public bool Selected
         {
@@ -186,7 +189,7 @@ namespace Infragistics.Win.UltraWinGrid
         public object GetCellValue(string key) => GetCellValue(Band.Columns[key]);
         public object GetCellValue(UltraGridColumn column)
         {
-            if (ListObject != null && column.IsBound && !IsDeleted) return Band.Source.Get(ListObject, column.Key);
+            if (Record != null && column.IsBound && !IsDeleted) return Band.Source.Get(Record, column.Key);
             return local.TryGetValue(column.Key, out object v) ? v : DBNull.Value;
         }
 
@@ -194,11 +197,11 @@ namespace Infragistics.Win.UltraWinGrid
         /// the new row) and lets the grid show it.</summary>
         internal void SetValue(UltraGridColumn column, object value)
         {
-            if (ListObject != null && column.IsBound)
+            if (Record != null && column.IsBound)
             {
                 Type t = column.DataType;
                 if (t != null && value != null && !(value is DBNull)) try { value = TableBand.Convert(value, t); } catch (Exception) { }
-                Band.Source.Set(ListObject, column.Key, value);
+                Band.Source.Set(Record, column.Key, value);
             }
             else
             {
@@ -209,7 +212,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal void Remember()
         {
-            if (Original == null && ListObject != null)
+            if (Original == null && Record != null)
                 Original = Band.Columns.ToDictionary(c => c.Key, c => GetCellValue(c));
         }
 
