@@ -612,7 +612,7 @@ namespace DVMPro.Forms
                         XmlHandler.ClearWiringCbrkInfo(xmlOutdoorID);
 
                         // Accessories are cleared only when a different model was chosen.
-                        if (string.Compare(strOutdoorID, xmlOutdoorID) != 0)
+                        if (string.Compare(strOutdoorID, dbOutdoorID) != 0)
                             XmlHandler.ClearOutdoorAccessories(xmlOutdoorID);
                     }
                     else

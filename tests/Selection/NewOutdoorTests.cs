@@ -1,0 +1,112 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Xml.Linq;
+using DVMPro.Data;
+using DVMPro.Forms;
+using DVMPro.Tests.Program;
+using DVMPro.UserControls;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace DVMPro.Tests.Selection
+{
+    /// <summary>Outdoor selection: indoor units dropped on the outdoor list open NewOutdoor.</summary>
+    [Collection("Program")]
+    public class NewOutdoorTests
+    {
+        readonly ProgramFixture _p;
+        IndoorMgr Mgr { get { return _p.Main.indoorMgr1; } }
+
+        public NewOutdoorTests(ProgramFixture p)
+        {
+            _p = p;
+        }
+
+        static XElement Outdoor()
+        {
+            return XmlHandler.GetElementOfSpaceLayout().Descendants(XmlHandler.DvmNameSpace + "outdoor").Single();
+        }
+
+        /// <summary>A new project with three 5.6 kW cassettes (6.3 kW heating) dropped on the empty outdoor list.</summary>
+        NewOutdoor DropThreeCassettes(out Task done)
+        {
+            _p.NewProject();
+            SelectedCellsCollection cells = null;
+            _p.Run(() =>
+            {
+                Steps.ShowClass(Mgr, "01");
+                Steps.AddIndoors(Mgr, "0101", "IC-056", 3);
+                cells = Steps.Select(Steps.Get<UltraGrid>(Mgr, "ugrdIndoors"), "inName", r => r.GetCellValue("indoorID") != DBNull.Value);
+            });
+            return _p.Modal<NewOutdoor>(() => Steps.DropOnEmpty(Mgr, cells, Steps.Get<UltraGrid>(Mgr, "ugrdOutdoor"), "ugrdOutdoor_DragDrop"), out done);
+        }
+
+        [Fact]
+        public void ThreeIndoorUnitsGetTheSmallestModelThatCoversThem()
+        {
+            Task done;
+            NewOutdoor dialog = DropThreeCassettes(out done);
+            _p.In(dialog, () =>
+            {
+                var models = Steps.Get<UltraGrid>(dialog, "ugrdOutdoors");
+                // 16.8 kW cooling, 18.9 kW heating: the models taking 50 to 100 % of it, smallest first
+                // (OU-180, 50.4 kW, would run at 33 %).
+                Assert.Equal(new[] { "OU-080 75.00 75.00", "OU-100 60.00 60.00", "OU-120 50.15 50.40" },
+                    models.Rows.Select(r => r.GetCellValue("modelNM") + " " + r.GetCellValue("cbRateCool") + " " + r.GetCellValue("cbRateHeat")));
+                models.ActiveRow = models.Rows[0];
+                Steps.Click(dialog, "btnOK_Click");
+            });
+            _p.End(done);
+            _p.Run(() =>
+            {
+                XElement outdoor = Outdoor();
+                Assert.Equal("2001", outdoor.Attribute("dbid").Value);
+                Assert.Equal("75.00", outdoor.Attribute("cbRateCool").Value);
+                Assert.Equal(3, XmlHandler.GetElementsOfConnectedIndoors(outdoor.Attribute("id").Value).Count());
+                UltraGridRow row = Steps.Get<UltraGrid>(Mgr, "ugrdOutdoor").Rows.Single();
+                Assert.Equal("OU-080", row.GetCellValue("modelNM"));
+                Assert.Equal(3, row.ChildBands[0].Rows.Count);
+            });
+        }
+    
+        /// <summary>
+        /// The outdoor unit's accessories go with its model: changed with the same model kept (here to look at
+        /// its indoor units again), the unit keeps them.
+        /// </summary>
+        [Fact]
+        public void ModifiedOutdoorUnitKeepsItsAccessoriesWithItsModel()
+        {
+            Task done;
+            NewOutdoor dialog = DropThreeCassettes(out done);
+            _p.In(dialog, () =>
+            {
+                var models = Steps.Get<UltraGrid>(dialog, "ugrdOutdoors");
+                models.ActiveRow = models.Rows[0];
+                Steps.Click(dialog, "btnOK_Click");
+            });
+            _p.End(done);
+            var outdoors = Steps.Get<UltraGrid>(Mgr, "ugrdOutdoor");
+            _p.Run(() =>
+            {
+                outdoors.ActiveRow = outdoors.Rows[0];
+                Steps.Select(outdoors, "name", r => true);
+                Steps.Call(Mgr, "ugrdOutdoor_AfterSelectChange", outdoors, null);
+                var accessories = Steps.Get<UltraGrid>(Mgr.accessory1, "ugrdAcc");
+                UltraGridRow kit = accessories.Rows.Single(r => r.GetCellValue("name").ToString() == "Low ambient kit");
+                Steps.Type(accessories, kit.Cells["use"], true);
+                Assert.Equal("01", Outdoor().Element(XmlHandler.DvmNameSpace + "outdoorAccessory").Attribute("accBCD").Value);
+            });
+            dialog = _p.Modal<NewOutdoor>(() => Steps.Call(Mgr, "OnModifyOutdoorUnit", outdoors, EventArgs.Empty), out done);
+            _p.In(dialog, () =>
+            {
+                var models = Steps.Get<UltraGrid>(dialog, "ugrdOutdoors");
+                models.ActiveRow = models.Rows.Single(r => r.GetCellValue("modelNM").ToString() == "OU-080");
+                Steps.Click(dialog, "btnOK_Click");
+            });
+            _p.End(done);
+            _p.Run(() => Assert.Equal(new[] { "01" },
+                Outdoor().Elements(XmlHandler.DvmNameSpace + "outdoorAccessory").Select(a => a.Attribute("accBCD").Value)));
+        }
+    }
+}
