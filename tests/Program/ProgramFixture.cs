@@ -165,10 +165,11 @@ namespace DVMPro.Tests.Program
         {
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
-                if (!_answered.Add(box))
-                    continue;
+                // Mono places the buttons once the box is shown; they carry no DialogResult: the one named so.
                 var buttons = Get<Button[]>(box, "buttons");
-                Button button = buttons.FirstOrDefault(b => b != null && b.DialogResult == Answer) ?? buttons[0];
+                if (buttons == null || buttons[0] == null || !_answered.Add(box))
+                    continue;
+                Button button = buttons.FirstOrDefault(b => b != null && (b.DialogResult == Answer || b.Text.Replace("&", "") == Answer.ToString())) ?? buttons[0];
                 lock (_boxes)
                     _boxes.Add(Get<string>(box, "msgbox_text"));
                 box.BeginInvoke((Action)button.PerformClick);
