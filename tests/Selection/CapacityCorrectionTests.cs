@@ -106,19 +106,20 @@ namespace DVMPro.Tests.Selection
             });
 
             // 7 m, then 1 m to the next joint, its EEV kit and the farthest unit: 2.5 m over 7.5 m, 0.25 % less;
-            // the outdoor unit on the roof 3 m up, the units at 2 m (3 m floor, 1 m ceiling offset): 0.05 % less.
+            // the outdoor unit on the roof 3 m up, the units at 2 m (3 m floor, 1 m ceiling offset): 0.05 % less;
+            // the design conditions are the rating's (heating indoors at 20 degC dry bulb).
             Assert.Equal(new double[] { 10, 1 }, Correct(7));
             XElement outdoor = XmlHandler.GetElementOfOutdoor("200000");
             XElement unit = XmlHandler.GetElementOfIndoor("300000");
             Assert.Equal(5.6 * 0.9975 * 0.9995, Attr(unit, "sctc"), 6);
             Assert.Equal(3 * 5.6 * 0.9975 * 0.9995, Attr(outdoor, "sctc"), 6);
-            double heating = Attr(unit, "shtc");
+            Assert.Equal(6.3 * 0.9975 * 0.9995, Attr(unit, "shtc"), 6);
 
             // 100 m: 9.25 % less.
             Assert.Equal(new double[] { 100, 1 }, Correct(97));
             Assert.Equal(5.6 * 0.9075 * 0.9995, Attr(unit, "sctc"), 6);
             Assert.Equal(3 * 5.6 * 0.9075 * 0.9995, Attr(outdoor, "sctc"), 6);
-            Assert.Equal(heating * 0.9075 / 0.9975, Attr(unit, "shtc"), 6);
+            Assert.Equal(6.3 * 0.9075 * 0.9995, Attr(unit, "shtc"), 6);
         }
     }
 }

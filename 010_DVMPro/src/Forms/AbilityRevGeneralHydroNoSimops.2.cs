@@ -86,8 +86,7 @@ namespace DVMPro.Forms
             double odrCdbt = _isWater ? 30 : DesignCondition("cooling", "outdoor", "DBT", 35);
             double odrHdbt = _isWater ? 20 : DesignCondition("heating", "outdoor", "DBT", 7);
             double idrCwbt = DesignCondition("cooling", "indoor", "WBT", 19);
-            // The heating indoor temperature is kept in the WBT element (as HtmlHandler reads it).
-            double idrHdbt = DesignCondition("heating", "indoor", "WBT", 20);
+            double idrHdbt = DesignCondition("heating", "indoor", "DBT", 20);
             odrCdbt = AttributeNumber(outdoor, "sOdrCdbt", odrCdbt);
             odrHdbt = AttributeNumber(outdoor, "sOdrHdbt", odrHdbt);
 
