@@ -168,11 +168,11 @@ namespace DVMPro.Tests.Program
         {
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
-                // Mono places the buttons once the box is shown; they carry no DialogResult: the one named so.
-                var buttons = Get<Button[]>(box, "buttons");
-                if (buttons == null || buttons[0] == null || !_answered.Add(box))
+                if (!_answered.Add(box))
                     continue;
-                Button button = buttons.FirstOrDefault(b => b != null && (b.DialogResult == Answer || b.Text.Replace("&", "") == Answer.ToString())) ?? buttons[0];
+                var buttons = Get<Button[]>(box, "buttons");
+                // Mono's box buttons carry no fitting DialogResult (Yes has None, No has Cancel): found by their text.
+                Button button = buttons.FirstOrDefault(b => b != null && b.Text == Answer.ToString()) ?? buttons[0];
                 lock (_boxes)
                     _boxes.Add(Get<string>(box, "msgbox_text"));
                 box.BeginInvoke((Action)button.PerformClick);
