@@ -15,7 +15,7 @@ namespace DVMPro.Tests.Selection
 {
     /// <summary>The chiller panel: the user's FCU list (imported from a workbook), FCUs joined to a chiller.</summary>
     [Collection("Program")]
-    public class ChillerTests
+    public class ChillerTests : IDisposable
     {
         readonly ProgramFixture _p;
         IndoorMgr Mgr { get { return _p.Main.indoorMgr1; } }
@@ -23,6 +23,12 @@ namespace DVMPro.Tests.Selection
         public ChillerTests(ProgramFixture p)
         {
             _p = p;
+        }
+
+        /// <summary>The unit panel back on VRF units, as other tests find it.</summary>
+        public void Dispose()
+        {
+            _p.Run(() => Steps.ShowClass(Mgr, "01"));
         }
 
         /// <summary>

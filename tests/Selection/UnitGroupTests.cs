@@ -11,7 +11,7 @@ namespace DVMPro.Tests.Selection
 {
     /// <summary>ERV groups and the accessories of indoor units, in the main window's unit panel.</summary>
     [Collection("Program")]
-    public class UnitGroupTests
+    public class UnitGroupTests : IDisposable
     {
         readonly ProgramFixture _p;
         IndoorMgr Mgr { get { return _p.Main.indoorMgr1; } }
@@ -19,6 +19,12 @@ namespace DVMPro.Tests.Selection
         public UnitGroupTests(ProgramFixture p)
         {
             _p = p;
+        }
+
+        /// <summary>The unit panel back on VRF units, as other tests find it.</summary>
+        public void Dispose()
+        {
+            _p.Run(() => Steps.ShowClass(Mgr, "01"));
         }
 
         /// <summary>A group name typed for an ERV puts it in that group; a name in use is refused.</summary>
