@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using DVMPro.Data;
 using DVMPro.Forms;
@@ -28,15 +29,15 @@ namespace DVMPro.Tests.Selection
             return XmlHandler.GetElementOfSpaceLayout().Descendants(XmlHandler.DvmNameSpace + "outdoor").Single();
         }
 
-        /// <summary>A new project with three 5.6 kW cassettes (6.3 kW heating) dropped on the empty outdoor list.</summary>
-        NewOutdoor DropThreeCassettes(out Task done)
+        /// <summary>A new project with 5.6 kW cassettes (6.3 kW heating) dropped on the empty outdoor list.</summary>
+        NewOutdoor DropThreeCassettes(out Task done, int count = 3)
         {
             _p.NewProject();
             SelectedCellsCollection cells = null;
             _p.Run(() =>
             {
                 Steps.ShowClass(Mgr, "01");
-                Steps.AddIndoors(Mgr, "0101", "IC-056", 3);
+                Steps.AddIndoors(Mgr, "0101", "IC-056", count);
                 cells = Steps.Select(Steps.Get<UltraGrid>(Mgr, "ugrdIndoors"), "inName", r => r.GetCellValue("indoorID") != DBNull.Value);
             });
             return _p.Modal<NewOutdoor>(() => Steps.DropOnEmpty(Mgr, cells, Steps.Get<UltraGrid>(Mgr, "ugrdOutdoor"), "ugrdOutdoor_DragDrop"), out done);
@@ -70,6 +71,30 @@ namespace DVMPro.Tests.Selection
             });
         }
     
+        /// <summary>
+        /// Twelve units (67.2 kW) are more than any model takes, even at the highest combination ratio (130 %;
+        /// OU-180 would run at 133 %): no model is offered, and OK is refused as the dialog says.
+        /// </summary>
+        [Fact]
+        public void UnitsOverEveryModelsLimitAreRefused()
+        {
+            Task done;
+            NewOutdoor dialog = DropThreeCassettes(out done, 12);
+            _p.TakeBoxes();
+            _p.In(dialog, () =>
+            {
+                var ratio = Steps.Get<NumericUpDown>(dialog, "numCombRatio");
+                ratio.Value = ratio.Maximum;
+                Assert.Equal(130, ratio.Value);
+                Assert.Empty(Steps.Get<UltraGrid>(dialog, "ugrdOutdoors").Rows);
+                Steps.Click(dialog, "btnOK_Click");
+                Assert.True(dialog.Visible);
+            });
+            _p.End(done);
+            Assert.Equal(new[] { "Select an outdoor unit." }, _p.TakeBoxes());
+            _p.Run(() => Assert.Empty(XmlHandler.GetElementOfSpaceLayout().Descendants(XmlHandler.DvmNameSpace + "outdoor")));
+        }
+
         /// <summary>
         /// The outdoor unit's accessories go with its model: changed with the same model kept (here to look at
         /// its indoor units again), the unit keeps them.
