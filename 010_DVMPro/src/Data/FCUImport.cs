@@ -92,27 +92,7 @@ namespace DVMPro.Data
                 dsImport.Tables.Add();
                 System.Data.DataTable dt = dsImport.Tables[0];
 
-                dt.Columns.Add("name");
-                dt.Columns.Add("coolingCpct", typeof(Double));
-                dt.Columns.Add("coolingSHCpct", typeof(Double));
-                dt.Columns.Add("heatingCpct", typeof(Double));
-                dt.Columns.Add("type");
-                dt.Columns.Add("airflowRate", typeof(Double));
-                dt.Columns.Add("esp", typeof(Double));
-                dt.Columns.Add("waterFlowRate", typeof(Double));
-                dt.Columns.Add("waterVolume", typeof(Double));
-                dt.Columns.Add("rows");
-                dt.Columns.Add("faceArea", typeof(Double));
-                dt.Columns.Add("pressDrop", typeof(Double));
-                dt.Columns.Add("coilDia", typeof(Double));
-                dt.Columns.Add("drain", typeof(Double));
-                dt.Columns.Add("width", typeof(Int32));
-                dt.Columns.Add("height", typeof(Int32));
-                dt.Columns.Add("depth", typeof(Int32));
-                dt.Columns.Add("weight", typeof(Double));
-                dt.Columns.Add("powerSupply");
-                dt.Columns.Add("powerInput", typeof(Double));
-                dt.Columns.Add("remark");
+                AddColumns(dt);
 
                 // Rows added before any failure part way through the sheet stay in the table.
                 GetFCUItem(ref dt);
@@ -137,6 +117,34 @@ namespace DVMPro.Data
                 UnInitialize();
             }
             return dsImport;
+        }
+
+        /// <summary>
+        /// The columns of an FCU list, as an FCU workbook holds them.
+        /// </summary>
+        internal static void AddColumns(System.Data.DataTable dt)
+        {
+            dt.Columns.Add("name");
+            dt.Columns.Add("coolingCpct", typeof(Double));
+            dt.Columns.Add("coolingSHCpct", typeof(Double));
+            dt.Columns.Add("heatingCpct", typeof(Double));
+            dt.Columns.Add("type");
+            dt.Columns.Add("airflowRate", typeof(Double));
+            dt.Columns.Add("esp", typeof(Double));
+            dt.Columns.Add("waterFlowRate", typeof(Double));
+            dt.Columns.Add("waterVolume", typeof(Double));
+            dt.Columns.Add("rows");
+            dt.Columns.Add("faceArea", typeof(Double));
+            dt.Columns.Add("pressDrop", typeof(Double));
+            dt.Columns.Add("coilDia", typeof(Double));
+            dt.Columns.Add("drain", typeof(Double));
+            dt.Columns.Add("width", typeof(Int32));
+            dt.Columns.Add("height", typeof(Int32));
+            dt.Columns.Add("depth", typeof(Int32));
+            dt.Columns.Add("weight", typeof(Double));
+            dt.Columns.Add("powerSupply");
+            dt.Columns.Add("powerInput", typeof(Double));
+            dt.Columns.Add("remark");
         }
 
         /// <summary>

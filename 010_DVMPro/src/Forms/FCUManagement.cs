@@ -37,27 +37,7 @@ namespace DVMPro.Forms
         {
             DataSet ds = new DataSet("FCUList");
             DataTable dt = ds.Tables.Add("fcu");
-            dt.Columns.Add("name");
-            dt.Columns.Add("coolingCpct", typeof(Double));
-            dt.Columns.Add("coolingSHCpct", typeof(Double));
-            dt.Columns.Add("heatingCpct", typeof(Double));
-            dt.Columns.Add("type");
-            dt.Columns.Add("airflowRate", typeof(Double));
-            dt.Columns.Add("esp", typeof(Double));
-            dt.Columns.Add("waterFlowRate", typeof(Double));
-            dt.Columns.Add("waterVolume", typeof(Double));
-            dt.Columns.Add("rows");
-            dt.Columns.Add("faceArea", typeof(Double));
-            dt.Columns.Add("pressDrop", typeof(Double));
-            dt.Columns.Add("coilDia", typeof(Double));
-            dt.Columns.Add("drain", typeof(Double));
-            dt.Columns.Add("width", typeof(Int32));
-            dt.Columns.Add("height", typeof(Int32));
-            dt.Columns.Add("depth", typeof(Int32));
-            dt.Columns.Add("weight", typeof(Double));
-            dt.Columns.Add("powerSupply");
-            dt.Columns.Add("powerInput", typeof(Double));
-            dt.Columns.Add("remark");
+            FCUImport.AddColumns(dt);
             return ds;
         }
 
