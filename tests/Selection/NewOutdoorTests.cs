@@ -52,9 +52,9 @@ namespace DVMPro.Tests.Selection
             {
                 var models = Steps.Get<UltraGrid>(dialog, "ugrdOutdoors");
                 // 16.8 kW cooling, 18.9 kW heating: the models taking 50 to 100 % of it, smallest first
-                // (OU-180, 50.4 kW, would run at 33 %).
-                Assert.Equal(new[] { "OU-080 75.00 75.00", "OU-100 60.00 60.00", "OU-120 50.15 50.40" },
-                    models.Rows.Select(r => r.GetCellValue("modelNM") + " " + r.GetCellValue("cbRateCool") + " " + r.GetCellValue("cbRateHeat")));
+                // (OU-180, 50.4 kW, would run at 33 %); no hydro units, so no hydro rates.
+                Assert.Equal(new[] { "OU-080 75.00 75.00 0.00 0.00", "OU-100 60.00 60.00 0.00 0.00", "OU-120 50.15 50.40 0.00 0.00" },
+                    models.Rows.Select(r => string.Join(" ", new[] { "modelNM", "cbRateCool", "cbRateHeat", "cbHydroRateCool", "cbHydroRateHeat" }.Select(k => r.GetCellValue(k)))));
                 models.ActiveRow = models.Rows[0];
                 Steps.Click(dialog, "btnOK_Click");
             });

@@ -453,8 +453,8 @@ namespace DVMPro.Forms
                             string.Format("{0:0.00}", cbRateHeat),
                             cbRateCool,
                             r["saleStateBCD"],
-                            string.Format("{0:0.00}", cbRateCool),
-                            string.Format("{0:0.00}", cbHydroCool));
+                            string.Format("{0:0.00}", cbHydroCool),
+                            string.Format("{0:0.00}", cbHydroHeat));
                 }
             }   // End foreach (DataRow r in result.Tables[0].Rows)
 
