@@ -2,7 +2,7 @@
 -- (Databases.targets). Tables and columns are the ones the program's queries read; the rows are a small
 -- neutral sample: two nations, the codes, a few outdoor and indoor models, a chiller, pipes, accessories
 -- and controllers.
--- Units: capacity kW, power kW (indoor units W), current A, temperature C, airflow m3/min, pressure mmAq,
+-- Units: capacity kW, power kW (indoor units and outdoor fans W), current A, temperature C, airflow m3/min, pressure mmAq,
 -- water flow L/min, length mm, pipe diameter mm, weight kg, sound dB(A). Sizes in mm are NUMERIC so that
 -- they read as whole numbers (930x1690x765).
 -- Codes (BCD) are text. Equipment types in DepartNation: '01' indoor, '02' outdoor, '03' controller.
@@ -95,11 +95,11 @@ INSERT INTO OutdoorDVM (outdoorID, outdoorClass2BCD, hvacTypeBCD, outdoorClass3B
  fanAirflow, fanMaxESP, baseWire, conditionWire, minCable, maxCable, refriTypeBCD, refriCharging, sound, netWeight, netWidth, netHeight,
  netDepth, coolingTemperRangeMin, coolingTemperRangeMax, heatingTemperRangeMin, heatingTemperRangeMax, liqPipe1ID, liqPipe1Count,
  gasPipe1ID, gasPipe1Count, distKitSpecBCD, distHeaderSpecBCD, ctrlTypeBCD, image, blockPlane, blockFront) VALUES
-(2001,'0101','01','01','OU-080',2,'03','02',8, 22.4,20.2,25.2, 5.6,5.8, 9.5,9.8,16.0,'01', 25,'01', 130,50,1,13, 2,1,'Propeller',0.9,1,
+(2001,'0101','01','01','OU-080',2,'03','02',8, 22.4,20.2,25.2, 5.6,5.8, 9.5,9.8,16.0,'01', 25,'01', 130,50,1,13, 2,1,'Propeller',900,1,
  170,8, 4,6,0.75,1.5,'01',6.5,58, 205,930,1690,765, -5,48,-20,24, 2,1,5,1,'01','01','01','img_ou_080','blk_ou_080_p','blk_ou_080_f'),
-(2002,'0101','01','01','OU-100',2,'03','02',10, 28.0,25.2,31.5, 7.3,7.4, 12.2,12.5,19.5,'01', 32,'01', 130,50,1,16, 2,1,'Propeller',1.1,1,
+(2002,'0101','01','01','OU-100',2,'03','02',10, 28.0,25.2,31.5, 7.3,7.4, 12.2,12.5,19.5,'01', 32,'01', 130,50,1,16, 2,1,'Propeller',1100,1,
  190,8, 6,10,0.75,1.5,'01',7.5,59, 220,930,1690,765, -5,48,-20,24, 3,1,6,1,'01','01','01','img_ou_100','blk_ou_100_p','blk_ou_100_f'),
-(2003,'0101','01','01','OU-120',2,'03','02',12, 33.5,30.2,37.5, 9.1,9.0, 15.1,15.0,24.0,'01', 32,'01', 130,50,1,20, 2,2,'Propeller',0.9,2,
+(2003,'0101','01','01','OU-120',2,'03','02',12, 33.5,30.2,37.5, 9.1,9.0, 15.1,15.0,24.0,'01', 32,'01', 130,50,1,20, 2,2,'Propeller',900,2,
  240,8, 6,10,0.75,1.5,'01',9.0,61, 280,1295,1690,765, -5,48,-20,24, 3,1,7,1,'01','01','01','img_ou_120','blk_ou_120_p','blk_ou_120_f'),
 (2004,'0101','01','01','OU-180',2,'03','01',18, 50.4,45.4,56.7, 12.9,13.2, 21.7,22.3,35.5,'01', 50,'01', 130,50,1,30, NULL,NULL,NULL,NULL,NULL,
  360,8, 10,16,0.75,1.5,'01',14.0,62, 425,1860,1690,765, -5,48,-20,24, 4,1,7,1,'01','01','01','img_ou_180','blk_ou_180_p','blk_ou_180_f');
@@ -112,11 +112,11 @@ INSERT INTO OutdoorDVM (outdoorID, outdoorClass2BCD, hvacTypeBCD, outdoorClass3B
  maxPress, waterPipeConType, waterPipeID, pumpType, pumpInput, pumpOutput, pumpFlowRate, pumpESP, waterBrineTempRangeMin,
  waterCoolingTempRangeMin, waterCoolingTempRangeMax, waterHeatingTempRangeMin, waterHeatingTempRangeMax, waterFlowMin, waterFlowMax,
  waterStorageMin, useAHRIReport) VALUES
-(3001,'0601','01','01','CH-065',2,'03','02',23, 18.5, 65.0,70.0, 21.0,21.5, 36.0,37.0,48.0,'01',63,'01', NULL,NULL,NULL,NULL, 2,4,'Propeller',1.0,2,
+(3001,'0601','01','01','CH-065',2,'03','02',23, 18.5, 65.0,70.0, 21.0,21.5, 36.0,37.0,48.0,'01',63,'01', NULL,NULL,NULL,NULL, 2,4,'Propeller',1000,2,
  420,0, 16,25,0.75,1.5,'01',12.0,66,84, 620,2100,2250,1100, 680,2200,2400,1200, -10,48,-20,24,
  '01','img_ch_065','blk_ch_065_p','blk_ch_065_f','01',4.6,'Plate',1,186,201,4500, 102000,'Victaulic',2,'None',NULL,NULL,NULL,NULL,-10,
  5,20,25,55,120,300, 280,1),
-(3002,'0601','01','01','CH-130',2,'03','02',46, 37.0, 130.0,140.0, 42.0,43.0, 72.0,74.0,95.0,'01',125,'01', NULL,NULL,NULL,NULL, 2,8,'Propeller',1.0,4,
+(3002,'0601','01','01','CH-130',2,'03','02',46, 37.0, 130.0,140.0, 42.0,43.0, 72.0,74.0,95.0,'01',125,'01', NULL,NULL,NULL,NULL, 2,8,'Propeller',1000,4,
  840,0, 35,50,0.75,1.5,'01',24.0,68,86, 1150,2200,2250,2200, 1240,2300,2400,2300, -10,48,-20,24,
  '01','img_ch_130','blk_ch_130_p','blk_ch_130_f','01',4.8,'Plate',2,372,401,5200, 102000,'Victaulic',3,'None',NULL,NULL,NULL,NULL,-10,
  5,20,25,55,240,600, 560,1);

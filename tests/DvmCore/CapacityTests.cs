@@ -73,13 +73,13 @@ namespace DVMPro.Tests.DvmCore
                 }
                 Assert.Equal(new[] { "CH030x2", "CH060x1", "CH100x1" }, found);
 
-                double cpct = 0, scpct = 0, rate = 0, ewt = 0, flow = 0, press = 0, cop = 0;
-                Assert.True(sel.getBestChillerCoolingInfo(1, ref cpct, ref scpct, ref rate, ref ewt, ref flow, ref press, ref cop));
+                double cpct = 0, scpct = 0, rate = 0, ewt = 0, flow = 0, press = 0, power = 0;
+                Assert.True(sel.getBestChillerCoolingInfo(1, ref cpct, ref scpct, ref rate, ref ewt, ref flow, ref press, ref power));
                 Assert.Equal(60, cpct, 6);
                 Assert.Equal(50.0 / 60, rate, 6);
                 // 50 kW over 5 K of water: 50 / (4.186 x 5) kg/s = 143.3 L/min
                 Assert.Equal(143.33, flow, 2);
-                Assert.Equal(3, cop, 6);
+                Assert.Equal(20, power, 6);   // the power input the report divides the capacity by
             }
         }
     }

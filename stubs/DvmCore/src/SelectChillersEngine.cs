@@ -17,8 +17,8 @@ namespace DvmCoreWrapper
     /// Water side: with the entering temperature given, flow [L/min] = load / (4.186 x |EWT - LWT|)
     /// x 60; with the flow given, the entering temperature is LWT -/+ load / (4.186 x flow / 60).
     /// The pressure drop is read from ChillerPressDrop at the flow per module (linear between rows),
-    /// the efficiency is capacity / (rated power x count), and the heating outdoor wet bulb is the
-    /// dry bulb less 1 K, as at the 7 degC DB / 6 degC WB rating point.
+    /// the power input [kW] is the rated power x count (the report divides capacity by it), and the
+    /// heating outdoor wet bulb is the dry bulb less 1 K, as at the 7 degC DB / 6 degC WB rating point.
     /// </summary>
     internal sealed class SelectChillersEngine
     {
@@ -129,8 +129,7 @@ namespace DvmCoreWrapper
             cpct = cooling ? k.RevC : k.RevH;
             sCpct = cooling ? k.StdC : k.StdH;
             cbRate = cpct > 0 ? s.Load / cpct : 0;
-            double power = cooling ? k.PowerC : k.PowerH;
-            spi = power > 0 ? cpct / power : 0;
+            spi = cooling ? k.PowerC : k.PowerH;
 
             if (s.IsInputEWT)
             {
