@@ -32,7 +32,7 @@ namespace DVMPro.Tests.Selection
         }
 
         /// <summary>A saved project: OU-080 on the roof (at 75 %) with three IC-056 on the first floor.</summary>
-        const string Project = @"<dvm:project xmlns:dvm='http://www.quavilor.com'>
+        internal const string Project = @"<dvm:project xmlns:dvm='http://www.quavilor.com'>
   <dvm:information><dvm:projectName>Correction</dvm:projectName><dvm:designCondition>
     <dvm:region><dvm:country>United Kingdom</dvm:country></dvm:region>
     <dvm:cooling><dvm:outdoor><dvm:DBT>35</dvm:DBT><dvm:RHP>40</dvm:RHP></dvm:outdoor><dvm:indoor><dvm:DBT>27</dvm:DBT><dvm:WBT>19</dvm:WBT></dvm:indoor></dvm:cooling>

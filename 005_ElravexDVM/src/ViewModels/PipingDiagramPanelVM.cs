@@ -394,7 +394,7 @@ namespace Elravex.DVM.ViewModels
                                 // break, so every sentence appears on its own line in the message
                                 // box.
                                 s1 = s1.Replace(".", ".\r\n");
-                                System.Windows.MessageBox.Show(s1);
+                                MessageBox.Show(s1);
                                 return;
                             }
 
@@ -652,7 +652,7 @@ namespace Elravex.DVM.ViewModels
                             }
 
                             DvmLayoutCaller.ReviceCapacity(ActiveLayout.OutDoor.ID, maxPipeLen, heightHead);
-                            ActiveLayout.View.DocumentPresenter.Update();
+                            ActiveLayout.UpdateView();
                         }
                     };
                 }
