@@ -120,10 +120,7 @@ namespace Elravex.DVM.Presenters
         {
             if (Node.PipeLayout.DrawingMode == PipeLayout.DrawingModes.Auto) return;
 
-            var inDoors = DroppedInDoors(e);
-            var dvmMat = e.Data.GetData(typeof(DvmMaterial));
-            var node = DroppedNode<P_Node>(e);
-            if ((inDoors != null && inDoors.Count > 0) || dvmMat != null || node is P_Material || node is P_InDoor)
+            if (Takes(e))
             {
                 m_rectangle.Stroke = new SolidColorBrush(Colors.Blue);
                 m_rectangle.StrokeThickness = 2;
@@ -134,6 +131,17 @@ namespace Elravex.DVM.Presenters
                 e.Effects = DragDropEffects.None;
             }
             e.Handled = true;
+        }
+
+        /// <summary>
+        /// Whether what is dragged is something this blank takes.
+        /// </summary>
+        protected virtual bool Takes(DragEventArgs e)
+        {
+            var inDoors = DroppedInDoors(e);
+            var dvmMat = e.Data.GetData(typeof(DvmMaterial));
+            var node = DroppedNode<P_Node>(e);
+            return (inDoors != null && inDoors.Count > 0) || dvmMat != null || node is P_Material || node is P_InDoor;
         }
 
         protected override void OnDragLeave(DragEventArgs e)
@@ -177,7 +185,7 @@ namespace Elravex.DVM.Presenters
         /// <summary>
         /// One transaction per drop; a drop that throws is rolled back as a whole.
         /// </summary>
-        void Run(Action drop)
+        protected void Run(Action drop)
         {
             var document = Document;
             document.BeginTransaction();
