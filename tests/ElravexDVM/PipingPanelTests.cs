@@ -52,6 +52,7 @@ namespace DVMPro.Tests.ElravexDVM
             _p.Run(() =>
             {
                 Assert.False(ReportEnabled);
+                Assert.True(Panel.SystemCheckCmd.CanExecute(null));
                 Panel.SystemCheckCmd.Execute(null);
 
                 Assert.True(Panel.ActiveLayout.IsSystemChecked);
