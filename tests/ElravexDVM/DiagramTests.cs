@@ -55,11 +55,11 @@ namespace DVMPro.Tests.ElravexDVM
         /// A new project's empty connections (SalesMain.LoadLanguageList) and then the project's:
         /// the layouts are built afresh. Returns what the services logged meanwhile.
         /// </summary>
-        public static List<System.Exception> OpenProject()
+        public static List<System.Exception> OpenProject(string connections = Connections)
         {
             DVMService.Instance.Exceptions.Clear();
             DVMService.Instance.SetConnections(@"<dvm:connections xmlns:dvm=""http://www.quavilor.com"" appmode=""0""/>");
-            DVMService.Instance.SetConnections(Connections);
+            DVMService.Instance.SetConnections(connections);
             return DVMService.Instance.Exceptions.ToList();
         }
 
@@ -93,6 +93,19 @@ namespace DVMPro.Tests.ElravexDVM
             // The wiring shows the same indoor units.
             Assert.Equal(new[] { 11, 12, 13 },
                 layout.WireLayout.Document.Elements.OfType<W_InDoor>().Select(o_ => o_.DvmData.ID).OrderBy(o_ => o_));
+        }
+
+        [Fact]
+        public void DoasConnectionsBuildTheWiring()
+        {
+            // An outdoor unit of class DOAS gets a DoasLayout: its first indoor unit hangs off the
+            // MCU, and the wiring takes it as a DOAS indoor unit.
+            var logged = Dvm.OpenProject(Dvm.Connections.Replace(@"class=""DVM""", @"class=""DOAS""")
+                .Replace(@"<dvm:joint image=""AC_PM_JOINT"" block=""AC_PM_JOINT"" />", @"<dvm:mcu dbid=""30"" portCount=""2"" image=""AC_PM_MCU"" block=""AC_PM_MCU"" />"));
+
+            Assert.Empty(logged);
+            Assert.Equal(11, DVMService.Instance.OutDoorLayouts.Single().WireLayout.Document
+                .Elements.OfType<W_DoasInDoor>().Single().DvmData.ID);
         }
 
         [Fact]

@@ -78,11 +78,18 @@ namespace Elravex.DVM.Models.Wiring
                 {
                     // On a duplicate the old address stays and the user is told; nothing is
                     // thrown.
-                    MessageBox.Show(StringService.TR("duplicated_addr"));
+                    ShowDuplicatedAddress();
                     return;
                 }
                 Params.SetInteger("Address", value);
             }
+        }
+
+        // In a method of its own, so that setting an address (WireLayout.Reset) runs where WPF is
+        // missing (Mono).
+        static void ShowDuplicatedAddress()
+        {
+            MessageBox.Show(StringService.TR("duplicated_addr"));
         }
 
         public override List<XProperty> GetXProperties()
