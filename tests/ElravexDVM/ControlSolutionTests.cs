@@ -11,8 +11,9 @@ namespace DVMPro.Tests.ElravexDVM
     {
         // From Dvm.Catalogue: the outdoor unit's repeater and power supply chosen in place of
         // their dummies, a central controller left of the repeater, wired to it; units numbered
-        // on from 500000.
-        const string Layout = @"<dvm:wiringLayout xmlns:dvm=""http://schemas.vendor.example"">
+        // on from 500000. As the main window hands it back: the service's layouts under the
+        // project's own wiringLayout (SalesMain.AttachWiringLayoutXml, then SelectedTabChanged).
+        const string Layout = @"<dvm:wiringLayout xmlns:dvm=""http://www.quavilor.com"">
   <dvm:layout bldId=""1"" bldName=""Main"">
     <dvm:units>
       <dvm:outdoor id=""1"" col=""2"" row=""1"" indoorNum=""3"" mcuNum=""0"" />

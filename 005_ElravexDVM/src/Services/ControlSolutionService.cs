@@ -389,10 +389,10 @@ namespace Elravex.DVM.Services
 
         internal string GetLayoutXml()
         {
-            XNamespace ns = "http://schemas.vendor.example";
+            XNamespace ns = "http://www.quavilor.com";
 
             XDocument doc = new XDocument();            
-            XElement xel = new XElement(ns + "wiringLayout", new XAttribute(XNamespace.Xmlns + "dvm", "http://schemas.vendor.example"));
+            XElement xel = new XElement(ns + "wiringLayout", new XAttribute(XNamespace.Xmlns + "dvm", "http://www.quavilor.com"));
             doc.Add(xel);
 
             // nodeStart is passed by ref so numbering carries on across layouts. Each layout
@@ -417,7 +417,7 @@ namespace Elravex.DVM.Services
 
             try
             {
-                XNamespace dvm = "http://schemas.vendor.example";
+                XNamespace dvm = "http://www.quavilor.com";
 
                 var doc = XDocument.Parse(xmlDocument);
 
