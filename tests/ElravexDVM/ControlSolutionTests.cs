@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Xml.Linq;
+using Core.Documents;
 using Elravex.DVM;
 using Elravex.DVM.Models.ControlSolution;
 using Elravex.DVM.Services;
@@ -43,6 +44,29 @@ namespace DVMPro.Tests.ElravexDVM
             Assert.Single(doc.Elements.OfType<C_PowerSupplyDummy>());
             Assert.True(XNode.DeepEquals(XElement.Parse(Layout), XElement.Parse(DVMService.Instance.GetControlSolutionLayoutXml())),
                 DVMService.Instance.GetControlSolutionLayoutXml());
+        }
+
+        static C_Repeater PlaceRepeater(Document doc)
+        {
+            // Dropped on the repeater dummy (C_RepeaterDummyPresenter, in one transaction).
+            doc.BeginTransaction();
+            var repeater = doc.Elements.OfType<C_RepeaterDummy>().Single().Replace(ControlSolutionService.Instance.GetControlUnit(900));
+            doc.EndTransaction();
+            return repeater;
+        }
+
+        [Fact]
+        public void PlacedUnitSurvivesTheNextConnections()
+        {
+            Dvm.OpenProject();
+            PlaceRepeater(ControlSolutionService.Instance.LayoutList.Single().Document);
+
+            // The main window sends the project's connections again on its way to the diagram tabs
+            // (SalesMain.SetPipingXML).
+            DVMService.Instance.SetConnections(Dvm.Connections);
+
+            Assert.Equal("RP-1", ControlSolutionService.Instance.LayoutList.Single().Document
+                .Elements.OfType<C_Repeater>().Single().DvmControlUnit.Model);
         }
     }
 }

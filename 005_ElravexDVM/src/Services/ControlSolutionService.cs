@@ -332,7 +332,7 @@ namespace Elravex.DVM.Services
             foreach (var layout in m_layouts)
             {
                 if (!layout.IsInitialized)
-                    layout.Reset();
+                    layout.Initialize();
                 else
                     layout.Update();
                 m_documentTable[layout.Document] = layout;
