@@ -68,5 +68,25 @@ namespace DVMPro.Tests.ElravexDVM
             Assert.Equal("RP-1", ControlSolutionService.Instance.LayoutList.Single().Document
                 .Elements.OfType<C_Repeater>().Single().DvmControlUnit.Model);
         }
+
+        [Fact]
+        public void CentralControllerDroppedOnAChannelIsSaved()
+        {
+            Dvm.OpenProject();
+            var doc = ControlSolutionService.Instance.LayoutList.Single().Document;
+            var repeater = PlaceRepeater(doc);
+
+            // Dropped on the repeater's input channel (C_NodePresenter.OnDrop).
+            doc.BeginTransaction();
+            repeater.InChannels.Single().AddNode(ControlSolutionService.Instance.GetControlUnit(902));
+            doc.EndTransaction();
+
+            XNamespace dvm = "http://www.quavilor.com";
+            var saved = XElement.Parse(DVMService.Instance.GetControlSolutionLayoutXml());
+            var controller = saved.Descendants(dvm + "control").Single(o_ => o_.Attribute("model").Value == "CC-1");
+            Assert.Equal("4/1", controller.Attribute("col").Value + "/" + controller.Attribute("row").Value);
+            var wire = saved.Descendants(dvm + "wire").Single(o_ => o_.Attribute("idFrom").Value == controller.Attribute("id").Value);
+            Assert.Equal("TP2 3", wire.Attribute("tp").Value + " " + wire.Attribute("core").Value);
+        }
     }
 }

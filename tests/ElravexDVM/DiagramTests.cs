@@ -19,9 +19,14 @@ namespace DVMPro.Tests.ElravexDVM
         static Dvm()
         {
             // The main program's calculation layer answers for the control units (its wrapper's
-            // getControlUnitsAll and getControlUnits).
+            // getControlUnitsAll and getControlUnits): the central controller links to the
+            // repeater's input channel.
             DvmLayoutCaller.GetControlUnitsAll = (ref string xml) => { xml = Catalogue; return true; };
-            DvmLayoutCaller.GetControlUnits = (int id, string type, bool parent, int port, ref string xml) => false;
+            DvmLayoutCaller.GetControlUnits = (int id, string type, bool parent, int port, ref string xml) =>
+            {
+                xml = @"<dvm:linkUnit xmlns:dvm=""http://www.quavilor.com""><dvm:unit dbid=""902"" sameLevel=""false"" tp=""TP2"" core=""3"" isFcuIFModule=""false"" /></dvm:linkUnit>";
+                return id == 900 && type == "control" && parent;
+            };
             // The main window's first touch of the services (SalesMain.InitializePipingControls);
             // it initializes DVMService, which registers the element types.
             PipingService.Instance.AddChildCallBack = s_ => s_;

@@ -57,6 +57,8 @@ namespace Elravex.DVM.Models.ControlSolution
 
             var nw = Document.AddElement<C_WattMeter>();
             nw.DvmControlUnit = dvmControlUnit;
+            nw.Column = Column;
+            nw.Row = Row;
             nw.Number = Number;
             nw.isFcuIFModule = isIOModule;
             // The dummy's number is incremented after handing it to the new meter, so the next

@@ -1,18 +1,16 @@
-using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Shapes;
 
 using Elravex.DVM.Datas;
-using Elravex.DVM.Services;
 
 namespace Elravex.DVM.Presenters.ControlSolution
 {
     /// <summary>
-    /// The place of a unit's part before one is chosen (a power supply or a repeater): a dashed
-    /// box where the part would stand. A control unit dropped on it replaces it, in one
-    /// transaction. The box is not part of an image.
+    /// The place of a unit's part before one is chosen (a power supply, a repeater, the next watt
+    /// meter): a dashed box where the part would stand. A control unit dropped on it replaces it
+    /// (Place). The box is not part of an image.
     /// </summary>
     public abstract class C_DummyNodePresenter : C_NodePresenter, IC_DummyPresenter
     {
@@ -21,7 +19,7 @@ namespace Elravex.DVM.Presenters.ControlSolution
         /// <summary>
         /// Puts the chosen unit in the dummy's place.
         /// </summary>
-        protected abstract void Replace(DvmControlUnit unit);
+        protected abstract override void Place(DvmControlUnit unit, Point wsPt);
 
         public override Rect BoundingBox
         {
@@ -103,22 +101,7 @@ namespace Elravex.DVM.Presenters.ControlSolution
         protected override void OnDrop(DragEventArgs e)
         {
             OnIsSelectedChanged();
-            e.Handled = true;
-            var unit = e.Data.GetData(typeof(DvmControlUnit)) as DvmControlUnit;
-            if (unit == null)
-                return;
-            var document = Document;
-            document.BeginTransaction();
-            try
-            {
-                Replace(unit);
-                document.EndTransaction();
-            }
-            catch (Exception ex)
-            {
-                DVMService.Instance.WriteException(ex);
-                document.AbortTransaction();
-            }
+            base.OnDrop(e);
         }
     }
 }

@@ -1,5 +1,6 @@
 using Core.Commons;
 using Core.Views.Presenters;
+using Elravex.DVM.Datas;
 using Elravex.DVM.Models.ControlSolution;
 using Elravex.DVM.Services;
 using System.Collections.Generic;
@@ -331,6 +332,41 @@ namespace Elravex.DVM.Presenters.ControlSolution
         }
         protected override void OnMouseLeave()
         {
+        }
+
+        /// <summary>
+        /// A control unit dragged from the panel and dropped on the node is placed (Place) in one
+        /// transaction.
+        /// </summary>
+        protected override void OnDrop(DragEventArgs e)
+        {
+            e.Handled = true;
+            var unit = e.Data.GetData(typeof(DvmControlUnit)) as DvmControlUnit;
+            if (unit == null)
+                return;
+            var document = Document;
+            document.BeginTransaction();
+            try
+            {
+                Place(unit, View.ScreenToWorld(e.GetPosition(View)));
+                document.EndTransaction();
+            }
+            catch (System.Exception ex)
+            {
+                DVMService.Instance.WriteException(ex);
+                document.AbortTransaction();
+            }
+        }
+
+        /// <summary>
+        /// Dropped on a shown input channel whose links list it, the unit is added left of the node
+        /// and wired to that channel (C_Channel.AddNode); dropped elsewhere it is not placed.
+        /// </summary>
+        protected virtual void Place(DvmControlUnit unit, Point wsPt)
+        {
+            var channel = m_channelPresenters?.Where(o_ => o_.Contains(wsPt)).Select(o_ => o_.Channel).FirstOrDefault();
+            if (channel != null && channel.Links.Any(o_ => o_.DbID == unit.DbID))
+                channel.AddNode(unit);
         }
 
         /// <summary>

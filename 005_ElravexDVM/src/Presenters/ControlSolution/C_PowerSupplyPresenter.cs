@@ -57,7 +57,7 @@ namespace Elravex.DVM.Presenters.ControlSolution
             Y = m_region.Y;
         }
 
-        protected override void Replace(DvmControlUnit unit)
+        protected override void Place(DvmControlUnit unit, Point wsPt)
         {
             Dummy.Replace(unit);
         }

@@ -2,6 +2,7 @@ using System.Windows;
 
 using Core.Views.Presenters;
 
+using Elravex.DVM.Datas;
 using Elravex.DVM.Models.ControlSolution;
 using Elravex.DVM.Services;
 
@@ -23,12 +24,18 @@ namespace Elravex.DVM.Presenters.ControlSolution
 
         public override void UpdateRegion()
         {
-            m_region = CellRegion;
-            m_region.X += (ControlSolutionService.WATT_METER_WIDTH + ControlSolutionService.WATT_METER_SPAN) * WattMeter.Number;
-            m_region.Width = Width;
-            m_region.Height = Height;
+            m_region = WattMeterRegion(this);
             X = m_region.X;
             Y = m_region.Y;
+        }
+
+        internal static Rect WattMeterRegion(C_NodePresenter presenter)
+        {
+            var region = presenter.CellRegion;
+            region.X += (ControlSolutionService.WATT_METER_WIDTH + ControlSolutionService.WATT_METER_SPAN) * presenter.Node.Number;
+            region.Width = presenter.Width;
+            region.Height = presenter.Height;
+            return region;
         }
 
         /// <summary>
@@ -40,6 +47,32 @@ namespace Elravex.DVM.Presenters.ControlSolution
             var r = Rect;
             var count = WattMeter.ParentPortCount;
             return new Point(r.X + r.Width * (number + 1) / (count + 1), r.Y + r.Height);
+        }
+    }
+
+    /// <summary>
+    /// The place of the next watt meter: the meter column's cell, after the meters placed so far
+    /// (the dummy's Number counts them). A unit dropped on it becomes a watt meter there.
+    /// </summary>
+    [XElementPresenter]
+    public class C_WattMeterDummyPresenter : C_DummyNodePresenter
+    {
+        public C_WattMeterDummy Dummy => Node as C_WattMeterDummy;
+
+        public override double Width => ControlSolutionService.WATT_METER_WIDTH;
+
+        public override double Height => ControlSolutionService.WATT_METER_HEIGHT;
+
+        public override void UpdateRegion()
+        {
+            m_region = C_WattMeterPresenter.WattMeterRegion(this);
+            X = m_region.X;
+            Y = m_region.Y;
+        }
+
+        protected override void Place(DvmControlUnit unit, Point wsPt)
+        {
+            Dummy.Replace(unit);
         }
     }
 }
