@@ -4,6 +4,7 @@ using Core.Documents;
 using Elravex.DVM;
 using Elravex.DVM.Models.ControlSolution;
 using Elravex.DVM.Services;
+using Elravex.DVM.ViewModels.ControlSolution;
 using Xunit;
 
 namespace DVMPro.Tests.ElravexDVM
@@ -87,6 +88,32 @@ namespace DVMPro.Tests.ElravexDVM
             Assert.Equal("4/1", controller.Attribute("col").Value + "/" + controller.Attribute("row").Value);
             var wire = saved.Descendants(dvm + "wire").Single(o_ => o_.Attribute("idFrom").Value == controller.Attribute("id").Value);
             Assert.Equal("TP2 3", wire.Attribute("tp").Value + " " + wire.Attribute("core").Value);
+        }
+
+        [Fact]
+        public void SystemCheckButtonListsTheResults()
+        {
+            Dvm.OpenProject();
+            string checkedLayout = null;
+            // The calculation layer's check (the main program's controlSystemCheck) finds a fault.
+            DvmLayoutCaller.ControlSystemCheck = (string layout, ref string result) =>
+            {
+                checkedLayout = layout;
+                result = @"<layoutCheck xmlns=""http://www.quavilor.com""><reject id=""1"">No central controller</reject></layoutCheck>";
+                return false;
+            };
+            try
+            {
+                var panel = new ControlSolutionDiagramPanelVM();
+                panel.SystemCheckCmd.Execute(null);
+
+                Assert.Equal(new[] { "No central controller" }, panel.SystemCheckResults.Select(o_ => o_.Message));
+                Assert.Contains(@"bldName=""Main""", checkedLayout);
+            }
+            finally
+            {
+                DvmLayoutCaller.ControlSystemCheck = null;
+            }
         }
     }
 }

@@ -744,11 +744,18 @@ namespace Elravex.DVM.Layouts
                 SystemCheckResults = ControlSystemCheckResult.ReadResults(results);
                 if (IsSystemChecked is true)
                 {
-                    MessageBox.Show(StringService.TR("control solution system check ok"));
+                    ShowSystemCheckOk();
                 }
                 ControlSolutionService.Instance.InvokeAfterSystemChecked();
                 if (AfterSystemChecked != null) AfterSystemChecked(this, SystemCheckResults != null);
             }
+        }
+
+        // In a method of its own, so that the check (the controller panel's button) runs where WPF
+        // is missing (Mono).
+        static void ShowSystemCheckOk()
+        {
+            MessageBox.Show(StringService.TR("control solution system check ok"));
         }
     }
 }

@@ -15,7 +15,8 @@ namespace Elravex.DVM.Panels
 {
     /// <summary>
     /// Interaction logic for ControlSolutionDiagramPanel.xaml: it shows the active control diagram
-    /// of ControlSolutionService and the control units that can be dragged onto it.
+    /// of ControlSolutionService and the control units that can be dragged onto it; its view model
+    /// offers the diagram's system check.
     /// </summary>
     public partial class ControlSolutionDiagramPanel : UserControl
     {
@@ -24,6 +25,7 @@ namespace Elravex.DVM.Panels
         public ControlSolutionDiagramPanel()
         {
             InitializeComponent();
+            DataContext = new ControlSolutionDiagramPanelVM();
             Focusable = true;
             Background = new SolidColorBrush(Colors.White);
             Loaded += ControlSolutionDiagramPanel_Loaded;
