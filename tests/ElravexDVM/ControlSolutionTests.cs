@@ -1,8 +1,10 @@
 using System.Linq;
 using System.Xml.Linq;
+using Core.Documents;
 using Elravex.DVM;
 using Elravex.DVM.Models.ControlSolution;
 using Elravex.DVM.Services;
+using Elravex.DVM.ViewModels.ControlSolution;
 using Xunit;
 
 namespace DVMPro.Tests.ElravexDVM
@@ -11,8 +13,9 @@ namespace DVMPro.Tests.ElravexDVM
     {
         // From Dvm.Catalogue: the outdoor unit's repeater and power supply chosen in place of
         // their dummies, a central controller left of the repeater, wired to it; units numbered
-        // on from 500000.
-        const string Layout = @"<dvm:wiringLayout xmlns:dvm=""http://schemas.vendor.example"">
+        // on from 500000. As the main window hands it back: the service's layouts under the
+        // project's own wiringLayout (SalesMain.AttachWiringLayoutXml, then SelectedTabChanged).
+        const string Layout = @"<dvm:wiringLayout xmlns:dvm=""http://www.quavilor.com"">
   <dvm:layout bldId=""1"" bldName=""Main"">
     <dvm:units>
       <dvm:outdoor id=""1"" col=""2"" row=""1"" indoorNum=""3"" mcuNum=""0"" />
@@ -42,6 +45,75 @@ namespace DVMPro.Tests.ElravexDVM
             Assert.Single(doc.Elements.OfType<C_PowerSupplyDummy>());
             Assert.True(XNode.DeepEquals(XElement.Parse(Layout), XElement.Parse(DVMService.Instance.GetControlSolutionLayoutXml())),
                 DVMService.Instance.GetControlSolutionLayoutXml());
+        }
+
+        static C_Repeater PlaceRepeater(Document doc)
+        {
+            // Dropped on the repeater dummy (C_RepeaterDummyPresenter, in one transaction).
+            doc.BeginTransaction();
+            var repeater = doc.Elements.OfType<C_RepeaterDummy>().Single().Replace(ControlSolutionService.Instance.GetControlUnit(900));
+            doc.EndTransaction();
+            return repeater;
+        }
+
+        [Fact]
+        public void PlacedUnitSurvivesTheNextConnections()
+        {
+            Dvm.OpenProject();
+            PlaceRepeater(ControlSolutionService.Instance.LayoutList.Single().Document);
+
+            // The main window sends the project's connections again on its way to the diagram tabs
+            // (SalesMain.SetPipingXML).
+            DVMService.Instance.SetConnections(Dvm.Connections);
+
+            Assert.Equal("RP-1", ControlSolutionService.Instance.LayoutList.Single().Document
+                .Elements.OfType<C_Repeater>().Single().DvmControlUnit.Model);
+        }
+
+        [Fact]
+        public void CentralControllerDroppedOnAChannelIsSaved()
+        {
+            Dvm.OpenProject();
+            var doc = ControlSolutionService.Instance.LayoutList.Single().Document;
+            var repeater = PlaceRepeater(doc);
+
+            // Dropped on the repeater's input channel (C_NodePresenter.OnDrop).
+            doc.BeginTransaction();
+            repeater.InChannels.Single().AddNode(ControlSolutionService.Instance.GetControlUnit(902));
+            doc.EndTransaction();
+
+            XNamespace dvm = "http://www.quavilor.com";
+            var saved = XElement.Parse(DVMService.Instance.GetControlSolutionLayoutXml());
+            var controller = saved.Descendants(dvm + "control").Single(o_ => o_.Attribute("model").Value == "CC-1");
+            Assert.Equal("4/1", controller.Attribute("col").Value + "/" + controller.Attribute("row").Value);
+            var wire = saved.Descendants(dvm + "wire").Single(o_ => o_.Attribute("idFrom").Value == controller.Attribute("id").Value);
+            Assert.Equal("TP2 3", wire.Attribute("tp").Value + " " + wire.Attribute("core").Value);
+        }
+
+        [Fact]
+        public void SystemCheckButtonListsTheResults()
+        {
+            Dvm.OpenProject();
+            string checkedLayout = null;
+            // The calculation layer's check (the main program's controlSystemCheck) finds a fault.
+            DvmLayoutCaller.ControlSystemCheck = (string layout, ref string result) =>
+            {
+                checkedLayout = layout;
+                result = @"<layoutCheck xmlns=""http://www.quavilor.com""><reject id=""1"">No central controller</reject></layoutCheck>";
+                return false;
+            };
+            try
+            {
+                var panel = new ControlSolutionDiagramPanelVM();
+                panel.SystemCheckCmd.Execute(null);
+
+                Assert.Equal(new[] { "No central controller" }, panel.SystemCheckResults.Select(o_ => o_.Message));
+                Assert.Contains(@"bldName=""Main""", checkedLayout);
+            }
+            finally
+            {
+                DvmLayoutCaller.ControlSystemCheck = null;
+            }
         }
     }
 }

@@ -19,9 +19,14 @@ namespace DVMPro.Tests.ElravexDVM
         static Dvm()
         {
             // The main program's calculation layer answers for the control units (its wrapper's
-            // getControlUnitsAll and getControlUnits).
+            // getControlUnitsAll and getControlUnits): the central controller links to the
+            // repeater's input channel.
             DvmLayoutCaller.GetControlUnitsAll = (ref string xml) => { xml = Catalogue; return true; };
-            DvmLayoutCaller.GetControlUnits = (int id, string type, bool parent, int port, ref string xml) => false;
+            DvmLayoutCaller.GetControlUnits = (int id, string type, bool parent, int port, ref string xml) =>
+            {
+                xml = @"<dvm:linkUnit xmlns:dvm=""http://www.quavilor.com""><dvm:unit dbid=""902"" sameLevel=""false"" tp=""TP2"" core=""3"" isFcuIFModule=""false"" /></dvm:linkUnit>";
+                return id == 900 && type == "control" && parent;
+            };
             // The main window's first touch of the services (SalesMain.InitializePipingControls);
             // it initializes DVMService, which registers the element types.
             PipingService.Instance.AddChildCallBack = s_ => s_;
@@ -55,11 +60,11 @@ namespace DVMPro.Tests.ElravexDVM
         /// A new project's empty connections (SalesMain.LoadLanguageList) and then the project's:
         /// the layouts are built afresh. Returns what the services logged meanwhile.
         /// </summary>
-        public static List<System.Exception> OpenProject()
+        public static List<System.Exception> OpenProject(string connections = Connections)
         {
             DVMService.Instance.Exceptions.Clear();
             DVMService.Instance.SetConnections(@"<dvm:connections xmlns:dvm=""http://www.quavilor.com"" appmode=""0""/>");
-            DVMService.Instance.SetConnections(Connections);
+            DVMService.Instance.SetConnections(connections);
             return DVMService.Instance.Exceptions.ToList();
         }
 
@@ -93,6 +98,19 @@ namespace DVMPro.Tests.ElravexDVM
             // The wiring shows the same indoor units.
             Assert.Equal(new[] { 11, 12, 13 },
                 layout.WireLayout.Document.Elements.OfType<W_InDoor>().Select(o_ => o_.DvmData.ID).OrderBy(o_ => o_));
+        }
+
+        [Fact]
+        public void DoasConnectionsBuildTheWiring()
+        {
+            // An outdoor unit of class DOAS gets a DoasLayout: its first indoor unit hangs off the
+            // MCU, and the wiring takes it as a DOAS indoor unit.
+            var logged = Dvm.OpenProject(Dvm.Connections.Replace(@"class=""DVM""", @"class=""DOAS""")
+                .Replace(@"<dvm:joint image=""AC_PM_JOINT"" block=""AC_PM_JOINT"" />", @"<dvm:mcu dbid=""30"" portCount=""2"" image=""AC_PM_MCU"" block=""AC_PM_MCU"" />"));
+
+            Assert.Empty(logged);
+            Assert.Equal(11, DVMService.Instance.OutDoorLayouts.Single().WireLayout.Document
+                .Elements.OfType<W_DoasInDoor>().Single().DvmData.ID);
         }
 
         [Fact]
