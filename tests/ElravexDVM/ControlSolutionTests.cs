@@ -94,25 +94,21 @@ namespace DVMPro.Tests.ElravexDVM
         public void SystemCheckButtonListsTheResults()
         {
             Dvm.OpenProject();
-            string checkedLayout = null;
-            // The calculation layer's check (the main program's controlSystemCheck) finds a fault.
-            DvmLayoutCaller.ControlSystemCheck = (string layout, ref string result) =>
-            {
-                checkedLayout = layout;
-                result = @"<layoutCheck xmlns=""http://www.quavilor.com""><reject id=""1"">No central controller</reject></layoutCheck>";
-                return false;
-            };
+            // The main program's calculation layer answers the check (SalesMain.InitializePipingControls).
+            var before = DvmLayoutCaller.DvmLayoutType;
+            DvmLayoutCaller.SetWrapper<DVMPro.Layout.PipingLayout>();
             try
             {
                 var panel = new ControlSolutionDiagramPanelVM();
                 panel.SystemCheckCmd.Execute(null);
 
-                Assert.Equal(new[] { "No central controller" }, panel.SystemCheckResults.Select(o_ => o_.Message));
-                Assert.Contains(@"bldName=""Main""", checkedLayout);
+                Assert.False(panel.ActiveLayout.IsSystemChecked);
+                Assert.Equal(new[] { "pass", "reject" }, panel.SystemCheckResults.Select(o_ => o_.ResultType));
+                Assert.Contains("has no wire", panel.SystemCheckResults[1].Message);
             }
             finally
             {
-                DvmLayoutCaller.ControlSystemCheck = null;
+                DvmLayoutCaller.DvmLayoutType = before;
             }
         }
     }
