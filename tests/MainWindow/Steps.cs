@@ -110,6 +110,15 @@ namespace DVMPro.Tests.MainWindow
             throw new InvalidOperationException("row not shown");
         }
 
+        /// <summary>A left click on the header of a row of a grid (its +/- where the row has child rows).</summary>
+        public static void ClickRowHeader(UltraGrid grid, UltraGridRow row)
+        {
+            var view = (DataGridView)grid;
+            var e = new MouseEventArgs(MouseButtons.Left, 1, view.RowHeadersWidth / 2, view.PointToClient(ScreenPointOf(grid, row)).Y, 0);
+            foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                Call(grid, step, e);
+        }
+
         /// <summary>Indoor units of a model added with the Add button; the unit goes into the room of the active
         /// indoor row, if any.</summary>
         public static void AddIndoor(SalesMain main, string classItem, string model)

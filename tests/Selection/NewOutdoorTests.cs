@@ -71,6 +71,33 @@ namespace DVMPro.Tests.Selection
             });
         }
     
+        /// <summary>A click on an outdoor unit's +/- only opens or closes its indoor units; a click on an indoor
+        /// unit's row header selects that row as the active one (the list's selection handler reads ActiveRow).</summary>
+        [Fact]
+        public void RowHeaderClicksOpenAnOutdoorUnitAndSelectAnIndoorRow()
+        {
+            Task done;
+            NewOutdoor dialog = DropThreeCassettes(out done);
+            _p.In(dialog, () =>
+            {
+                UltraGrid models = Steps.Get<UltraGrid>(dialog, "ugrdOutdoors");
+                models.ActiveRow = models.Rows[0];
+                Steps.Click(dialog, "btnOK_Click");
+            });
+            _p.End(done);
+            _p.Run(() =>
+            {
+                UltraGrid grid = Steps.Get<UltraGrid>(Mgr, "ugrdOutdoor");
+                UltraGridRow unit = grid.Rows.Single();
+                MainWindow.Steps.ClickRowHeader(grid, unit);
+                Assert.Empty(grid.Selected.Rows);
+                UltraGridRow indoor = unit.ChildBands[0].Rows[1];
+                MainWindow.Steps.ClickRowHeader(grid, indoor);
+                Assert.Same(indoor, grid.ActiveRow);
+                Assert.Equal(new[] { indoor }, grid.Selected.Rows);
+            });
+        }
+
         /// <summary>
         /// Twelve units (67.2 kW) are more than any model takes, even at the highest combination ratio (130 %;
         /// OU-180 would run at 133 %): no model is offered, and OK is refused as the dialog says.
