@@ -119,6 +119,15 @@ namespace DVMPro.Tests.MainWindow
                 Call(grid, step, e);
         }
 
+        /// <summary>A double click on a cell of a grid, as the view reports it.</summary>
+        public static void DoubleClick(UltraGrid grid, UltraGridCell cell)
+        {
+            var view = (DataGridView)grid;
+            Point at = view.PointToClient(ScreenPointOf(grid, cell.Row));
+            int column = ((System.Collections.IList)Prop(cell.Band, "VisibleColumns")).IndexOf(cell.Column);
+            Call(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(column, view.HitTest(at.X, at.Y).RowIndex));
+        }
+
         /// <summary>Indoor units of a model added with the Add button; the unit goes into the room of the active
         /// indoor row, if any.</summary>
         public static void AddIndoor(SalesMain main, string classItem, string model)

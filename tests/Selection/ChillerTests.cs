@@ -128,6 +128,27 @@ namespace DVMPro.Tests.Selection
             });
         }
 
+        /// <summary>A double click on a placed chiller's model opens the chiller selection for it (its name is edited in place).</summary>
+        [Fact]
+        public void ADoubleClickedChillerOpensItsSelection()
+        {
+            Task done;
+            NewOutdoorChiller dialog = DropFourFCUs(out done);
+            _p.In(dialog, () =>
+            {
+                Conditions(dialog, "7");
+                Steps.Click(dialog, "btnSelectChiller_Click");
+                UltraGrid models = Steps.Get<UltraGrid>(dialog, "ugChillers");
+                models.ActiveRow = models.Rows[0];
+                Steps.Click(dialog, "btnOK_Click");
+            });
+            _p.End(done);
+            UltraGrid chillers = Steps.Get<UltraGrid>(Mgr, "ugChiller");
+            dialog = _p.Modal<NewOutdoorChiller>(() => MainWindow.Steps.DoubleClick(chillers, chillers.Rows.Single().Cells["modelNM"]), out done);
+            _p.In(dialog, () => Assert.Equal("14.07", Steps.Get<TextBox>(dialog, "txtSysLoadCooling").Text));
+            _p.End(done);
+        }
+
         /// <summary>Without a leaving water temperature the selection is refused as the dialog says; nothing is listed.</summary>
         [Fact]
         public void SelectionWithoutLeavingWaterTemperatureIsRefused()

@@ -294,7 +294,9 @@ namespace Infragistics.Win.UltraWinGrid
             set { appearance = value; Grid?.RefreshDisplay(); }
         }
         internal bool HasAppearance => appearance != null;
-        public Activation Activation { get; set; }
+        Activation activation;
+        /// <summary>The cell's activation as the grid applies it: the stricter of the cell's own and its column's.</summary>
+        public Activation Activation { get => (Activation)Math.Max((int)activation, (int)Column.CellActivation); set => activation = value; }
         public IValueList ValueList { get; set; }
         public bool Selected
         {
@@ -302,9 +304,7 @@ namespace Infragistics.Win.UltraWinGrid
             set { if (value) Grid.Selected.Cells.Add(this); else Grid.Selected.Cells.Remove(this); }
         }
 
-        /// <summary>The stricter of the cell's and the column's activation.</summary>
-        internal Activation EffectiveActivation => (Activation)Math.Max((int)Activation, (int)Column.CellActivation);
-        public bool CanEnterEditMode => EffectiveActivation == Activation.AllowEdit && Band.AllowUpdate;
+        public bool CanEnterEditMode => Activation == Activation.AllowEdit && Band.AllowUpdate;
         public bool IsInEditMode => Grid != null && Grid.ActiveCell == this && Grid.IsCurrentCellInEditMode;
         public void Activate() => Grid.ActiveCell = this;
         public bool Activated { get => Grid.ActiveCell == this; set { if (value) Grid.ActiveCell = this; else if (Grid.ActiveCell == this) Grid.ActiveCell = null; } }
