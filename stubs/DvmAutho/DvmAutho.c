@@ -1,7 +1,7 @@
 /*
  * Stand-in for DvmAutho.dll, the native library the start window (010_DVMPro Starter.cs) asks for the
  * user's nation, language, configurable nations, user id and the supported CAD products, and tells the
- * execution mode. Built with gcc into libDvmAutho.so; Mono finds it through the <dllmap> in DVMPro.exe.config.
+ * execution mode. Built with gcc into libDvmAutho.so; Mono finds it through the <dllmap> in NewDVM-Pro.exe.config.
  *
  * The values live in a plain settings file beside the library, DvmAutho.settings: one "Key=Value" line each,
  * UTF-8. Set* writes it, Get* reads it; a key not in the file takes its default below (English, nation 5).

@@ -6,6 +6,8 @@ using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
 using System.Threading.Tasks;
+using DVMPro.Data;
+using DVMPro.Forms;
 using WebService;
 using Xunit;
 using UpdateClient = global::Updater.BRADANEXWebService.ServiceSoapClient;
@@ -76,6 +78,19 @@ namespace DVMPro.Tests.Updater
                 Assert.Equal(5, rows[1].Field<int>("version"));
                 Assert.False(Convert.ToBoolean(rows[1]["regist"]));
             }
+        }
+
+        /// <summary>
+        /// The start window starts the updater with the program's name (USAExtension.GetExeFileName(true)); the updater
+        /// kills the processes of that name and, after an update, starts that name's .exe beside itself: the program.
+        /// </summary>
+        [Fact]
+        public void UpdaterRestartsTheProgramByTheNameTheStartWindowGivesIt()
+        {
+            string dir = Path.GetDirectoryName(new Uri(typeof(UpdaterDomain).Assembly.CodeBase).LocalPath);
+            string restarted = Path.Combine(dir, USAExtension.GetExeFileName(true) + ".exe");
+            Assert.True(File.Exists(restarted), restarted + " is missing");
+            Assert.Equal(typeof(Starter).Assembly.FullName, AssemblyName.GetAssemblyName(restarted).FullName);
         }
 
         [Fact]
