@@ -92,12 +92,16 @@ namespace DVMPro.Tests.Program
                     SynchronizationContext.SetSynchronizationContext(new ProgramContext(_invoker));
                     var answerer = new System.Windows.Forms.Timer { Interval = 100 };
                     answerer.Tick += (s, e) => AnswerBoxes();
-                    answerer.Start();
-                    Application.EnableVisualStyles();
-                    Starter = new Starter();
                     // The user clicks Sales once the start window is up.
-                    Starter.Shown += (s, e) => Starter.BeginInvoke((Action)(() => Call(Starter, "btnSales_Click", Get<Button>(Starter, "btnSales"), EventArgs.Empty)));
-                    Application.Run(Starter);
+                    answerer.Tick += (s, e) =>
+                    {
+                        if (Starter == null && (Starter = Application.OpenForms.OfType<Starter>().FirstOrDefault(f => f.Visible)) != null)
+                            Starter.BeginInvoke((Action)(() => Call(Starter, "btnSales_Click", Get<Button>(Starter, "btnSales"), EventArgs.Empty)));
+                    };
+                    answerer.Start();
+                    // Program.Main, which makes the program this domain's entry assembly, as when it runs alone: Mono's
+                    // Application.ProductName, the source of the program's event log entries, is read from it.
+                    AppDomain.CurrentDomain.ExecuteAssemblyByName(typeof(Starter).Assembly.FullName, new string[0]);
                 }
                 catch (Exception e)
                 {

@@ -45,21 +45,27 @@ namespace DVMPro.Tests.Program
             finally { File.Delete(file); }
         }
 
-        /// <summary>
-        /// Runs an action while the service offers database version 2 (a patch zip holding a script of the lines given,
-        /// and a remark); afterwards the offer is withdrawn and the database put back as it was.
-        /// </summary>
-        void WithPatchOffered(string[] lines, Action action)
+        /// <summary>The service offers a database version: a patch zip holding a script of the lines given, and a remark.</summary>
+        void OfferPatch(int version, string[] lines)
         {
-            string dir = Path.Combine(_program.ServiceFolder, "db", "2");
+            string dir = Path.Combine(_program.ServiceFolder, "db", version.ToString());
             Directory.CreateDirectory(dir);
             using (var zip = new ZipFile())
             {
-                zip.AddEntry("20240401-1000-2.txt", string.Join("\r\n", lines));   // a released script: three parts
+                zip.AddEntry("20240401-1000-" + version + ".txt", string.Join("\r\n", lines));   // a released script: three parts
                 zip.Save(Path.Combine(dir, "patch.zip"));
             }
             File.WriteAllText(Path.Combine(dir, "remark.txt"), "Capacities revised.");
             Directory.SetLastWriteTime(dir, new DateTime(2024, 4, 1, 10, 0, 0));
+        }
+
+        /// <summary>
+        /// Runs an action while the service offers database version 2 (OfferPatch); afterwards the offers are withdrawn
+        /// and the database put back as it was.
+        /// </summary>
+        void WithPatchOffered(string[] lines, Action action)
+        {
+            OfferPatch(2, lines);
             string backup = Path.GetTempFileName();
             File.Copy(Globals.DBPath, backup, true);
             try { action(); }
@@ -154,6 +160,13 @@ namespace DVMPro.Tests.Program
                 Assert.Equal("[20240401-100000]\r\nCapacities revised.\r\n\r\n", ProgramFixture.Get<TextBox>(starter, "txtDBUpdateInfo").Text))));
         }
 
+        /// <summary>Update on the start window, until the window is done with it (its buttons enabled again).</summary>
+        void ClickUpdate(Starter starter)
+        {
+            _program.Run(() => ProgramFixture.Call(starter, "btnUpdate_Click", null, EventArgs.Empty));
+            _program.WaitFor(() => ProgramFixture.Get<Button>(starter, "btnUpdate").Enabled && ProgramFixture.Get<Button>(starter, "btnSales").Enabled);
+        }
+
         [Fact]
         public void UpdateAppliesThePatchFromTheService()
         {
@@ -162,12 +175,23 @@ namespace DVMPro.Tests.Program
             {
                 WithStarter(starter =>
                 {
-                    _program.Run(() => ProgramFixture.Call(starter, "btnUpdate_Click", null, EventArgs.Empty));
-                    _program.WaitFor(() => ProgramFixture.Get<bool>(starter, "_isDbUdated"));
+                    ClickUpdate(starter);
+                    Assert.Empty(_program.TakeBoxes());
+                    _program.Run(() => Assert.Equal("20240401-100000", ProgramInfo(starter)["DBDistDate"]));
+
+                    // Version 3 fails on its second line: none of it is applied, the window goes on with version 2.
+                    OfferPatch(3, new[] { "UPDATE Info SET DBversion = 3;", "INSERT INTO NoSuchTable VALUES (1);" });
+                    ClickUpdate(starter);
+                    Assert.Equal(new[] { "The database update failed. No changes were applied." }, _program.TakeBoxes());
+                    _program.Run(() => Assert.Equal(2L, Convert.ToInt64(ProgramInfo(starter)["DBVersion"])));
+
+                    // Mended on the service, it is applied by the session's next update.
+                    OfferPatch(3, new[] { "UPDATE Info SET DBversion = 3;" });
+                    ClickUpdate(starter);
                     Assert.Empty(_program.TakeBoxes());
                     _program.Run(() =>
                     {
-                        Assert.Equal("20240401-100000", ProgramInfo(starter)["DBDistDate"]);
+                        Assert.Equal(3L, Convert.ToInt64(ProgramInfo(starter)["DBVersion"]));
                         Assert.Equal("Patchland", Globals.DBHandler.ReadDBSchalar("SELECT nationNM FROM Nation WHERE nationID = 99"));
                     });
                 });

@@ -796,6 +796,7 @@ namespace DVMPro.Forms
                                 transaction.Rollback();
                                 MessageBox.Show(LocalStrings.GetLocalString(30008), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 Globals.DBHandler.Close();
+                                Globals.DBHandler = new SQLite(string.Format("Data Source={0}; Version=3;", dbPath));
                                 return;
                             }
                         }
@@ -829,7 +830,6 @@ namespace DVMPro.Forms
             try
             {
                 Globals.DBHandler = new SQLite(string.Format("Data Source={0}; Version=3;", dbPath));
-                Globals.DBHandler.Open();
             }
             catch (Exception)
             {
