@@ -19,7 +19,7 @@ CREATE TABLE BaseCodeNaming (groupCD TEXT, baseCD TEXT, langBCD TEXT, name TEXT,
 -- class, 0701 accessory, 11 indoor class, 1101 indoor type, 12 refrigerant, 13 HVAC type, 15 outdoor
 -- class, 1501 outdoor type, 16 outdoor series, 20 drain pipe, 22 current label, 23 part-load rating,
 -- 25 outdoor accessory, 26 controller group, 2601 controller type, 27 port, 34 breaker type, 36 glycol,
--- 38 pump.
+-- 38 pump ('01' is stored as the chiller's pumpIncluded).
 INSERT INTO BaseCode VALUES
 ('02','02','English',1),
 ('04','01','50Hz',1),('04','02','60Hz',2),
@@ -44,7 +44,7 @@ INSERT INTO BaseCode VALUES
 ('27','01','F1/F2',1),
 ('34','01','MCCB',1),('34','02','ELCB',2),
 ('36','01','Ethylene glycol',1),('36','02','Propylene glycol',2),
-('38','01','Without pump',1),('38','02','With pump',2);
+('38','01','With pump',1),('38','02','Without pump',2);
 INSERT INTO BaseCodeNaming SELECT groupCD, baseCD, '02', baseNM FROM BaseCode;
 
 CREATE TABLE AirflowRev (airflowID INTEGER PRIMARY KEY, name TEXT, revFactor REAL);
@@ -114,11 +114,11 @@ INSERT INTO OutdoorDVM (outdoorID, outdoorClass2BCD, hvacTypeBCD, outdoorClass3B
  waterStorageMin, useAHRIReport) VALUES
 (3001,'0601','01','01','CH-065',2,'03','02',23, 18.5, 65.0,70.0, 21.0,21.5, 36.0,37.0,48.0,'01',63,'01', NULL,NULL,NULL,NULL, 2,4,'Propeller',1000,2,
  420,0, 16,25,0.75,1.5,'01',12.0,66,84, 620,2100,2250,1100, 680,2200,2400,1200, -10,48,-20,24,
- '01','img_ch_065','blk_ch_065_p','blk_ch_065_f','01',4.6,'Plate',1,186,201,4500, 102000,'Victaulic',2,'None',NULL,NULL,NULL,NULL,-10,
+ '01','img_ch_065','blk_ch_065_p','blk_ch_065_f','01',4.6,'Plate',1,186,201,4500, 102000,'Victaulic',2,'Centrifugal',1.5,1.1,186,145500,-10,
  5,20,25,55,120,300, 280,1),
 (3002,'0601','01','01','CH-130',2,'03','02',46, 37.0, 130.0,140.0, 42.0,43.0, 72.0,74.0,95.0,'01',125,'01', NULL,NULL,NULL,NULL, 2,8,'Propeller',1000,4,
  840,0, 35,50,0.75,1.5,'01',24.0,68,86, 1150,2200,2250,2200, 1240,2300,2400,2300, -10,48,-20,24,
- '01','img_ch_130','blk_ch_130_p','blk_ch_130_f','01',4.8,'Plate',2,372,401,5200, 102000,'Victaulic',3,'None',NULL,NULL,NULL,NULL,-10,
+ '01','img_ch_130','blk_ch_130_p','blk_ch_130_f','01',4.8,'Plate',2,372,401,5200, 102000,'Victaulic',3,'Centrifugal',3.0,2.2,372,144800,-10,
  5,20,25,55,240,600, 560,1);
 
 CREATE TABLE OutdoorCombi (mixOutdoorID INTEGER, singleOutdoorID INTEGER, singleOutdoorCount INTEGER);
@@ -133,8 +133,9 @@ INSERT INTO IPLV VALUES
 (3002,100,130.0,7,12,372,35,42.0,3.10),(3002,75,97.5,7,10.75,372,26.7,25.5,3.82),(3002,50,65.0,7,9.5,372,18.3,14.6,4.45),(3002,25,32.5,7,8.25,372,12.8,7.7,4.22);
 
 CREATE TABLE ChillerPressDrop (outdoorID INTEGER, flowRate REAL, pressDrop REAL, esp REAL);
-INSERT INTO ChillerPressDrop VALUES (3001,120,1900,0),(3001,186,4500,0),(3001,300,11600,0),
-(3002,240,2100,0),(3002,372,5200,0),(3002,600,13500,0);
+-- esp: what the built-in pump leaves of its head (165, 150, 110 kPa at the three flows) after the pressure drop.
+INSERT INTO ChillerPressDrop VALUES (3001,120,1900,163100),(3001,186,4500,145500),(3001,300,11600,98400),
+(3002,240,2100,162900),(3002,372,5200,144800),(3002,600,13500,96500);
 
 CREATE TABLE IndoorDVM (indoorID INTEGER PRIMARY KEY, indoorClass2BCD TEXT, outdoorClass1BCD TEXT, modelNM TEXT, powerSpecID INTEGER,
  saleStateBCD TEXT, ctrlMethodBCD TEXT, coolingCpct REAL, coolingSHCpct REAL, heatingCpct REAL, reheatHeatingCpct REAL, coolingCpctVT REAL,

@@ -48,7 +48,7 @@ namespace DVMPro.Tests.DvmCore
                 "INSERT INTO DepartNation VALUES (1, '02', 5), (2, '02', 5), (3, '02', 5), (4, '02', 9)",
                 "CREATE TABLE ChillerCombi (singleOutdoorID INTEGER, singleOutdoorCount INTEGER, capacity REAL)",
                 "INSERT INTO ChillerCombi VALUES (1, 2, 58)",
-                "CREATE TABLE ChillerPressDrop (outdoorID INTEGER, flowRate REAL, pressDrop REAL)");
+                "CREATE TABLE ChillerPressDrop (outdoorID INTEGER, flowRate REAL, pressDrop REAL, esp REAL)");
 
             using (var sel = new DvmCpctRevSelectChillersWrapper())
             {

@@ -26,7 +26,7 @@ namespace DVMPro.Tests.Reports
 
         /// <summary>
         /// A project as the main window saves it: on the roof ODU-1, the combination OU-180 (= OU-080 + OU-100),
-        /// ODU-2, an OU-080, and a chiller CH-065 x 2; in the office of 1F two IC-028 (each with the panel
+        /// ODU-2, an OU-080, and a chiller CH-065 x 2 with its pump; in the office of 1F two IC-028 (each with the panel
         /// XmlHandler.AddElementOfIndoor gives it) on ODU-1 and an ID-071 on ODU-2.
         /// </summary>
         static readonly string Project = @"<?xml version=""1.0"" encoding=""utf-8""?>
@@ -40,7 +40,7 @@ namespace DVMPro.Tests.Reports
    <dvm:outdoor id=""200000"" dbid=""2004"" name=""ODU-1"" " + Odu + @" />
    <dvm:outdoor id=""200001"" dbid=""2001"" name=""ODU-2"" " + Odu + @" />
    <dvm:chiller id=""600000"" dbid=""3001"" name=""CH-1"" qty=""2"" cLoadTotal=""120"" hLoadTotal=""100"" cbRateCool="""" cbRateHeat=""""
-    sctc=""120"" shtc=""130"" scpi=""40"" shpi=""41"" mode=""01"" pumpIncluded=""false"" cOat=""35"" hOat=""7"" cLwt=""7"" hLwt=""45""
+    sctc=""120"" shtc=""130"" scpi=""40"" shpi=""41"" mode=""01"" pumpIncluded=""true"" cOat=""35"" hOat=""7"" cLwt=""7"" hLwt=""45""
     cEwtUser="""" hEwtUser="""" cEwt=""12"" hEwt=""40"" cFlowRateUser="""" hFlowRateUser="""" cFlowRate=""186"" hFlowRate=""201""
     cInputEWTOpt=""false"" hInputEWTOpt=""false"" cPressure="""" hPressure="""" glycolType="""" glycolRatio=""0"" applyDefrost=""true"" alt=""0"" hRevWBTemp=""6"" />
   </dvm:floor>
@@ -281,6 +281,8 @@ namespace DVMPro.Tests.Reports
             Assert.Equal(new[] { "The chiller report was created." }, _program.TakeBoxes());
             string text = File.ReadAllText(Path.Combine(_dir, "CH-065.docx"));
             Assert.Contains("Model: CH-065\nQuantity: 2", text);
+            // With its pump: the head the pump leaves at the least flow (ChillerPressDrop.esp 163100 Pa).
+            Assert.Contains("External Static Pressure at minimum flow: 16600 mmAq", text);
         }
     }
 }

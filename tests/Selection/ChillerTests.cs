@@ -110,6 +110,8 @@ namespace DVMPro.Tests.Selection
                 Assert.Equal("14.07", Steps.Get<TextBox>(dialog, "txtSysLoadCooling").Text);
                 Assert.Equal("16.41", Steps.Get<TextBox>(dialog, "txtSysLoadHeating").Text);
                 Conditions(dialog, "7");
+                var pump = Steps.Get<ComboBox>(dialog, "cmbPump");
+                pump.SelectedIndex = pump.FindStringExact("With pump");
                 Steps.Click(dialog, "btnSelectChiller_Click");
                 var chillers = Steps.Get<UltraGrid>(dialog, "ugChillers");
                 Assert.Equal(new[] { "CH-065 x1 65", "CH-130 x1 130" },
@@ -123,6 +125,7 @@ namespace DVMPro.Tests.Selection
                 XElement chiller = XmlHandler.GetElementOfSpaceLayout().Descendants(XmlHandler.DvmNameSpace + "chiller").Single();
                 Assert.Equal("3001", chiller.Attribute("dbid").Value);
                 Assert.Equal("14.07", chiller.Attribute("cLoadTotal").Value);
+                Assert.Equal("true", chiller.Attribute("pumpIncluded").Value);
                 Assert.Equal(4, XmlHandler.GetElementsOfConnectedFCUs(chiller.Attribute("id").Value).Count());
                 Assert.Equal("CH-065", Steps.Get<UltraGrid>(Mgr, "ugChiller").Rows.Single().GetCellValue("modelNM"));
             });

@@ -16,7 +16,8 @@ namespace DvmCoreWrapper
     /// holds, per model, the smallest count that does, by ascending capacity.
     /// Water side: with the entering temperature given, flow [L/min] = load / (4.186 x |EWT - LWT|)
     /// x 60; with the flow given, the entering temperature is LWT -/+ load / (4.186 x flow / 60).
-    /// The pressure drop is read from ChillerPressDrop at the flow per module (linear between rows),
+    /// The pressure drop (with the pump, code "01", the external static pressure it leaves: esp) is read
+    /// from ChillerPressDrop at the flow per module (linear between rows),
     /// the power input [kW] is the rated power x count (the report divides capacity by it), and the
     /// heating outdoor wet bulb is the dry bulb less 1 K, as at the 7 degC DB / 6 degC WB rating point.
     /// </summary>
@@ -43,7 +44,7 @@ namespace DvmCoreWrapper
 
         string dbFile, class2, hvac, class3, opMode;
         int nationID, concentration;
-        bool antifreeze, applyAltitude;
+        bool antifreeze, applyAltitude, pump;
         double altitude;
 
         public int SetDatabaseFile(string file)
@@ -55,6 +56,7 @@ namespace DvmCoreWrapper
         public void SetBaseInfo(int nation, string class2BCD, string hvacTypeBCD, string class3BCD, string opModeBCD, string pumpInclBCD)
         {
             nationID = nation; class2 = class2BCD; hvac = hvacTypeBCD; class3 = class3BCD; opMode = opModeBCD;
+            pump = pumpInclBCD == "01";
         }
 
         public void SetAntifreeze(bool apply, string glycolID, int percent) { antifreeze = apply; concentration = percent; }
@@ -150,8 +152,8 @@ namespace DvmCoreWrapper
 
         double PressureDrop(int modelID, double flow)
         {
-            var rows = Db.Query(dbFile, "SELECT flowRate, pressDrop FROM ChillerPressDrop WHERE outdoorID = @id ORDER BY flowRate", "@id", modelID)
-                         .Rows.Cast<DataRow>().Select(r => new { f = Db.Num(r, "flowRate"), p = Db.Num(r, "pressDrop") }).ToList();
+            var rows = Db.Query(dbFile, "SELECT flowRate, " + (pump ? "esp" : "pressDrop") + " AS p FROM ChillerPressDrop WHERE outdoorID = @id ORDER BY flowRate", "@id", modelID)
+                         .Rows.Cast<DataRow>().Select(r => new { f = Db.Num(r, "flowRate"), p = Db.Num(r, "p") }).ToList();
             if (rows.Count == 0) return 0;
             if (flow <= rows[0].f) return rows[0].p;
             for (int i = 1; i < rows.Count; i++)
