@@ -21,9 +21,9 @@ namespace DVMPro.Tests.Program
     /// The program as Program.Main starts it, up to the main window, for the test classes of [Collection("Program")]:
     /// the web-service stand-in on a free port with a folder of its own (ServiceFolder, empty at the start), the
     /// program's wsAddrDvm setting pointed at it, the registry's DataLocation at a folder of its own holding a copy of
-    /// Info/, then the start window run on a thread of its own and its Sales handler called: Globals.MainForm (Main)
-    /// is the main window, shown modal on that thread. Tests reach the windows through Run; every message box, on any
-    /// thread, is answered with Answer (its first button where it has none such) and its text kept for TakeBoxes.
+    /// Info/, then Program.Main run on a thread of its own and the start window's Sales handler called: Globals.MainForm
+    /// (Main) is the main window, shown modal on that thread. Tests reach the windows through Run; every message box, on
+    /// any thread, is answered with Answer (its first button where it has none such) and its text kept for TakeBoxes.
     /// </summary>
     public class ProgramFixture : IDisposable
     {
