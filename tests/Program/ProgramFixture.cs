@@ -21,9 +21,9 @@ namespace DVMPro.Tests.Program
     /// The program as Program.Main starts it, up to the main window, for the test classes of [Collection("Program")]:
     /// the web-service stand-in on a free port with a folder of its own (ServiceFolder, empty at the start), the
     /// program's wsAddrDvm setting pointed at it, the registry's DataLocation at a folder of its own holding a copy of
-    /// Info/, then the start window run on a thread of its own and its Sales handler called: Globals.MainForm (Main)
-    /// is the main window, shown modal on that thread. Tests reach the windows through Run; every message box, on any
-    /// thread, is answered with Answer (its first button where it has none such) and its text kept for TakeBoxes.
+    /// Info/, then Program.Main run on a thread of its own and the start window's Sales handler called: Globals.MainForm
+    /// (Main) is the main window, shown modal on that thread. Tests reach the windows through Run; every message box, on
+    /// any thread, is answered with Answer (its first button where it has none such) and its text kept for TakeBoxes.
     /// </summary>
     public class ProgramFixture : IDisposable
     {
@@ -92,12 +92,16 @@ namespace DVMPro.Tests.Program
                     SynchronizationContext.SetSynchronizationContext(new ProgramContext(_invoker));
                     var answerer = new System.Windows.Forms.Timer { Interval = 100 };
                     answerer.Tick += (s, e) => AnswerBoxes();
-                    answerer.Start();
-                    Application.EnableVisualStyles();
-                    Starter = new Starter();
                     // The user clicks Sales once the start window is up.
-                    Starter.Shown += (s, e) => Starter.BeginInvoke((Action)(() => Call(Starter, "btnSales_Click", Get<Button>(Starter, "btnSales"), EventArgs.Empty)));
-                    Application.Run(Starter);
+                    answerer.Tick += (s, e) =>
+                    {
+                        if (Starter == null && (Starter = Application.OpenForms.OfType<Starter>().FirstOrDefault(f => f.Visible)) != null)
+                            Starter.BeginInvoke((Action)(() => Call(Starter, "btnSales_Click", Get<Button>(Starter, "btnSales"), EventArgs.Empty)));
+                    };
+                    answerer.Start();
+                    // Program.Main, which makes the program this domain's entry assembly, as when it runs alone: Mono's
+                    // Application.ProductName, the source of the program's event log entries, is read from it.
+                    AppDomain.CurrentDomain.ExecuteAssemblyByName(typeof(Starter).Assembly.FullName, new string[0]);
                 }
                 catch (Exception e)
                 {
