@@ -43,6 +43,20 @@ namespace DVMPro.Tests.Selection
             return _p.Modal<NewOutdoor>(() => Steps.DropOnEmpty(Mgr, cells, Steps.Get<UltraGrid>(Mgr, "ugrdOutdoor"), "ugrdOutdoor_DragDrop"), out done);
         }
 
+        /// <summary>The three cassettes dropped on the outdoor list, given the first model offered (OU-080).</summary>
+        void PlaceThreeCassettes()
+        {
+            Task done;
+            NewOutdoor dialog = DropThreeCassettes(out done);
+            _p.In(dialog, () =>
+            {
+                var models = Steps.Get<UltraGrid>(dialog, "ugrdOutdoors");
+                models.ActiveRow = models.Rows[0];
+                Steps.Click(dialog, "btnOK_Click");
+            });
+            _p.End(done);
+        }
+
         [Fact]
         public void ThreeIndoorUnitsGetTheSmallestModelThatCoversThem()
         {
@@ -76,15 +90,7 @@ namespace DVMPro.Tests.Selection
         [Fact]
         public void RowHeaderClicksOpenAnOutdoorUnitAndSelectAnIndoorRow()
         {
-            Task done;
-            NewOutdoor dialog = DropThreeCassettes(out done);
-            _p.In(dialog, () =>
-            {
-                UltraGrid models = Steps.Get<UltraGrid>(dialog, "ugrdOutdoors");
-                models.ActiveRow = models.Rows[0];
-                Steps.Click(dialog, "btnOK_Click");
-            });
-            _p.End(done);
+            PlaceThreeCassettes();
             _p.Run(() =>
             {
                 UltraGrid grid = Steps.Get<UltraGrid>(Mgr, "ugrdOutdoor");
@@ -129,15 +135,7 @@ namespace DVMPro.Tests.Selection
         [Fact]
         public void ModifiedOutdoorUnitKeepsItsAccessoriesWithItsModel()
         {
-            Task done;
-            NewOutdoor dialog = DropThreeCassettes(out done);
-            _p.In(dialog, () =>
-            {
-                var models = Steps.Get<UltraGrid>(dialog, "ugrdOutdoors");
-                models.ActiveRow = models.Rows[0];
-                Steps.Click(dialog, "btnOK_Click");
-            });
-            _p.End(done);
+            PlaceThreeCassettes();
             var outdoors = Steps.Get<UltraGrid>(Mgr, "ugrdOutdoor");
             _p.Run(() =>
             {
@@ -149,7 +147,8 @@ namespace DVMPro.Tests.Selection
                 Steps.Type(accessories, kit.Cells["use"], true);
                 Assert.Equal("01", Outdoor().Element(XmlHandler.DvmNameSpace + "outdoorAccessory").Attribute("accBCD").Value);
             });
-            dialog = _p.Modal<NewOutdoor>(() => Steps.Call(Mgr, "OnModifyOutdoorUnit", outdoors, EventArgs.Empty), out done);
+            Task done;
+            NewOutdoor dialog = _p.Modal<NewOutdoor>(() => Steps.Call(Mgr, "OnModifyOutdoorUnit", outdoors, EventArgs.Empty), out done);
             _p.In(dialog, () =>
             {
                 var models = Steps.Get<UltraGrid>(dialog, "ugrdOutdoors");

@@ -101,10 +101,13 @@ namespace Elravex.DVM.Presenters
 
         #region Drop feature
 
-        static List<DvmInDoor> DroppedInDoors(DragEventArgs e)
+        /// <summary>
+        /// The units of type T in the list dragged from the panel; null where no list is dragged.
+        /// </summary>
+        protected static List<T> DroppedInDoors<T>(DragEventArgs e) where T : IDvmInDoor
         {
             var data = e.Data.GetData(typeof(List<IDvmInDoor>)) as List<IDvmInDoor>;
-            return data != null ? data.OfType<DvmInDoor>().ToList() : null;
+            return data != null ? data.OfType<T>().ToList() : null;
         }
 
         static T DroppedNode<T>(DragEventArgs e) where T : P_Node
@@ -138,7 +141,7 @@ namespace Elravex.DVM.Presenters
         /// </summary>
         protected virtual bool Takes(DragEventArgs e)
         {
-            var inDoors = DroppedInDoors(e);
+            var inDoors = DroppedInDoors<DvmInDoor>(e);
             var dvmMat = e.Data.GetData(typeof(DvmMaterial));
             var node = DroppedNode<P_Node>(e);
             return (inDoors != null && inDoors.Count > 0) || dvmMat != null || node is P_Material || node is P_InDoor;
@@ -155,7 +158,7 @@ namespace Elravex.DVM.Presenters
             OnIsSelectedChanged();
             if (Node.PipeLayout.DrawingMode == PipeLayout.DrawingModes.Auto) return;
 
-            var inDoors = DroppedInDoors(e);
+            var inDoors = DroppedInDoors<DvmInDoor>(e);
             var dvmMat = e.Data.GetData(typeof(DvmMaterial)) as DvmMaterial;
             var material = DroppedNode<P_Material>(e);
             var inDoor = DroppedNode<P_InDoor>(e);
