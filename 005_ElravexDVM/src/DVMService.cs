@@ -598,9 +598,9 @@ namespace Elravex.DVM
                 string unitStr = "";
                 double result = millimeter;
                 string strResult = string.Format("{0:0.##}", millimeter);
-                // Pipe size, length, weight and capacity pass the same from/to order as the
-                // *ToDisplay methods. Only pipe length swaps them.
-                if (ConvertPipeSizeUnitCallback(PipeSizeUnit.MilliMeter, CurrentPipeSizeUnit, millimeter, ref result, ref strResult, ref unitStr))
+                // Every *FromDisplay passes the display unit as from and the inner unit as to, the
+                // *ToDisplay order swapped.
+                if (ConvertPipeSizeUnitCallback(CurrentPipeSizeUnit, PipeSizeUnit.MilliMeter, millimeter, ref result, ref strResult, ref unitStr))
                     return result;
             }
             return millimeter;
@@ -613,7 +613,7 @@ namespace Elravex.DVM
             {
                 string unitStr = "";
                 double result = millimeter;
-                if (ConvertLengthUnitCallback(LengthUnit.MilliMeter, CurrentLengthUnit, millimeter, ref result, ref strResult, ref unitStr))
+                if (ConvertLengthUnitCallback(CurrentLengthUnit, LengthUnit.MilliMeter, millimeter, ref result, ref strResult, ref unitStr))
                     return result;
             }
             return millimeter;
@@ -625,7 +625,7 @@ namespace Elravex.DVM
             {
                 string unitStr = "";
                 double result = kgValue;
-                if (ConvertWeightUnitCallback(WeightUnit.KG, CurrentWeightUnit, kgValue, ref result, ref strResult, ref unitStr))
+                if (ConvertWeightUnitCallback(CurrentWeightUnit, WeightUnit.KG, kgValue, ref result, ref strResult, ref unitStr))
                     return result;
             }
             return kgValue;
@@ -637,7 +637,7 @@ namespace Elravex.DVM
             {
                 string unitStr = "";
                 double result = kwvalue;
-                if (ConvertCapacityUnitCallback(CapacityUnit.KW, CurrentCapacityUnit, kwvalue, ref result, ref strResult, ref unitStr))
+                if (ConvertCapacityUnitCallback(CurrentCapacityUnit, CapacityUnit.KW, kwvalue, ref result, ref strResult, ref unitStr))
                     return result;
             }
             return kwvalue;

@@ -51,7 +51,7 @@ namespace DVMPro.Tests.ElravexDVM
         {
             // Dropped on the repeater dummy (C_RepeaterDummyPresenter, in one transaction).
             doc.BeginTransaction();
-            var repeater = doc.Elements.OfType<C_RepeaterDummy>().Single().Replace(ControlSolutionService.Instance.GetControlUnit(900));
+            var repeater = doc.Elements.OfType<C_RepeaterDummy>().Single(o_ => o_.Parent.DvmData.ID == 1).Replace(ControlSolutionService.Instance.GetControlUnit(900));
             doc.EndTransaction();
             return repeater;
         }
@@ -68,6 +68,46 @@ namespace DVMPro.Tests.ElravexDVM
 
             Assert.Equal("RP-1", ControlSolutionService.Instance.LayoutList.Single().Document
                 .Elements.OfType<C_Repeater>().Single().DvmControlUnit.Model);
+        }
+
+        [Fact]
+        public void RemovedAndChangedOutdoorUnitsFollowTheProject()
+        {
+            // A second system: outdoor unit 2 with indoor units 21-23.
+            XNamespace dvm = "http://www.quavilor.com";
+            var project = XDocument.Parse(Dvm.Connections);
+            var system2 = new XElement(project.Root.Element(dvm + "connection"));
+            var unit2 = system2.Element(dvm + "outdoor");
+            unit2.SetAttributeValue("id", 2);
+            int id = 21;
+            foreach (var indoor in unit2.Elements(dvm + "indoor"))
+                indoor.SetAttributeValue("id", id++);
+            project.Root.Add(system2);
+            Dvm.OpenProject(project.ToString());
+            var doc = ControlSolutionService.Instance.LayoutList.Single().Document;
+            PlaceRepeater(doc);
+
+            // Unit 2 changed to a model of two modules (XmlHandler.CreatePipingXml's module list).
+            unit2.SetAttributeValue("model", "AM160");
+            var module = new XElement(dvm + "outdoor", new XAttribute("dbid", 10), new XAttribute("model", "AM080"));
+            unit2.AddFirst(new XElement(dvm + "module", module, new XElement(module)));
+            DVMService.Instance.SetConnections(project.ToString());
+
+            var shown = doc.Elements.OfType<C_OutDoor>().Single(o_ => o_.GetType() == typeof(C_OutDoor) && o_.DvmData.ID == 2);
+            Assert.Same(DVMService.Instance.OutDoorLayouts.Single(o_ => o_.OutDoor.ID == 2).OutDoor, shown.DvmData);
+            Assert.True(shown.HasModules);
+            Assert.Equal("2 2", shown.Modules.Count + " " + shown.Row);
+
+            // Unit 2 removed from the project.
+            system2.Remove();
+            DVMService.Instance.SetConnections(project.ToString());
+
+            Assert.Equal(new[] { 1 }, doc.Elements.OfType<C_OutDoor>().Where(o_ => o_.GetType() == typeof(C_OutDoor)).Select(o_ => o_.DvmData.ID));
+            var saved = XElement.Parse(DVMService.Instance.GetControlSolutionLayoutXml());
+            Assert.Equal(new[] { "1" }, saved.Descendants(dvm + "outdoor").Select(o_ => o_.Attribute("id").Value));
+            // The repeater placed on unit 1 stays.
+            Assert.Equal("RP-1", doc.Elements.OfType<C_Repeater>().Single().DvmControlUnit.Model);
+            Assert.Empty(DVMService.Instance.Exceptions);
         }
 
         [Fact]

@@ -146,47 +146,5 @@ namespace DVMPro.Tests.ElravexDVM
             Assert.Equal(7.75, layout.Document.Elements.OfType<P_Pipe>().Single(o_ => o_.To is P_InDoor && o_.To.DvmData.ID == 13).Length0);
             Assert.Equal(saved, DVMService.Instance.GetPipingLayoutXml());
         }
-
-        [Fact]
-        public void UnitChangeReachesTheLengthCallback()
-        {
-            Dvm.OpenProject();
-            var calls = new List<string>();
-            DVMService.Instance.ConvertPipeLengthUnitCallback = (PipeLengthUnit from, PipeLengthUnit to, double value, ref double result, ref string text, ref string unit) =>
-            {
-                calls.Add(from + ">" + to + " " + value);
-                var factor = from == to ? 1 : to == PipeLengthUnit.Feet ? 1 / 0.3048 : 0.3048;
-                result = value * factor;
-                text = string.Format("{0:0.##}", result);
-                unit = to == PipeLengthUnit.Feet ? "ft" : "m";
-                return true;
-            };
-            try
-            {
-                DVMService.Instance.CurrentPipeLengthUnit = PipeLengthUnit.Meter;
-                var pipe = DVMService.Instance.OutDoorLayouts.Single().PipeLayout.Document.Elements.OfType<P_Pipe>().First(o_ => o_.From is P_OutDoor);
-                var row = pipe.GetXProperties().OfType<XPipeLengthProperty>().First(o_ => o_.SourceProperty == "Length0");
-                var changed = new List<string>();
-                row.PropertyChanged += (s_, e_) => changed.Add(e_.PropertyName);
-
-                row.ValueText = "12.5";
-                DVMService.Instance.CurrentPipeLengthUnit = PipeLengthUnit.Feet;
-
-                // The row is told to show itself again, and then shows the callback's text.
-                Assert.Contains("UnitString", changed);
-                Assert.Equal("41.01", row.ValueText);
-                Assert.Equal("ft", row.UnitString);
-                Assert.Contains("Meter>Feet 12.5", calls);
-
-                // Typed in feet, stored in meters: 50 ft = 15.24 m.
-                row.ValueText = "50";
-                Assert.Equal(15.24, pipe.Length0, 6);
-            }
-            finally
-            {
-                DVMService.Instance.ConvertPipeLengthUnitCallback = null;
-                DVMService.Instance.CurrentPipeLengthUnit = PipeLengthUnit.Meter;
-            }
-        }
     }
 }

@@ -11,6 +11,9 @@ using DVMPro.Data;
 using DVMPro.Forms;
 using DVMPro.Tests.Program;
 using DVMPro.Tests.Selection;
+using DVMPro.UserControls;
+using Elravex.DVM;
+using Elravex.DVM.Models;
 using Elravex.DVM.ViewModels;
 using Infragistics.Win.UltraWinTabControl;
 using Xunit;
@@ -97,6 +100,38 @@ namespace DVMPro.Tests.ElravexDVM
             // The pipes as drawn, short of 7.5 m: the rating less only the height's 0.05 %, written to
             // the unit.
             Assert.Equal(5.6 * 0.9995, double.Parse(XmlHandler.GetElementOfIndoor("300000").Attribute("sctc").Value), 6);
+        }
+
+        [Fact]
+        public void DiagramValuesShowInTheChosenUnitsAndAreReadBackInMetresAndKilowatts()
+        {
+            _p.Run(() =>
+            {
+                var units = Steps.Get<Units>(_p.Main, "units1");
+                var pipe = Panel.ActiveLayout.Document.Elements.OfType<P_Pipe>().First(o_ => o_.From is P_OutDoor);
+                var row = pipe.GetXProperties().OfType<XPipeLengthProperty>().First(o_ => o_.SourceProperty == "Length0");
+                row.ValueText = "12.5";
+                var changed = new System.Collections.Generic.List<string>();
+                row.PropertyChanged += (s_, e_) => changed.Add(e_.PropertyName);
+                try
+                {
+                    // Feet and Btu/h chosen in Units: the main window's callbacks convert.
+                    Steps.Get<RadioButton>(units, "radioPipeLen2").Checked = true;
+                    Steps.Get<RadioButton>(units, "radioCap2").Checked = true;
+
+                    Assert.Contains("UnitString", changed);
+                    Assert.Equal("41.01 ft", row.ValueText + " " + row.UnitString);
+                    row.ValueText = "50";
+                    Assert.Equal(15.24, pipe.Length0, 6);
+                    Assert.Equal("34100", ProgramFixture.Call(DVMService.Instance, "CapacityToDisplay", 10.0, null));
+                    Assert.Equal(10.0, (double)ProgramFixture.Call(DVMService.Instance, "CapacityFromDisplay", 34121.4), 3);
+                }
+                finally
+                {
+                    Steps.Get<RadioButton>(units, "radioPipeLen1").Checked = true;
+                    Steps.Get<RadioButton>(units, "radioCap1").Checked = true;
+                }
+            });
         }
 
         /// <summary>

@@ -675,8 +675,11 @@ namespace Elravex.DVM.Layouts
         }
 
         /// <summary>
-        /// Outdoor units with no data are removed. Units that are new in OutdoorList are appended
-        /// below the highest existing row, in ID order. Existing rows are left alone.
+        /// Outdoor units with no data, and outdoor units and chillers whose data is no longer that
+        /// of a layout in OutdoorList (removed from the project), are removed; one whose layout
+        /// holds new data (a changed model) is drawn again in its row. Units that are new in
+        /// OutdoorList are appended below the highest existing row, in ID order. Existing rows are
+        /// left alone.
         /// </summary>
         public void Update()
         {
@@ -685,11 +688,26 @@ namespace Elravex.DVM.Layouts
             {
                 var dict = OutdoorList.ToDictionary(o_ => o_.OutDoor.ID);
                 int maxRow = 0;
+                var changedRows = new Dictionary<OutDoorLayout, int>();
 
                 foreach (var c_odr in Document.Elements.OfType<C_OutDoor>().ToList())
                 {
-                    if (c_odr.DvmData == null)
+                    // A module deleted with its unit above is passed over.
+                    if (c_odr.IsDeleted)
+                        continue;
+                    // Modules, ERVs and ERV groups keep other ids: only whole units are checked
+                    // against the layouts.
+                    bool isUnit = c_odr.GetType() == typeof(C_OutDoor) || c_odr.GetType() == typeof(C_Chiller);
+                    OutDoorLayout layout = null;
+                    if (c_odr.DvmData == null || isUnit && !(dict.TryGetValue(c_odr.DvmData.ID, out layout) && layout.OutDoor == c_odr.DvmData))
+                    {
+                        if (layout != null)
+                        {
+                            changedRows[layout] = c_odr.Row;
+                            dict.Remove(layout.OutDoor.ID);
+                        }
                         c_odr.Delete();
+                    }
                     else
                     {
                         // A unit still in the document is removed from the dictionary, so only new
@@ -699,6 +717,11 @@ namespace Elravex.DVM.Layouts
                     }
                 }
 
+                foreach (var item in changedRows)
+                {
+                    AddOutDoor(item.Value, item.Key);
+                    maxRow = Math.Max(maxRow, item.Value);
+                }
                 foreach (var item in dict.OrderBy(o_ => o_.Value.OutDoor.ID))
                 {
                     AddOutDoor(++maxRow, item.Value);

@@ -180,6 +180,9 @@ namespace Elravex.DVM.Presenters
                         try
                         {
                             var path = DVMService.IMAGES_PATH + Node.IconFile;
+                            // Names given without an extension are taken as PNG files.
+                            if (string.IsNullOrEmpty(System.IO.Path.GetExtension(path)))
+                                path += ".png";
                             if(File.Exists(path))
                                 m_iconImageSource = new BitmapImage(new Uri(path));
                         }

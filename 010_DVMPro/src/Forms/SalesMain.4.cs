@@ -44,13 +44,14 @@ namespace DVMPro.Forms
             return string.Empty;
         }
         /// <summary>
-        /// The unit callbacks turn to-Feet into the inner value and any other target into the
-        /// display value. They always return true.
+        /// The unit callbacks turn a value whose target is the inner unit (metre, millimetre, kg,
+        /// kW: a value read back) into the inner value, and any other into the display value.
+        /// They always return true.
         /// </summary>
         private bool ConvertPipeLengthUnitCallback(PipeLengthUnit from, PipeLengthUnit to, double length, ref double o_result, ref string o_strResult, ref string o_unitStr)
         {
             o_unitStr = DVMPro.Data.UnitWrapper.UnitsMan.GetPipeLengthString();
-            if (to == PipeLengthUnit.Feet)
+            if (to == PipeLengthUnit.Meter)
                 o_result = DVMPro.Data.UnitWrapper.UnitsMan.ToInnerPipeLength(length);
             else
                 o_result = DVMPro.Data.UnitWrapper.UnitsMan.ToDisplayPipeLength(length);
@@ -73,7 +74,7 @@ namespace DVMPro.Forms
         private bool ConvertLengthUnitCallback(LengthUnit from, LengthUnit to, double length, ref double o_result, ref string o_strResult, ref string o_unitStr)
         {
             o_unitStr = DVMPro.Data.UnitWrapper.UnitsMan.GetLengthString();
-            if (to == LengthUnit.Inch)
+            if (to == LengthUnit.MilliMeter)
                 o_result = DVMPro.Data.UnitWrapper.UnitsMan.ToInnerLength(length);
             else
                 o_result = DVMPro.Data.UnitWrapper.UnitsMan.ToDisplayLength(length);
@@ -83,7 +84,7 @@ namespace DVMPro.Forms
         private bool ConvertWeightUnitCallback(WeightUnit from, WeightUnit to, double weight, ref double o_result, ref string o_strResult, ref string o_unitStr)
         {
             o_unitStr = DVMPro.Data.UnitWrapper.UnitsMan.GetWeightString();
-            if (to == WeightUnit.LBS)
+            if (to == WeightUnit.KG)
                 o_result = DVMPro.Data.UnitWrapper.UnitsMan.ToInnerWeight(weight);
             else
                 o_result = DVMPro.Data.UnitWrapper.UnitsMan.ToDisplayWeight(weight);
@@ -94,7 +95,7 @@ namespace DVMPro.Forms
         private bool ConvertCapacityUnitCallback(CapacityUnit from, CapacityUnit to, double capacity, ref double o_result, ref string o_strResult, ref string o_unitStr)
         {
             o_unitStr = DVMPro.Data.UnitWrapper.UnitsMan.GetCapacityString();
-            if (to == CapacityUnit.BTU_H)
+            if (to == CapacityUnit.KW)
                 o_result = DVMPro.Data.UnitWrapper.UnitsMan.ToInnerCapacity(capacity);
             else
                 o_result = DVMPro.Data.UnitWrapper.UnitsMan.ToDisplayCapacity(capacity);
