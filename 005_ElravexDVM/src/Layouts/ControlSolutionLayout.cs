@@ -688,7 +688,6 @@ namespace Elravex.DVM.Layouts
             {
                 var dict = OutdoorList.ToDictionary(o_ => o_.OutDoor.ID);
                 int maxRow = 0;
-                var changedRows = new Dictionary<OutDoorLayout, int>();
 
                 foreach (var c_odr in Document.Elements.OfType<C_OutDoor>().ToList())
                 {
@@ -701,12 +700,15 @@ namespace Elravex.DVM.Layouts
                     OutDoorLayout layout = null;
                     if (c_odr.DvmData == null || isUnit && !(dict.TryGetValue(c_odr.DvmData.ID, out layout) && layout.OutDoor == c_odr.DvmData))
                     {
+                        int row = c_odr.Row;
+                        c_odr.Delete();
+                        // A changed model: drawn again in its row with the layout's new data.
                         if (layout != null)
                         {
-                            changedRows[layout] = c_odr.Row;
                             dict.Remove(layout.OutDoor.ID);
+                            AddOutDoor(row, layout);
+                            maxRow = Math.Max(maxRow, row);
                         }
-                        c_odr.Delete();
                     }
                     else
                     {
@@ -717,11 +719,6 @@ namespace Elravex.DVM.Layouts
                     }
                 }
 
-                foreach (var item in changedRows)
-                {
-                    AddOutDoor(item.Value, item.Key);
-                    maxRow = Math.Max(maxRow, item.Value);
-                }
                 foreach (var item in dict.OrderBy(o_ => o_.Value.OutDoor.ID))
                 {
                     AddOutDoor(++maxRow, item.Value);
