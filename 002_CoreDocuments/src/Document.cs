@@ -232,7 +232,7 @@ namespace Core.Documents
             Debug.WriteLine("Redo :" + (DateTime.Now - time));
             GC.Collect();
             IsUndoRedo = false;
-            InvokeAfterUndoRedo(true);
+            InvokeAfterUndoRedo(false);
         }
 
         public void BeginTransaction()
@@ -378,6 +378,7 @@ namespace Core.Documents
             // Hidden documents are kept out of the recent file list.
             if (!IsHidden) DocumentService.Instance.AddToMostRecentFiles(filename);
             this.FileName = filename;
+            this.IsSaved = true;
             Debug.WriteLine("Save " + (DateTime.Now - old));
 
             return true;
