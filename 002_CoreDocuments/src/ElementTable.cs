@@ -421,7 +421,7 @@ namespace Core.Documents
                 string type = reader.ReadString();
                 string name = reader.ReadString();
 
-                ElementData elmData = new ElementData { ID = id, PID = pid, Name = name, ElementType = type, Number = layer };
+                ElementData elmData = new ElementData { ID = id, PID = pid, Master = masterid, Name = name, ElementType = type, Number = layer };
                 Core.Documents.Element instance = this.CreateInstance(elmData);
             }
         }
