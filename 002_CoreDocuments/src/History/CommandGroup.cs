@@ -35,12 +35,12 @@ namespace Core.Documents.History
         }
 
         /// <summary>
-        /// Commands are undone in the order they were added, the same order Redo applies them.
+        /// Commands are undone in the reverse of the order they were added, the opposite of the order Redo applies them.
         /// </summary>
         public override void Undo()
         {
-            foreach (var item in _commands)
-                item.Undo();
+            for (int i = _commands.Count - 1; i >= 0; i--)
+                _commands[i].Undo();
         }
 
         public override void Redo()
