@@ -141,7 +141,7 @@ namespace Core.Documents {
 			else return defVals;
 		}
 		public void SetAngleArray(string name, double[] value) {
-			var p = this.GetOrCreate(name, ParamTypes.AreaArray);
+			var p = this.GetOrCreate(name, ParamTypes.AngleArray);
 			p.AngleArrayValue = value;
 		}
 
