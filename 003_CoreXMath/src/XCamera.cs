@@ -168,7 +168,7 @@ namespace Core.XMath {
                 axis = src.Up;
 
             //计算旋转角
-            angle = System.Math.Acos(dot);
+            angle = System.Math.Acos(System.Math.Max(-1.0, System.Math.Min(1.0, dot)));
             // Turning src by angle lines up its backward axis with target's. What is left is a
             // twist about that axis, which is measured as roll.
             src = src * XMatrix.CreateFromAxisAngle(axis, angle);
