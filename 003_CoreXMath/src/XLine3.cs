@@ -53,7 +53,7 @@ namespace Core.XMath {
             double e = XVector3.Dot(w0, w0);
             double D = a * c - b * b;
             // 判断是否为平行直线
-            if (D > 0) {
+            if (D > XMathHelper.PRECISION * a * c) {
                 double f = -XVector3.Dot(d1, w0);
                 double l = 1 / D;
                 // Setting both partial derivatives of |w0 + s*d0 - t*d1|^2 to zero gives s and t.
@@ -91,7 +91,7 @@ namespace Core.XMath {
             double e = XVector3.Dot(w0, w0);
             double D = a * c - b * b;
             // 判断是否为平行直线
-            if (D > 0) {
+            if (D > XMathHelper.PRECISION * a * c) {
                 double f = -XVector3.Dot(d1, w0);
                 double l = 1 / D;
                 s = (b * f - c * d) * l;
