@@ -92,8 +92,8 @@ namespace Core.Views.Presenters
         {
             get
             {
-                // With no presenters the extremes stay at MaxValue and MinValue and the width
-                // works out negative, so callers should not depend on an empty result.
+                // With no presenters a zero-size rectangle at the origin is returned, so callers
+                // should not depend on an empty result.
                 var minX = double.MaxValue;
                 var maxX = double.MinValue;
                 var minY = double.MaxValue;
@@ -109,6 +109,7 @@ namespace Core.Views.Presenters
                     maxY = System.Math.Max(bb.Bottom, maxY);
                 }
 
+                if (Presenters.Count == 0) return new Rect();
                 var outRect = new Rect();
                 outRect.X = minX;
                 outRect.Y = minY;
