@@ -405,6 +405,8 @@ namespace Core.Views
         public void Zoom(double delt)
         {
             double newHeight = this.Viewport.Height + delt;
+            if (newHeight <= 0)
+                return;
             this.Viewport.Height = newHeight;
         }
 
