@@ -1,6 +1,7 @@
 using Elravex.DVM.Datas;
 using Elravex.DVM.Layouts;
 using Elravex.DVM.Models.Wiring;
+using System.Globalization;
 using System.Windows;
 using System.Xml.Linq;
 
@@ -18,7 +19,7 @@ namespace Elravex.DVM.CAD
             // here. For example, a Rect at (0,10) with size 5×5 writes "0,-15,5,-10".
             var ret = new XElement(dvm + "block",
                 new XAttribute("bname", Block),
-                new XAttribute("bound", string.Format("{0:0.##},{1:0.##},{2:0.##},{3:0.##}", Bound.Left, -Bound.Bottom, Bound.Right, -Bound.Top)),
+                new XAttribute("bound", string.Format(CultureInfo.InvariantCulture, "{0:0.##},{1:0.##},{2:0.##},{3:0.##}", Bound.Left, -Bound.Bottom, Bound.Right, -Bound.Top)),
                 new XAttribute("layer", Layer)
                 );
             return ret;
@@ -37,7 +38,7 @@ namespace Elravex.DVM.CAD
         {
             var ret = new XElement(dvm + "indoor",
                 new XAttribute("bname", Block ?? ""),
-                new XAttribute("bound", string.Format("{0:0.##},{1:0.##},{2:0.##},{3:0.##}", Bound.Left, -Bound.Bottom, Bound.Right, -Bound.Top)),
+                new XAttribute("bound", string.Format(CultureInfo.InvariantCulture, "{0:0.##},{1:0.##},{2:0.##},{3:0.##}", Bound.Left, -Bound.Bottom, Bound.Right, -Bound.Top)),
                 new XAttribute("wc", WC),
                 new XAttribute("layer", Layer)
                 );
