@@ -20,7 +20,7 @@ namespace Elravex.DVM.CAD
         {
             if (Points == null || Points.Count == 0) return null;
             return new XElement(dvm + "pline",
-                new XAttribute("points", string.Join(" ", Points.Select(o_ => string.Format("{0:0.##},{1:0.##}", o_.X, -o_.Y)))),
+                new XAttribute("points", string.Join(" ", Points.Select(o_ => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.##},{1:0.##}", o_.X, -o_.Y)))),
                 new XAttribute("layer", Layer));
         }
     }

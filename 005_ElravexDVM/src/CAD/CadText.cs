@@ -13,7 +13,7 @@ namespace Elravex.DVM.CAD
             return new XElement(dvm + "text",
                 new XAttribute("text", Text),
                 new XAttribute("height", string.Format("{0:0.##}", Height)),
-                new XAttribute("pos", string.Format("{0:0.##},{1:0.##}", Pos.X, -Pos.Y))
+                new XAttribute("pos", string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.##},{1:0.##}", Pos.X, -Pos.Y))
                 );
         }
     }
