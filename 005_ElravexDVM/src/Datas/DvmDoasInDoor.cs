@@ -23,9 +23,9 @@ namespace Elravex.DVM.Datas
         public int RMC5 { get; set; }
 
         /// <summary>
-        /// Shares the "rmc5" tag with RMC5.
+        /// Bound to the "rmc6" tag.
         /// </summary>
-        [DvmProperty(Tag = "rmc5")]
+        [DvmProperty(Tag = "rmc6")]
         public int RMC6 { get; set; }
     }
 }
