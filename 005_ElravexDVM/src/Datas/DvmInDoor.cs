@@ -101,11 +101,10 @@ namespace Elravex.DVM.Datas
                 // so parsing is retried on every read until it succeeds.
                 if (m_powerLineCount == -1 && !string.IsNullOrEmpty(POWER))
                 {
-                    // POWER with no comma yields a single field, and split[1] then throws
-                    // IndexOutOfRangeException.
+                    // POWER with no comma yields a single field, and the value then stays -1.
                     var split = POWER.Split(',');
                     int count = 0;
-                    if (int.TryParse(split[1], out count))
+                    if (split.Length > 1 && int.TryParse(split[1], out count))
                         m_powerLineCount = count;
                     return m_powerLineCount;
                 }
