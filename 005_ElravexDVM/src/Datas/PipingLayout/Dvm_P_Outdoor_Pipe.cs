@@ -133,7 +133,7 @@ namespace Elravex.DVM.Datas.PipingLayout
                 new XAttribute("bandCnt", this.BandCnt),
                 new XAttribute("RL", this.RL),
                 new XAttribute("RG", this.RG),
-                new XAttribute("RHG", this.RHG> 0 ? RHG.ToString():""),
+                new XAttribute("RHG", this.RHG> 0 ? System.Xml.XmlConvert.ToString(RHG):""),
                 new XAttribute("hasOilTrap", this.hasOilTrap)
                 );
 

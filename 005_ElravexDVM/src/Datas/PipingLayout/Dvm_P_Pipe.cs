@@ -139,7 +139,7 @@ namespace Elravex.DVM.Datas.PipingLayout
                 new XAttribute("bandCnt", this.bandCnt),
                 new XAttribute("RL", this.RL),
                 new XAttribute("RG", this.RG),
-                new XAttribute("RHG", this.RHG > 0 ? this.RHG.ToString() : "")
+                new XAttribute("RHG", this.RHG > 0 ? System.Xml.XmlConvert.ToString(this.RHG) : "")
                 );
         }
 
