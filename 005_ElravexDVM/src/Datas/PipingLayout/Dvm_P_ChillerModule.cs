@@ -53,6 +53,7 @@ namespace Elravex.DVM.Datas.PipingLayout {
             return new XElement(dvm + "chiller", 
                 new XAttribute("id", ID),
                 new XAttribute("dbid", DbID),
+                new XAttribute("model", Model ?? ""),
                 new XAttribute("cbrk", cbrk ?? ""),
                 new XAttribute("mci", mci ?? ""),
                 new XAttribute("cbrkName", cbrkName ?? ""),

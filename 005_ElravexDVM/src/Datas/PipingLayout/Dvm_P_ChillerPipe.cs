@@ -34,7 +34,7 @@ namespace Elravex.DVM.Datas.PipingLayout
         {
             var e = base.WriteXml(dvm);
             e.Name = dvm + "chillerPipe";
-            e.AddFirst(
+            e.Add(
                 new XAttribute("pid", pid),
                 new XAttribute("cid", cid),
                 new XAttribute("seq", seq),

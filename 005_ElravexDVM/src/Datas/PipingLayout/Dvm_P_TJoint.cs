@@ -161,8 +161,8 @@ namespace Elravex.DVM.Datas.PipingLayout
         }
 
         /// <summary>
-        /// Unlike the base joint, this element holds id, index, row and column only, with no dbid
-        /// or model.
+        /// Unlike the base joint, this element also holds id, row and column besides index, dbid
+        /// and model.
         /// </summary>
         public override XElement WriteXml(XNamespace dvm)
         {
@@ -172,6 +172,8 @@ namespace Elravex.DVM.Datas.PipingLayout
             XElement e = new XElement(dvm + "joint",
                 new XAttribute("id", ID),
                 new XAttribute("index", index),
+                new XAttribute("dbid", this.DbID),
+                new XAttribute("model", model_str ?? ""),
                 new XAttribute("row", this.row),
                 new XAttribute("column", this.column)
                 );
