@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Linq;
 
 namespace Elravex.DVM.Datas
@@ -21,10 +22,10 @@ namespace Elravex.DVM.Datas
             try
             {
                 if (type == typeof(string)) return (T)(object)str;
-                // Parsing uses the current culture, so decimal separators follow the machine
-                // settings.
+                // Doubles are parsed with the invariant culture, so the decimal separator is
+                // always a point; other types use the current culture.
                 if (type == typeof(int) || type == typeof(int?)) return (T)(object)int.Parse(str);
-                if (type == typeof(double) || type == typeof(double?)) return (T)(object)double.Parse(str);
+                if (type == typeof(double) || type == typeof(double?)) return (T)(object)double.Parse(str, CultureInfo.InvariantCulture);
                 if (type == typeof(bool) || type == typeof(bool?)) return (T)(object)bool.Parse(str);
             }
             catch { }
