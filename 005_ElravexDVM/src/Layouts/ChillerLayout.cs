@@ -91,6 +91,10 @@ namespace Elravex.DVM.Layouts
                         this.Name = OutDoor.Name;
 
                     var xmodule = o.Elements().Where(o_ => o_.Name.LocalName == "module").FirstOrDefault();
+                    if (xmodule == null)
+                    {
+                        xmodule = xconnection.Elements().Where(o_ => o_.Name.LocalName == "module").FirstOrDefault();
+                    }
                     if (xmodule != null)
                     {
                         var olsModules = xmodule.Elements().Where(o_ => o_.Name.LocalName == "chiller");
@@ -162,7 +166,7 @@ namespace Elravex.DVM.Layouts
                 // for comparison; pipe sizes are created the same way as in SetConnection.
                 newOutdoor = this.CreateDvm<DvmChiller>(o, true);
 
-                // Unlike SetConnection, a "module" element directly under the connection is also
+                // As in SetConnection, a "module" element directly under the connection is also
                 // accepted when the chiller has none.
                 var xmodule = o.Elements().Where(o_ => o_.Name.LocalName == "module").FirstOrDefault();
                 if (xmodule == null)
@@ -210,9 +214,8 @@ namespace Elravex.DVM.Layouts
             HashSet<DvmFCU> fcus = new HashSet<DvmFCU>(this.FCUs ?? new List<DvmFCU>());
             HashSet<DvmChillerPipeSize> pipesize = new HashSet<DvmChillerPipeSize>(this.ChillerPipeSizes ?? new List<DvmChillerPipeSize>());
 
-            // Reaching this point with no "chiller" element leaves newOutdoor null, so the ID
-            // comparison throws; a chiller element is expected in every update.
-            var isSame = newOutdoor.ID == oldOutdoor.ID
+            // No "chiller" element in the update, or none in the layout, counts as a change.
+            var isSame = oldOutdoor != null && newOutdoor != null && newOutdoor.ID == oldOutdoor.ID
                 && newOutdoor.Name == oldOutdoor.Name
                 && newOutdoor.Class == oldOutdoor.Class
                 && newOutdoor.HType == oldOutdoor.HType;
