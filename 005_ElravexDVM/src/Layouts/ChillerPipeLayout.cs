@@ -163,14 +163,15 @@ namespace Elravex.DVM.Layouts
             {
                 var dvm_p_pipe = dvm_p_pipes[i];
 
-                // Both pipe endpoints are looked up by saved ID, so they must have been added to
-                // NodeTable above.
-                P_Node pNode = NodeTable[dvm_p_pipe.pid];
-                P_Node cNode = NodeTable[dvm_p_pipe.cid];
+                // Both pipe endpoints are looked up by saved ID. A pipe whose endpoints were not
+                // added to NodeTable above is left out.
+                P_Node pNode, cNode;
+                if (!NodeTable.TryGetValue(dvm_p_pipe.pid, out pNode) || !NodeTable.TryGetValue(dvm_p_pipe.cid, out cNode)) continue;
 
                 P_ChillerPipe pipe = pNode.AddChild<P_ChillerPipe>();
                 pipe.From = pNode;
                 pipe.To = cNode;
+                dvm_p_pipe.ApplyTo(pipe);
             }
 
             for (int i = 0; i < dvm_p_fcus.Count; i++)
@@ -382,7 +383,6 @@ namespace Elravex.DVM.Layouts
                     if (CanManual == true)
                     {
                         DrawingMode = DrawingModes.Manual;
-                        ApplyChillerModuleInfo(joints, outpipes);
                     }
                     else
                     {
