@@ -452,6 +452,7 @@ namespace Elravex.DVM.Layouts
                 xwires.Add(xnode);
             }
 
+            if (!isExport) lastUnitID = unitID;
             return xelem;
         }
 
