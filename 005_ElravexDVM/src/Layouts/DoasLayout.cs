@@ -170,9 +170,9 @@ namespace Elravex.DVM.Layouts
             var hs_indoors_o = new HashSet<DvmInDoor>(this.InDoors ?? new List<DvmInDoor>());
             var hs_materials_o = new HashSet<DvmMaterial>(this.Materials ?? new List<DvmMaterial>());
 
-            // Reads ID and other fields of both outdoor units, so a connection without an outdoor
-            // element, or a layout with no current outdoor unit, throws here.
-            bool subst = outdoor_n.ID != oundoor_o.ID || outdoor_n.Name != oundoor_o.Name || outdoor_n.Class != oundoor_o.Class || outdoor_n.HType != oundoor_o.HType;
+            // Reads ID and other fields of both outdoor units; a connection without an outdoor
+            // element, or a layout with no current outdoor unit, forces a rebuild.
+            bool subst = outdoor_n == null || oundoor_o == null || outdoor_n.ID != oundoor_o.ID || outdoor_n.Name != oundoor_o.Name || outdoor_n.Class != oundoor_o.Class || outdoor_n.HType != oundoor_o.HType;
             // Any change in count forces a rebuild before the item-by-item checks run.
             subst |= modules_n.Count != hs_modules_o.Count;
             subst |= indoors_n.Count != hs_indoors_o.Count;
