@@ -127,11 +127,12 @@ namespace Elravex.DVM.Layouts
 		}
 
 		/// <summary>
-		/// Requires OutDoor to be non-null. Its ID is always part of the list.
+		/// OutDoor may be null. Its ID is part of the list when an outdoor is loaded.
 		/// </summary>
 		protected virtual void UpdateLastDvmID()
 		{
-			var list = new List<int> { OutDoor.ID };
+			var list = new List<int>();
+			if (OutDoor != null) list.Add(OutDoor.ID);
 			if (Modules != null) list.AddRange(Modules.Select(o_ => o_.ID));
 			if (InDoors != null) list.AddRange(InDoors.Select(o_ => o_.ID));
 			if (Materials != null) list.AddRange(Materials.Select(o_ => o_.ID));
@@ -291,10 +292,10 @@ namespace Elravex.DVM.Layouts
 			var currIndrs = new HashSet<DvmInDoor>(InDoors ?? new List<DvmInDoor>());
 			var currMats = new HashSet<DvmMaterial>(Materials ?? new List<DvmMaterial>());
 
-			// Both the incoming XML and the current layout must contain an outdoor, because both
-			// are dereferenced here.
-			var isChanged = !(outDoor.ID == prerOutDoor.ID && outDoor.Name == prerOutDoor.Name && outDoor.Class == prerOutDoor.Class);
-			isChanged |= outDoor.HType != prerOutDoor.HType;
+			// An outdoor missing from the incoming XML or from the current layout counts as a
+			// change.
+			var isChanged = outDoor == null || prerOutDoor == null || !(outDoor.ID == prerOutDoor.ID && outDoor.Name == prerOutDoor.Name && outDoor.Class == prerOutDoor.Class);
+			isChanged = isChanged || outDoor.HType != prerOutDoor.HType;
 
 			// Count checks come first, so the per-item loops below only need to look up each new
 			// item among the current ones.
