@@ -197,7 +197,7 @@ namespace Elravex.DVM.Layouts
 				return InOutPowerConnectType==0||InOutPowerConnectType==1;
 			}
 			set{
-				if(value && InOutPowerConnectType>1) InOutPowerConnectType=1; else InOutPowerConnectType=0;
+				if(value) { if(InOutPowerConnectType>1) InOutPowerConnectType=1; } else InOutPowerConnectType=2;
 			}
 		}
 		public bool IsFJM { get { return (OutDoor.Class == "FJM"); } }
@@ -639,10 +639,14 @@ namespace Elravex.DVM.Layouts
 							AddMTFC_WIFI(indoorNode, inPowerSupply);
 						}
 						
-						// Star connection from the outdoor unit for each top-level item.
-						AddWire(outdoorNode, node);
-						
-						AddPowerLine(outdoorNode, node);
+						// Star connection from the outdoor unit for each top-level indoor. Controllers
+						// are connected in their own branch above.
+						if(!(treeItem.Node is P_Material))
+						{
+							AddWire(outdoorNode, node);
+							
+							AddPowerLine(outdoorNode, node);
+						}
 						
 						lastNode = node;
 					}
