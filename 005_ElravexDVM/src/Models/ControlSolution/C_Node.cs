@@ -325,7 +325,8 @@ namespace Elravex.DVM.Models.ControlSolution
             // such channel, the result is null.
             C_Channel to = GetInChannel(channel);
             // The layout is null when the document is not registered.
-            C_Wire wire = ControlSolutionLayout.AddWire(from, to);
+            ControlSolutionLayout layout_ = ControlSolutionLayout;
+            C_Wire wire = layout_ != null ? layout_.AddWire(from, to) : null;
             return node;
         }
 
