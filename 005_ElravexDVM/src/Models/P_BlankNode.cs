@@ -89,10 +89,17 @@ namespace Elravex.DVM.Models
             if (to_mcu != null)
             {
                 to_mcu.Update2PortPipes();
-                // The move has already been applied when this check fails; the message is shown
-                // but the relinking stays.
+                // The move has already been applied when this check fails; it is undone before
+                // the message is shown.
                 if (!to_mcu.Check2PortAcceptable(mat))
                 {
+                    mat.Parent = pipe;
+                    pipe.To = mat;
+                    Parent = to_pipe;
+                    to_pipe.To = this;
+                    to_mcu.Update2PortPipes();
+                    if (from_mcu != null && from_mcu != to_mcu)
+                        from_mcu.Update2PortPipes();
                     MessageBox.Show(StringService.TR("can't connect indoors"));
                     return false;
                 }
