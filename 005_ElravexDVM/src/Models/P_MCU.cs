@@ -585,9 +585,10 @@ namespace Elravex.DVM.Models
 				sum -= cap;
 			}
 
-			// Unlike CanAddManual2PortIndoor, there is no bypass here when all four limits are
+			// As in CanAddManual2PortIndoor, the limits are not checked when all four are
 			// zero.
-			if (cap < from || to <= cap) return false;
+			if (from == 0 && to == 0 && port2 == 0 && tot == 0) return true;
+			else if (cap < from || to <= cap) return false;
 			else if (tot < sum + cap) return false;
 			else 
 			{
