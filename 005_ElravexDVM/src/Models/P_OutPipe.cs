@@ -152,7 +152,7 @@ namespace Elravex.DVM.Models
             }
             else
             {
-                if (_oldLen0 >= 2)
+                if (_oldLen0 >= 2 && From is P_TJoint && (To is P_OutDoorModule || To is P_TJoint))
                 {
                     // Clamps at 0 so removal never leaves a negative bend count.
                     if (Banding < 4) Banding = 0;
