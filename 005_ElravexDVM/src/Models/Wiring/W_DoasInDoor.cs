@@ -178,9 +178,9 @@ namespace Elravex.DVM.Models.Wiring
         protected override void OnParameterChanged(Parameter pram)
         {
             base.OnParameterChanged(pram);
-            if (P_Node is P_InDoor)
+            if (P_Node is P_DoasInDoor)
             {
-                // The cast can yield null if the node is an indoor unit of another kind.
+                // Only a ventilation pipe node carries the extra addresses and codes.
                 P_DoasInDoor P = P_Node as P_DoasInDoor;
 
                 if (pram.Name == "Addr2")
