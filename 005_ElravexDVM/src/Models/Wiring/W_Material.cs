@@ -50,9 +50,9 @@ namespace Elravex.DVM.Models.Wiring
         {
             get
             {
-                // Reads DvmMaterial without a null check, so this assumes material data is set
-                // before the block name is asked for.
-                if (DvmMaterial.IsMCU) return "WR_MCU";
+                // With no material data the base block is used.
+                if (DvmMaterial == null) return base.Block;
+                else if (DvmMaterial.IsMCU) return "WR_MCU";
                 else if (DvmMaterial.IsEEVKit) return "WR_EEVKIT";
                 else return base.Block;
             }
