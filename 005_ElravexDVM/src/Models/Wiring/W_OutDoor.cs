@@ -71,44 +71,44 @@ namespace Elravex.DVM.Models.Wiring
 
         public virtual string cbrkName
         {
-            // With no stored value the getter falls back to the piping node, so P_Node must be a
-            // P_OutDoor at that point.
-            get { return Params.GetString("cbrkName", (this.P_Node as P_OutDoor).cbrkName); }
+            // With no stored value the getter falls back to the piping node, or null when no
+            // P_OutDoor is linked.
+            get { return Params.GetString("cbrkName", (this.P_Node as P_OutDoor)?.cbrkName); }
 
             set { Params.SetString("cbrkName", value); }
         }
 
         public virtual string mci
         {
-            get { return Params.GetString("mci", (this.P_Node as P_OutDoor).mci); }
+            get { return Params.GetString("mci", (this.P_Node as P_OutDoor)?.mci); }
 
             set { Params.SetString("mci", value); }
         }
 
         public virtual string cbrk
         {
-            get { return Params.GetString("cbrk", (this.P_Node as P_OutDoor).cbrk); }
+            get { return Params.GetString("cbrk", (this.P_Node as P_OutDoor)?.cbrk); }
 
             set { Params.SetString("cbrk", value); }
         }
 
         public virtual string idcbrkName
         {
-            get { return Params.GetString("idcbrkName", (this.P_Node as P_OutDoor).idcbrkName); }
+            get { return Params.GetString("idcbrkName", (this.P_Node as P_OutDoor)?.idcbrkName); }
 
             set { Params.SetString("idcbrkName", value); }
         }
 
         public virtual string idmci
         {
-            get { return Params.GetString("idmci", (this.P_Node as P_OutDoor).idmci); }
+            get { return Params.GetString("idmci", (this.P_Node as P_OutDoor)?.idmci); }
 
             set { Params.SetString("idmci", value); }
         }
 
         public virtual string idcbrk
         {
-            get { return Params.GetString("idcbrk", (this.P_Node as P_OutDoor).idcbrk); }
+            get { return Params.GetString("idcbrk", (this.P_Node as P_OutDoor)?.idcbrk); }
 
             set { Params.SetString("idcbrk", value); }
         }
