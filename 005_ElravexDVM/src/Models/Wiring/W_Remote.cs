@@ -409,6 +409,7 @@ namespace Elravex.DVM.Models.Wiring
             if (ret == null) ret = new List<XProperty>();
 
             W_InDoor indoor = this.Parent as W_InDoor;
+            if (indoor == null) return ret;
 
             XStringProperty wrsign = new XStringProperty
             {
