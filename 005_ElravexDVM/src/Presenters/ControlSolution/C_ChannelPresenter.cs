@@ -131,6 +131,7 @@ namespace Elravex.DVM.Presenters.ControlSolution
                 // before touching the circle.
                 m_circle.MouseEnter += (obj_, e_) => { if (m_circle == null) return; if (m_circle != null) m_circle.Fill = m_overColor; };
                 m_circle.MouseLeave += (obj_, e_) => { if (m_circle == null) return; ShowSelected(); };
+                m_circle.LostMouseCapture += (obj_, e_) => { m_isDragging = false; };
             }
 
 
@@ -212,6 +213,7 @@ namespace Elravex.DVM.Presenters.ControlSolution
                                 System.Threading.Thread.Sleep(1000);
                             }
                         });
+                    th.IsBackground = true;
                     th.Start();
                 }
             }
