@@ -152,7 +152,7 @@ namespace Elravex.DVM.Presenters.ControlSolution
             };
             // m_region has zero width or height for a straight horizontal or vertical wire;
             // IntersectsWith still accepts touching, so those wires stay pickable.
-            if (!m_region.IntersectsWith(rt))
+            if (m_pathPoints == null || !m_region.IntersectsWith(rt))
                 return false;
             double minDis = double.MaxValue;
             // Finds the point on the polyline closest to the click, walking consecutive segment
