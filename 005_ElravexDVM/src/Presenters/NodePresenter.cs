@@ -382,6 +382,10 @@ namespace Elravex.DVM.Presenters
             m_label1 = null;
             m_label2 = null;
             m_label3 = null;
+            m_label0_bound = null;
+            m_label1_bound = null;
+            m_label2_bound = null;
+            m_label3_bound = null;
         }
         #endregion
 
