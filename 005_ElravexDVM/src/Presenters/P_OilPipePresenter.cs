@@ -78,11 +78,11 @@ namespace Elravex.DVM.Presenters
                     p0i = p1i;
                 }
 
-                // The final test is done in screen space, so the 100-unit tolerance doesn't change
+                // The final test is done in screen space, so the 10-pixel tolerance doesn't change
                 // with zoom.
                 var clientClosest = View.WorldToScreen(close);
                 var clientPt = View.WorldToScreen(wsPt);
-                if (XMathUtil.Distance(clientClosest, clientPt) < 100)
+                if (XMathUtil.Distance(clientClosest, clientPt) < 10)
                     return true;
             }
             return false;
@@ -161,6 +161,8 @@ namespace Elravex.DVM.Presenters
 
         protected override void OnIsSelectedChanged()
         {
+            if (m_path == null) return;
+
             // 선택되든 선택되지 안든 일단 1 유지
             m_path.StrokeThickness = 1;
 
