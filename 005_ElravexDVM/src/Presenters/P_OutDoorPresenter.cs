@@ -301,6 +301,7 @@ namespace Elravex.DVM.Presenters
             // The anchor is captured before any label is unioned in. This keeps every label
             // positioned against the unit's own box and not against the region as it grows.
             var initPoint = m_region.TopLeft;
+            m_region.Offset(X, Y);
             string labelString;
             Size size;
             Rect labelBounding;

@@ -374,6 +374,7 @@ namespace Elravex.DVM.Presenters.Piping
             // The anchor is taken before the labels widen the region. Each label goes above the
             // previous one: Label2 lowest and Label0 at the top.
             var initPoint = m_region.TopLeft;
+            m_region.Offset(X, Y);
             string labelString;
             Size size;
             Rect labelBounding;
