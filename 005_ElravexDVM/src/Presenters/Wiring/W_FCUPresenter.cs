@@ -203,7 +203,7 @@ namespace Elravex.DVM.Presenters.Wiring
             Point c2 = new Point((p0.X + p3.X) / 2, (p0.Y + p3.Y) / 2);
             Point c3 = new Point(c1.X, c2.Y);
 
-            Rect rect = new Rect() { X = p0.X, Y = p0.Y, Width = p1.X - p0.X, Height = p2.Y - p1.Y };
+            Rect rect = new Rect() { X = p0.X + X, Y = p0.Y + Y, Width = p1.X - p0.X, Height = p2.Y - p1.Y };
             m_region.Union(rect);
 
             // Cell layout: top-left is the tens digit of Addr and top-right the ones digit, so
