@@ -413,8 +413,8 @@ namespace Elravex.DVM.Presenters.Wiring
             Point p0_2 = new Point(p0_1.X, p0_3.Y);
             Rect box_bound = new Rect
             {
-                X = p0.X,
-                Y = p0.Y,
+                X = p0.X + X,
+                Y = p0.Y + Y,
                 Width = p1.X - p0.X,
                 Height = p2.Y - p1.Y
             };
