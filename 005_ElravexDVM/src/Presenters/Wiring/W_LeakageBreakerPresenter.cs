@@ -349,11 +349,12 @@ namespace Elravex.DVM.Presenters.Wiring
         }
 
         /// <summary>
-        /// Throws if called before the rectangle exists, which happens when Update returned early
+        /// Does nothing before the rectangle exists, which happens when Update returned early
         /// while hidden.
         /// </summary>
         protected override void OnIsSelectedChanged()
         {
+            if (m_rectangle == null) return;
 
             m_rectangle.StrokeThickness = 1;
             if (this.IsSelected)
