@@ -206,6 +206,7 @@ namespace Elravex.DVM.Presenters.Wiring
         {
             base.Clear();
             if (m_rectangle != null) m_rectangle = null;
+            if (m_iconImage != null) m_iconImage = null;
         }
 
         protected override void OnIsSelectedChanged()
