@@ -172,6 +172,11 @@ namespace Elravex.DVM.Presenters.Wiring
 				CreateNumberTextBlock(p0, $"{device.InDoor.Addr / 10}",   indx * 2 + 2);
 				CreateNumberTextBlock(mid, $"{device.InDoor.Addr % 10}", indx * 2 + 1 + 2);
 			}
+			while (m_numberTexts.Count > deviceCount * 2 + 2)
+			{
+				Board.Children.Remove(m_numberTexts[m_numberTexts.Count - 1]);
+				m_numberTexts.RemoveAt(m_numberTexts.Count - 1);
+			}
 		}
 		/// <summary>
 		/// Draws a closed rectangle split in two by a vertical line and records both outlines, in
