@@ -638,7 +638,7 @@ namespace Elravex.DVM.Presenters.Wiring
           m_pathList.Add(path);
       }
 
-      if (From is W_LeakageBreakerPresenter && To is W_ChillerModulePresenter)
+      else if (From is W_LeakageBreakerPresenter && To is W_ChillerModulePresenter)
       {
         var path = GetPath_LeakageBreaker_OutDoor(isCad);
         if (path != null)
@@ -774,9 +774,9 @@ namespace Elravex.DVM.Presenters.Wiring
       }
       // サイズを求める
       double w = maxLoc.X - minLoc.X, h = maxLoc.Y - minLoc.Y;
-      // The bounds are only replaced when both sides are positive. A purely straight horizontal or
-      // vertical line keeps the previous value.
-      if (w > 0 && h > 0)
+      // The bounds are only replaced when both sides are non-negative. A purely straight horizontal
+      // or vertical line gets a zero-width or zero-height region.
+      if (w >= 0 && h >= 0)
       {
         m_region = new Rect()
         {
@@ -1669,7 +1669,7 @@ namespace Elravex.DVM.Presenters.Wiring
       }
 
       // The line is also omitted when neither R remote has a label.
-      if (string.IsNullOrEmpty(To.Label0) && string.IsNullOrEmpty(o_remotr_pre.Label0))
+      if (string.IsNullOrEmpty(To.Label0) && string.IsNullOrEmpty(o_remotr_pre?.Label0))
         return null;
       // 始点
       var inDoorStart = new Point()
