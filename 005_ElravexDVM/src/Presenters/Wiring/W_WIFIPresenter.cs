@@ -216,6 +216,7 @@ namespace Elravex.DVM.Presenters.Wiring {
             base.Clear();
 
             m_rectangle = null;
+            m_iconImage = null;
 
             m_numberBox = null;
             m_number0 = m_number1 = m_number2 = m_number3 = null;
@@ -323,7 +324,7 @@ namespace Elravex.DVM.Presenters.Wiring {
             Point p03 = new Point(p01.X, p02.Y);
 
             var box_rect = new Rect() {
-                X = p0.X, Y = p0.Y,
+                X = p0.X + X, Y = p0.Y + Y,
                 Width  = p1.X - p0.X,
                 Height = p2.Y - p1.Y,
             };
