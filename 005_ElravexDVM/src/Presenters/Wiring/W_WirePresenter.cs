@@ -133,12 +133,12 @@ namespace Elravex.DVM.Presenters.Wiring {
 			};
 
 			// Cheap rejection against the path bounds before walking every segment.
-			if(!this.m_region.IntersectsWith(pickRect))
+			if(this.m_pathPoints == null || this.m_pathPoints.Count == 0 || !this.m_region.IntersectsWith(pickRect))
 				return false;
 			else {
 				double defDist = double.MaxValue;
-				// m_pathPoints must be non-null with at least one point here; the region check
-				// only passes once UpdatePath has built a path.
+				// m_pathPoints is non-null with at least one point here; the check above rejects
+				// a wire with no current path.
 				Point ret = this.m_pathPoints[0];
 				for(int p0 = 0, pt1 = 1 ; pt1 < this.m_pathPoints.Count ; pt1++) {
 					var pt0 = this.m_pathPoints[p0];
@@ -949,7 +949,7 @@ namespace Elravex.DVM.Presenters.Wiring {
 			if(indoorR.num == 2 || indoor.Remote != null || indoor.Remote2 != null) {
 				return null;
 			}
-			else if(string.IsNullOrEmpty(this.To.Label0) && string.IsNullOrEmpty(anotherRPresenter.Label0))
+			else if(string.IsNullOrEmpty(this.To.Label0) && (anotherRPresenter == null || string.IsNullOrEmpty(anotherRPresenter.Label0)))
 				return null;
 
 			var fromOut = new Point {
@@ -1128,6 +1128,8 @@ namespace Elravex.DVM.Presenters.Wiring {
 		}
 
 		protected override void OnIsSelectedChanged() {
+			if(this.m_path == null)
+				return;
 
 			this.m_path.StrokeThickness = WiringService.WIRE_THICK;
 			if(this.IsSelected)
