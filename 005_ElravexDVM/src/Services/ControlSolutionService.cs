@@ -340,13 +340,19 @@ namespace Elravex.DVM.Services
             LayoutListChanged?.Invoke();
 
             // m_activeLayout is assigned directly rather than through ActiveLayout, so the
-            // setter's IsActive flag and selection-handler wiring are skipped here; listeners
+            // setter's IsActive flag and selection-handler wiring are done here instead; listeners
             // still get notified with the previous value. After the earlier ActiveLayout = null
             // this field is always null, so the first layout is picked, or null when there are no
             // buildings.
             var zoom = m_activeLayout;
             if (m_activeLayout == null || iniLayoutTable.ContainsKey(m_activeLayout.BuildingID))
                 m_activeLayout = m_layouts.FirstOrDefault();    // 첫 layout
+
+            if (m_activeLayout != null)
+            {
+                m_activeLayout.IsActive = true;
+                m_activeLayout.HookSelection(DocumentPresenter_SelectinChanged, true);
+            }
 
             InvokeActiveLayoutChanged(zoom);
 
