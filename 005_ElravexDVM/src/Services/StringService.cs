@@ -123,11 +123,10 @@ namespace Elravex.DVM.Services
                     return m_id_value_pairs[i];
             }
 
-            // An unknown key gets the next id, taken as the last id in string order plus one. Ids
-            // "9" and "10" give "9", so the new id is "10" and it overwrites the existing text.
-            // With an empty table int.Parse receives null and throws.
-            string next_id = (from o_ in m_id_value_pairs.Keys orderby o_ select o_).LastOrDefault();
-            int next_id_i = int.Parse(next_id);
+            // An unknown key gets the next id, taken as the largest numeric id plus one, or 1 when
+            // the table is empty.
+            string next_id;
+            int next_id_i = m_id_value_pairs.Keys.Select(o_ => { int n_; return int.TryParse(o_, out n_) ? n_ : 0; }).DefaultIfEmpty(0).Max();
             next_id_i++;
             next_id = next_id_i.ToString();
             m_key_id_pairs[key] = next_id;
