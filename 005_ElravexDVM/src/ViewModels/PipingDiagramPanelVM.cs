@@ -217,7 +217,7 @@ namespace Elravex.DVM.ViewModels
 
         public Core.Views.View DiagramView
         {
-            get { return PipingService.Instance.ActiveLayout.View; }
+            get { return ActiveLayout != null ? ActiveLayout.View : null; }
         }
 
         public List<SystemCheckResult> SystemCheckResults
@@ -458,6 +458,7 @@ namespace Elravex.DVM.ViewModels
                             // The zoom step is a quarter of the viewport height; a negative amount
                             // zooms in. For example, a viewport height of 800 gives a step of 200,
                             // passed as -200.
+                            if (ActiveLayout == null) return;
                             var CdHeight = ActiveLayout.View.Viewport.Height / 4d;
                             ActiveLayout.View.Zoom(-CdHeight);
                         }
@@ -487,6 +488,7 @@ namespace Elravex.DVM.ViewModels
                         {
                             // This is the same quarter-height step as zoom in, but positive, so it
                             // zooms out.
+                            if (ActiveLayout == null) return;
                             var CdHeight = ActiveLayout.View.Viewport.Height / 4d;
                             ActiveLayout.View.Zoom(CdHeight);
                         }
@@ -510,6 +512,7 @@ namespace Elravex.DVM.ViewModels
                     {
                         ExecuteFunc = (prm) =>
                         {
+                            if (ActiveLayout == null) return;
                             ActiveLayout.View.ZoomFit();
                         }
                     };
