@@ -209,9 +209,9 @@ namespace Elravex.DVM.ViewModels
                         // Each zoom step is a quarter of the current viewport height, so the step
                         // shrinks as the view zooms in; a negative amount zooms in. For example, a
                         // 400-unit-high viewport gives a 100-unit step.
+                        if (ActiveLayout == null) return;
                         double zoom = ActiveLayout.View.Viewport.Height / 4;
-                        // ActiveLayout is not checked for null here, and CanExecute always returns
-                        // true.
+                        // CanExecute always returns true, so a missing layout is skipped above.
                         ActiveLayout.View.Zoom( -zoom);
                     };
                 }
@@ -236,6 +236,7 @@ namespace Elravex.DVM.ViewModels
                     m_zoomOutCmd.ExecuteFunc = (prm) =>
                     {
                         // Same quarter-height step as ZoomIn; a positive amount zooms out.
+                        if (ActiveLayout == null) return;
                         double zoom = ActiveLayout.View.Viewport.Height / 4;
                         ActiveLayout.View.Zoom(zoom);
                     };
@@ -256,7 +257,7 @@ namespace Elravex.DVM.ViewModels
                     m_zoomFitCmd = new XCommand();
                     m_zoomFitCmd.ExecuteFunc = (prm) =>
                     {
-                        ActiveLayout.View.ZoomFit();
+                        if (ActiveLayout != null) ActiveLayout.View.ZoomFit();
                     };
                 }
                 return m_zoomFitCmd;
@@ -634,7 +635,8 @@ namespace Elravex.DVM.ViewModels
         {
             get
             {
-                // ActiveLayout is not checked for null here, unlike Properties and PropertyTitle.
+                // With no active layout there is no selected node.
+                if (ActiveLayout == null) return GetInfoString(null);
                 // Only W_Node items that carry DvmData count; the first such node, or null, goes
                 // to GetInfoString.
                 W_Node node = ActiveLayout.View.DocumentPresenter.Selection.Where(
@@ -651,8 +653,8 @@ namespace Elravex.DVM.ViewModels
         {
             get
             {
-                // Reads the service's active layout directly and does not handle a null layout.
-                return WiringService.Instance.ActiveLayout.View;
+                // Reads the service's active layout directly; with no layout there is no view.
+                return WiringService.Instance.ActiveLayout != null ? WiringService.Instance.ActiveLayout.View : null;
             }
         }
         
@@ -684,6 +686,7 @@ namespace Elravex.DVM.ViewModels
             set
             {
                 WiringService.Instance.InOutPowerConnect = value;
+                Instance_InOutPowerConnectChanged();
                 InvokePropertyChanged("InOutPowerConnect");
             }
         }
@@ -815,7 +818,7 @@ namespace Elravex.DVM.ViewModels
             InvokePropertyChanged("InOutPowerConnectEnable");
             InvokePropertyChanged(KEY_ACTIVE_LAYOUT);
             // The indoor leakage-breaker property is read-only while the outdoor and indoor power
-            // lines are connected; this is the only place in this class that keeps it in sync.
+            // lines are connected; this and the InOutPowerConnect setter keep it in sync.
             IndoorLeakageBreakerProp.IsReadOnly = WiringService.Instance.InOutPowerConnect;
         }
 
