@@ -95,11 +95,11 @@ namespace EldeDex.Data
 		/// <returns>성공시 True, 실패시 False</returns>
 		public bool EditDBInfo(string strSql, bool autoOpenClose)
 		{
+			bool opened = autoOpenClose && m_SqlCon.State == ConnectionState.Closed;
 			try
 			{
-				// With autoOpenClose the connection must be closed beforehand, or Open throws and
-				// false is returned.
-				if(autoOpenClose) m_SqlCon.Open();
+				// With autoOpenClose an already open connection is used as is and left open.
+				if(opened) m_SqlCon.Open();
 
 				m_SqlCmd.CommandText = strSql;
 				m_SqlCmd.ExecuteNonQuery();
@@ -114,7 +114,7 @@ namespace EldeDex.Data
 			}
 			finally
 			{ 
-				if(autoOpenClose) m_SqlCon.Close();
+				if(opened) m_SqlCon.Close();
 			}
 		}
 		/// <summary>
@@ -134,11 +134,11 @@ namespace EldeDex.Data
 		/// <returns>첫 번째 행과 첫 번째 열을 개체</returns>
 		public object ReadDBSchalar(string strSql, bool autoOpenClose)
 		{
+			bool opened = autoOpenClose && m_SqlCon.State == ConnectionState.Closed;
 			try
 			{
-				// Unlike the SQLite version, there is no state check here, so an already open
-				// connection makes this return null.
-				if(autoOpenClose)
+				// An already open connection is used as is and left open.
+				if(opened)
 					m_SqlCon.Open();
 				m_SqlCmd.CommandText = strSql;
 				object obj = m_SqlCmd.ExecuteScalar();
@@ -152,7 +152,7 @@ namespace EldeDex.Data
 			}
 			finally
 			{ 
-				if(autoOpenClose) m_SqlCon.Close();
+				if(opened) m_SqlCon.Close();
 			}
 		}
 		/// <summary>

@@ -108,12 +108,12 @@ namespace EldeDex.Data
         /// <returns></returns>
         public bool EditDBInfo(string strSql, bool AutoOpenClose)
         {
+            bool opened = AutoOpenClose && m_Con.State == ConnectionState.Closed;
             try
             {
-                if (AutoOpenClose)
+                if (opened)
                 {
-                    // With AutoOpenClose true the connection must be closed beforehand, or Open
-                    // throws and the failure is logged and returned as false.
+                    // With AutoOpenClose an already open connection is used as is and left open.
                     m_Con.Open();
                 }
                 m_Cmd.CommandText = strSql;
@@ -133,9 +133,9 @@ namespace EldeDex.Data
             }
             finally
             {
-                // Closing in finally means a transaction started through BeginTransaction cannot
-                // span calls made with AutoOpenClose true.
-                if (AutoOpenClose)
+                // Only a connection opened here is closed, so a transaction started through
+                // BeginTransaction spans calls made with AutoOpenClose true.
+                if (opened)
                 {
                     m_Con.Close();
                 }
@@ -160,9 +160,10 @@ namespace EldeDex.Data
         /// <returns></returns>
         public object ReadDBSchalar(string strSql, bool AutoOpenClose)
         {
+            bool opened = AutoOpenClose && m_Con.State == ConnectionState.Closed;
             try
             {
-                if (AutoOpenClose)
+                if (opened)
                 {
                     m_Con.Open();
                 }
@@ -179,7 +180,7 @@ namespace EldeDex.Data
             }
             finally
             {
-                if (AutoOpenClose)
+                if (opened)
                 {
                     m_Con.Close();
                 }
