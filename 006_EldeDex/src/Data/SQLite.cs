@@ -48,8 +48,8 @@ namespace EldeDex.Data
 		{
 			try
 			{
-				// Close disposes the command and sets it to null, so Open rebuilds it to allow the
-				// same instance to be reopened.
+				// Open rebuilds the command if it is missing, to allow the same instance to be
+				// reopened.
 				if(m_Cmd == null)
 				{
 					m_Cmd		= new SQLiteCommand();
@@ -73,10 +73,12 @@ namespace EldeDex.Data
 		{
 			try
 			{
-				// The shared command is disposed before the connection closes. Any transaction set
-				// on it is dropped with it.
+				// The shared command is disposed and replaced before the connection closes. Any
+				// transaction set on it is dropped with it.
 				m_Cmd.Dispose();
-				m_Cmd = null;
+				m_Cmd = new SQLiteCommand();
+				m_Cmd.CommandType = System.Data.CommandType.Text;
+				m_Cmd.Connection	= m_Con;
 				m_Con.Close();
 				return true;
 			}
@@ -117,11 +119,11 @@ namespace EldeDex.Data
 		/// <returns>성공시 True, 실패시 False</returns>
 		public bool EditDBInfo(string strSql, bool AutoOpenClose)
 		{
+			bool opened = AutoOpenClose && m_Con.State == ConnectionState.Closed;
 			try
 			{
-				// With AutoOpenClose the connection must already be closed, since opening an open
-				// connection throws. That failure is logged and returns false.
-				if(AutoOpenClose) m_Con.Open();
+				// With AutoOpenClose an already open connection is used as is and left open.
+				if(opened) m_Con.Open();
 				m_Cmd.CommandText = strSql;
 				m_Cmd.ExecuteNonQuery();
 				return true;
@@ -137,7 +139,7 @@ namespace EldeDex.Data
 			{ 
 				// This closes even when the statement failed, so an auto-opened connection is
 				// never left open.
-				if(AutoOpenClose) m_Con.Close();
+				if(opened) m_Con.Close();
 			}
 		}
 		/// <summary>
@@ -156,11 +158,11 @@ namespace EldeDex.Data
 		/// <returns>첫 번째 행과 첫 번째 열을 개체</returns>
 		public object ReadDBSchalar(string strSql,bool AutoOpenClose)
 		{
+			bool opened = AutoOpenClose && m_Con.State != ConnectionState.Open;
 			try
 			{
-				// Unlike EditDBInfo, this skips Open when the connection is already open. It still
-				// closes it afterwards when AutoOpenClose is true.
-				if(AutoOpenClose && m_Con.State != ConnectionState.Open)
+				// An already open connection is used as is and left open.
+				if(opened)
 					m_Con.Open();
 				m_Cmd.CommandText = strSql;
 				object obj = m_Cmd.ExecuteScalar();
@@ -174,7 +176,7 @@ namespace EldeDex.Data
 			}
 			finally
 			{ 
-				if(AutoOpenClose) m_Con.Close();
+				if(opened) m_Con.Close();
 			}
 		}
 		/// <summary>
