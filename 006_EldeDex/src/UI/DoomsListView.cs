@@ -186,11 +186,17 @@ namespace EldeDex.UI
 					{
 						col.Width = Convert.ToInt32(sWidth[k]);
 					}
-					if ( sIndex != null )
-					{
-						lvw.Columns[Convert.ToInt32(sIndex[k])].DisplayIndex = k;
-					}
 					k++;
+				}
+				// sIndex[k] is the display index of column k. They are given out from 0 up, since
+				// setting one shifts the columns between the old and the new place and so would move
+				// a column placed before.
+				if ( sIndex != null )
+				{
+					for ( k = 0; k < lvw.Columns.Count; k++ )
+					{
+						lvw.Columns[Array.IndexOf(sIndex, k.ToString())].DisplayIndex = k;
+					}
 				}
 			} 
 			catch 
