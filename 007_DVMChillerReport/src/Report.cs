@@ -129,7 +129,7 @@ namespace DVMChillerReport
             //Word Application 인스턴스 생성
             NetOffice.WordApi.Application wordApp = new NetOffice.WordApi.Application();
             wordApp.DisplayAlerts = WdAlertLevel.wdAlertsNone;
-            NetOffice.WordApi.Document document = new NetOffice.WordApi.Document();
+            NetOffice.WordApi.Document document = null;
             wordApp.Visible = false; // true 는 워드가 보이고, false 는 워드가 숨겨짐.
             try
             {
@@ -557,7 +557,7 @@ namespace DVMChillerReport
                                         if(pressDrop.dicPressDrop.Count != 0)
                                         {
                                             NetOffice.WordApi.Range currentRange = wordApp.Selection.Range;
-                                            NetOffice.WordApi.InlineShape inlineImage = document.InlineShapes.AddPicture(strPath);
+                                            NetOffice.WordApi.InlineShape inlineImage = document.InlineShapes.AddPicture(strPath, missing, missing, currentRange);
                                             fileInfo.Delete();
                                         }
                                     }
@@ -617,6 +617,7 @@ namespace DVMChillerReport
                 // and quits Word, so no hidden instance is left running.
                 wordApp.Documents.Close();
                 wordApp.Documents.Application.Quit();
+                MsgManager.MsgError(ex.Message);
             }
         }
         #region Word report util method

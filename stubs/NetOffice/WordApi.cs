@@ -529,6 +529,16 @@ namespace NetOffice.WordApi
             _doc.App.Selection.Insert(new PictureNode { Shape = shape });
             return shape;
         }
+
+        /// <summary>Places the picture right after the range (at the start of the body without one).</summary>
+        public InlineShape AddPicture(string fileName, object linkToFile, object saveWithDocument, object range)
+        {
+            InlineShape shape = new InlineShape(Path.GetFileName(fileName), File.ReadAllBytes(fileName));
+            Range at = range as Range;
+            Story story = at != null ? at.Story : _doc.Body;
+            story.Nodes.Insert(at != null && at.Anchor != null ? story.PositionOf(at.Anchor) + 1 : 0, new PictureNode { Shape = shape });
+            return shape;
+        }
     }
 
     public class InlineShape
