@@ -57,8 +57,8 @@ namespace Updater.IO
         /// <param name="Section">Section Name</param>
         public static object GetValueInSoftwareOfLocalMachine(string SoftwareNM, string Section)
         {
-            RegistryKey rKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(string.Format("Software\\{0}", SoftwareNM));
-            return rKey.GetValue(Section);
+            RegistryKey rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(string.Format("Software\\{0}", SoftwareNM));
+            return rKey == null ? null : rKey.GetValue(Section);
         }
     }
 }
