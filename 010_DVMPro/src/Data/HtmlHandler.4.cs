@@ -32,8 +32,8 @@ namespace DVMPro.Data
   
             #region html temple
 
-            // The second switch assigns this on every path, including its default, so this initial
-            // value never reaches the Replace calls below.
+            // The second switch assigns this on every path or, in its default, returns null, so
+            // this initial value never reaches the Replace calls below.
             string tempString = string.Empty;
             // This is the OutdoorDVM_FJM layout, a four-column table: group title, sub-label,
             // unit, value. A title with rowspan="N" covers the first column of the next N rows, so
@@ -1287,8 +1287,7 @@ namespace DVMPro.Data
                     }
                 default:
                     {
-                        tempString = @"about:blank";
-                        break;
+                        return null;
                     }
             }
 
