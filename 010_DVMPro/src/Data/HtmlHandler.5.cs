@@ -720,6 +720,7 @@ namespace DVMPro.Data
 
             // baseCD is inserted into the filter without quotes, so it must be a plain numeric
             // literal for the DataTable expression to parse. If no code matches, "-" is returned.
+            if (string.IsNullOrEmpty(baseCD)) { return "-"; }
             var RowData = Codes.Select(string.Format("baseCD = {0}", baseCD));
 
             if (RowData.Any())
