@@ -109,7 +109,7 @@ namespace DVMPro.Data
                 {
                     //실내기코드의 앞 2자리로 실내기 구분자를 알아냄
                     string tmpBCD = ds.Tables[0].Rows[0]["indoorClass2BCD"].ToString();
-                    string tmpGroupBCD = tmpBCD.Substring(0, 2);
+                    string tmpGroupBCD = (tmpBCD.Length >= 2) ? tmpBCD.Substring(0, 2) : tmpBCD;
 
                     // Only the "04" prefix marks a hydro unit. Every other indoor code is treated
                     // as FJM.
@@ -384,6 +384,9 @@ namespace DVMPro.Data
             AddParameter("@powerSpecID", powerSpecID);
             AddParameter("@langBCD", LocalStrings.LanguageCode);
             ds = Globals.DBHandler.GetDataSet(tmpSQL);
+
+            if (ds == null || ds.Tables[0].Rows.Count == 0)
+            { return string.Empty; }
 
             return string.Format("{0},{1},{2},{3}",
                                  ds.Tables[0].Rows[0]["phase"],
