@@ -186,6 +186,8 @@ namespace DVMPro.Data
                     // as between the two source floors. With source codes 5 then 3 and destination
                     // 8, the next floor pasted is 8 - (5 - 3) = 6.
                     nAdjustLevel = nDest - (nPrev - nNext);
+                    if (nAdjustLevel == 0)
+                        nAdjustLevel = -1;
                 }
                 else
                 {
@@ -373,10 +375,11 @@ namespace DVMPro.Data
                 if (ixConnectedIndoor == null || ixConnectedIndoor.Count() <= 0)
                     return SpaceCopyManager.SPACECODE.E_ERROR;
 
+                dicUnitCode.Clear();
                 foreach (XElement indoor in ixConnectedIndoor)
                 {
-                    // The dictionary is shared across all sources, so the level range checked for
-                    // each outdoor unit also includes indoors from earlier sources.
+                    // The dictionary is cleared for each source, so the level range checked for
+                    // each outdoor unit covers only its own indoors.
                     dicUnitCode[indoor.Attribute("id").Value] = 0;
                 }
 
@@ -463,7 +466,8 @@ namespace DVMPro.Data
                         XElement xRoom = XmlHandler.GetElementOfRoom(item.Key.Parent.Attribute("id").Value);
                         if (xRoom != null)
                         {
-                            IEnumerable<XElement> ixExistingRoom = XmlHandler.SearchRoomByName(_buildKey, item.Value, xRoom.Attribute("name").Value);
+                            int nDestForRoom = item.Value == nAdjustLevelMax ? 10000 : item.Value;
+                            IEnumerable<XElement> ixExistingRoom = XmlHandler.SearchRoomByName(_buildKey, nDestForRoom, xRoom.Attribute("name").Value);
                             if (ixExistingRoom != null)
                             {
                                 XElement xNewIndoorInRoom = new XElement(item.Key);
@@ -478,7 +482,7 @@ namespace DVMPro.Data
                                     // 그전까지는 무작위 삽임으로 Room이 조각나는 현상을 확인(검수이벤트에서 관측됨)
                                     string originalRoomID = xRoom.Attribute("id").Value;
                                     IEnumerable<XElement> ixFinalCandidates = ixExistingRoom.Where( _r => _r.Attribute("id").Value == originalRoomID );
-                                    ixFinalCandidates.First().Add(xNewIndoorInRoom);
+                                    (ixFinalCandidates.FirstOrDefault() ?? ixExistingRoom.First()).Add(xNewIndoorInRoom);
                                 }
                                 else
                                 {
@@ -490,7 +494,7 @@ namespace DVMPro.Data
                             else
                             {
                                 XElement xNewRoom = new XElement(xRoom);
-                                XElement xNewDestFloor = XmlHandler.GetElementOfFloor(_buildKey, item.Value);
+                                XElement xNewDestFloor = XmlHandler.GetElementOfFloor(_buildKey, nDestForRoom);
                                 if (xNewDestFloor != null)
                                 {
                                     // The room copy keeps only the indoor being relocated. Its
@@ -592,7 +596,7 @@ namespace DVMPro.Data
                         this.ReIssueElementID(ref xNewOutdoor, "outdoor");
                         xDestination.Add(xNewIndoor);
                         xTrgOutdoor.Add(xNewOutdoor);
-                        XmlHandler.AddElementOfUnitLayout(srcOutdoorID, new string[] { xNewIndoor.Attribute("id").Value });
+                        XmlHandler.AddElementOfUnitLayout(xNewOutdoor.Attribute("id").Value, new string[] { xNewIndoor.Attribute("id").Value });
                     }
                 }
                 bAddedUnit = true;
