@@ -136,7 +136,7 @@ namespace DVMPro.Data
             // must stay separate.
             AddElementOfFloor(eleBuilding, CreateId(XmlHandler.TypeOfElement.Floor).ToString(), "10000", "Roof", "0", "0");
             AddElementOfFloor(eleBuilding, CreateId(XmlHandler.TypeOfElement.Floor).ToString(), "1", "1F", 
-                    Units.ToDisplayLength(3000.0).ToString(), "1000");
+                    Units.ToDisplayLength(3000.0).ToString(), Units.ToDisplayLength(1000.0).ToString());
             return eleBuilding;
         }
 
