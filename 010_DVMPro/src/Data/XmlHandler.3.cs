@@ -790,7 +790,7 @@ namespace DVMPro.Data
                             new XAttribute("mtfc", mtfci),
                             new XAttribute("wifi", wifiki),
                             new XAttribute("heaterKit", existHeaterKit),
-                            new XAttribute("height",GetDoorsHeight(xi,ti.Field<string>("indoorClass2BCD").ToString().Substring(0,2))),
+                            new XAttribute("height",GetDoorsHeight(xi,ti.IsNull("indoorClass2BCD")? "": ti.Field<string>("indoorClass2BCD").Substring(0,2))),
                             new XAttribute("image", ti.IsNull("image")? "": ti.Field<string>("image")),
                             new XAttribute("block", ti.IsNull("blockFront")? "": ti.Field<string>("blockFront"))
                             };
@@ -845,7 +845,7 @@ namespace DVMPro.Data
                             new XAttribute("mtfc", string.Empty),
                             new XAttribute("wifi", string.Empty),
                             new XAttribute("heaterKit", false),
-                            new XAttribute("height",GetDoorsHeight(xi,ti.Field<string>("indoorClass2BCD").ToString().Substring(0,2))),
+                            new XAttribute("height",GetDoorsHeight(xi,ti.IsNull("indoorClass2BCD")? "": ti.Field<string>("indoorClass2BCD").Substring(0,2))),
                             new XAttribute("image", ti.IsNull("image")? "": ti.Field<string>("image")),
                             new XAttribute("block", ti.IsNull("blockFront")? "": ti.Field<string>("blockFront"))
                             };
