@@ -55,8 +55,8 @@ namespace DVMPro.Data
             // in IDList order, so the number of slots must match the number of list entries.
             int i = 0;
             var newElement = new List<XElement>();
-            // ouElements is a deferred query, so it runs here against the layout before the layout
-            // is cleared below.
+            // ouElements is a deferred query, so it runs here against the layout before the outdoor
+            // elements are detached below.
             foreach (var elem in ouElements)
             {
                 var sID = elem.Attribute("id").Value;
@@ -71,9 +71,9 @@ namespace DVMPro.Data
                     i++;
                 }
             }
-            // RemoveAll clears the layout's attributes as well as its children. Only the collected
-            // outdoor elements are added back, as direct children of the layout.
-            unitLayoutElement.RemoveAll();
+            // Only the collected outdoor elements are detached and added back, as direct children
+            // of the layout. The layout's attributes and other children stay in place.
+            newElement.Remove();
             unitLayoutElement.Add(newElement);
         }
 
