@@ -238,7 +238,7 @@ namespace DVMPro.Forms
 
                 // Limits are inclusive. For example, with min 10 and max 40, an entry of 10 or 40
                 // is accepted and 41 is rejected.
-                if (flowRate < minFlowRate || flowRate > maxFlowRate)
+                if (flowRate < minFlowRate || (maxFlowRate != -1 && flowRate > maxFlowRate))
                 {
                     MessageBox.Show(LocalStrings.GetLocalString(30489));
                     // Cancelling keeps the previous cell value.
