@@ -54,10 +54,10 @@ namespace DVMPro.Forms
                 double tempFromGrid = -1000.0;
                 double tempFromMfg = -1000.0;
 
-                if (!String.IsNullOrEmpty(this.txtIdrCwbt.Text))
-                    tempFromGrid = Convert.ToDouble(this.txtIdrCwbt.Text);
-                if (!String.IsNullOrEmpty(this.txtIdrHdbt.Text))
-                    tempFromMfg = Convert.ToDouble(this.txtIdrHdbt.Text);
+                if (!String.IsNullOrEmpty(this.txtIdrCwbt.Text) && !Double.TryParse(this.txtIdrCwbt.Text, out tempFromGrid))
+                    tempFromGrid = -1000.0;
+                if (!String.IsNullOrEmpty(this.txtIdrHdbt.Text) && !Double.TryParse(this.txtIdrHdbt.Text, out tempFromMfg))
+                    tempFromMfg = -1000.0;
 
                 foreach (UltraDataRow row in (this.udsIndoor.Rows))
                 {
