@@ -851,9 +851,9 @@ namespace DVMPro.Forms
                 }
                 else
                 {
-                    // Because of the || chain, a null DataSet gets past this guard; when it is
-                    // non-null, the first row is read without its count being checked.
-                    if (ds != null || ds.Tables.Count > 1 || ds.Tables[0].Rows.Count > 1)
+                    // The first row is read only when the DataSet has a table with at least one
+                    // row; otherwise both limits stay 0.
+                    if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                     {
                         int iMin = 0, iMax = 0;
                         
