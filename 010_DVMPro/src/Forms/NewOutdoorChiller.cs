@@ -591,7 +591,9 @@ namespace DVMPro.Forms
         /// <param name="e"></param>
         private void btnSelectChiller_Click(object sender, EventArgs e)
         {
-            int nRes = CheckValidConditions();
+            int nRes;
+            try { nRes = CheckValidConditions(); }
+            catch (FormatException) { nRes = (int)InputConditionErr.No_Condition; }
             switch (nRes)
             {
                 case (int)InputConditionErr.No_Condition:
