@@ -114,13 +114,13 @@ namespace DVMPro.Forms
             {
                 try
                 {
-                    // The first chiller of a dbid takes its qty attribute, while each further
-                    // element with the same dbid adds only 1, whatever its qty.
+                    // The first chiller of a dbid takes its qty attribute, and each further
+                    // element with the same dbid adds its own qty.
                     chillerRecord.Add( element.Attribute( "dbid" ).Value, Convert.ToInt32( element.Attribute( "qty" ).Value ) );
                 }
                 catch ( ArgumentException ae )
                 {
-                    chillerRecord[ element.Attribute( "dbid" ).Value ] = chillerRecord[ element.Attribute( "dbid" ).Value ] + 1;
+                    chillerRecord[ element.Attribute( "dbid" ).Value ] = chillerRecord[ element.Attribute( "dbid" ).Value ] + Convert.ToInt32( element.Attribute( "qty" ).Value );
                 }
             }
 
