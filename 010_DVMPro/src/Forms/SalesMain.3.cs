@@ -394,10 +394,10 @@ namespace DVMPro.Forms
                 XmlElement tmpOutdu = XDoc.CreateElement(prefix, "outdoor", defaultns);
                 XmlElement tmpAccHead = XDoc.CreateElement(prefix, "accessory_list", defaultns);
 
-                // The filter puts the dbid in unquoted; this works for numeric ids but a
-                // non-numeric key would break the expression. If this or the other lookups failed,
-                // the DataSet has no tables and Tables[0] throws.
-                var data = exportOutdoorModelInfo.Tables[0].Select(string.Format(@"outdoorID = {0}", Outdu.Key));
+                // Only a numeric dbid can match the integer outdoorID column; any other dbid has no
+                // row. If this or the other lookups failed, the DataSet has no tables and Tables[0]
+                // throws.
+                var data = long.TryParse(Outdu.Key, out long outdoorDbId) ? exportOutdoorModelInfo.Tables[0].Select(string.Format(@"outdoorID = {0}", outdoorDbId)) : new DataRow[0];
                 // Reuses the lazy outdoor query to find every instance sharing this dbid, so the
                 // "odu" attribute lists each instance name.
                 var xeOutDus = outDUs.Where(_xo => _xo.Attribute(XName.Get("dbid")).Value == Outdu.Key);
@@ -517,7 +517,7 @@ namespace DVMPro.Forms
                 XmlElement tmpIndu = XDoc.CreateElement(prefix, "indoor", defaultns);
                 XmlElement tmpAccHead = XDoc.CreateElement(prefix, "accessory_list", defaultns);
 
-                var data = exportIndoorModelInfo.Tables[0].Select(string.Format(@"indoorID = {0}", Indu.Key));
+                var data = long.TryParse(Indu.Key, out long indoorDbId) ? exportIndoorModelInfo.Tables[0].Select(string.Format(@"indoorID = {0}", indoorDbId)) : new DataRow[0];
                 var xeInDus = inDUs.Where(_xi => _xi.Attribute(XName.Get("dbid")).Value == Indu.Key);
                 Dictionary<string, structModelInfo> dictModelInfo_Series = new Dictionary<string, structModelInfo>();
 
@@ -546,8 +546,8 @@ namespace DVMPro.Forms
                                 // accCnt is required and must be numeric here; a missing or
                                 // invalid value throws and aborts the export.
                                 int currCnt = Convert.ToInt32(XeInAcc.Attribute(XName.Get("accCnt")).Value);
-                                var data_2 = exportPanelInfo.Tables[0].Select(string.Format(@"panelID = {0}", XeInAcc.Attribute(XName.Get("accBCD")).Value));
-                                var data_3 = exportBasecodeInfo.Tables[0].Select(string.Format(@"baseCD = {0}", XeInAcc.Attribute(XName.Get("accBCD")).Value));
+                                var data_2 = long.TryParse(XeInAcc.Attribute(XName.Get("accBCD")).Value, out long panelId) ? exportPanelInfo.Tables[0].Select(string.Format(@"panelID = {0}", panelId)) : new DataRow[0];
+                                var data_3 = exportBasecodeInfo.Tables[0].Select(string.Format(@"baseCD = '{0}'", EscapeSqlText(XeInAcc.Attribute(XName.Get("accBCD")).Value)));
 
                                 if (data_2.Any())
                                     accNM = data_2.First()["panelNM"] is System.DBNull ? string.Empty : data_2.First()["panelNM"].ToString();
