@@ -314,7 +314,7 @@ namespace DVMPro.Forms
 
                                                 if (accDS != null && accDS.Tables[0].Rows.Count > 0)
                                                 {
-                                                    drAccessories = accDS.Tables[0].Select(string.Format("baseCD={0}", accName));
+                                                    drAccessories = accDS.Tables[0].Select(string.Format("baseCD='{0}'", accName.Replace("'", "''")));
 
                                                     if (drAccessories != null && drAccessories.Count() > 0)
                                                     {
@@ -443,7 +443,7 @@ namespace DVMPro.Forms
                     {
                         for (char col = 'F'; col <= 'I'; col++)
                         {
-                            int start = punchTitleRowIndex + (dicIndoorModelCount.Count - 1);
+                            int start = punchTitleRowIndex + Math.Max(0, dicIndoorModelCount.Count - 1);
                             int end = punchBaseRowIndex - 1;
                             oSheet.get_Range(string.Format("{0}{1}", col, start), string.Format("{0}{1}", col, end)).Merge();
                         }
