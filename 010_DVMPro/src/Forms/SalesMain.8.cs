@@ -76,13 +76,13 @@ namespace DVMPro.Forms
             {
                 try
                 {
-                    // A chiller element carries its own quantity; a repeated dbid only adds one
-                    // more, not that quantity.
+                    // A chiller element carries its own quantity; a repeated dbid adds that
+                    // quantity too.
                     chillList.Add(el.Attribute("dbid").Value, Convert.ToInt32(el.Attribute("qty").Value));
                 }
                 catch (ArgumentException)
                 {
-                    chillList[el.Attribute("dbid").Value]++;
+                    chillList[el.Attribute("dbid").Value] += Convert.ToInt32(el.Attribute("qty").Value);
                 }
             }
             var fcus = XmlHandler.GetElementOfSpaceLayout().Descendants(XmlHandler.DvmNameSpace + "fcu");
@@ -181,7 +181,7 @@ namespace DVMPro.Forms
                     // An accessory that is listed as required for this indoor model in the
                     // database is skipped, so only accessories beyond the built-in ones are
                     // counted.
-                    IEnumerable<DataRow> q = indoorAccessorySet.Tables[0].Select(String.Format("indoorID={0} AND accClassBCD={1} AND accBCD={2}", inDBID, accClassBCD, accBCD));
+                    IEnumerable<DataRow> q = indoorAccessorySet.Tables[0].Select(String.Format("indoorID={0} AND accClassBCD='{1}' AND accBCD='{2}'", inDBID, accClassBCD.Replace("'", "''"), accBCD.Replace("'", "''")));
                     if ((q.Count() > 0))
                     {
                         continue;
