@@ -145,7 +145,7 @@ namespace DVMPro.Forms
             // 
             this.indoorMgr1.BackColor = System.Drawing.Color.White;
             this.indoorMgr1.IsIndoorSelectMode = false;
-            this.indoorMgr1.Location = new System.Drawing.Point(0, 12345);
+            this.indoorMgr1.Location = new System.Drawing.Point(0, 0);
             this.indoorMgr1.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             this.indoorMgr1.Name = "indoorMgr1";
             this.indoorMgr1.Size = new System.Drawing.Size(1097, 378);
