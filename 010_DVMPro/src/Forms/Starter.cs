@@ -1057,6 +1057,15 @@ namespace DVMPro.Forms
 
         private void bgwUpdater_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                btnUpdate.Enabled = true;
+                btnCAD.Enabled = true;
+                btnSales.Enabled = true;
+                MessageBox.Show(string.Format("{0}\r\n{1}", LocalStrings.GetLocalString(30008), e.Error.Message), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
             LoadProgramInfo();
             btnUpdate.Enabled = true;
             btnCAD.Enabled = true;
