@@ -484,8 +484,8 @@ namespace DVMPro.Layout
                             , Application.StartupPath + @"\DB\Language.db3");
             }
 
-            // Any exception from the engine is swallowed and the method then returns true, so only
-            // an explicit false from the engine reports a failure.
+            // An exception from the engine is caught and reported as a failed check, the same as
+            // an explicit false from the engine.
             try
             {
                 if (!_dvmSystemLayout.controlSolutionSystemCheck(strLayout, ref strResult))
@@ -495,6 +495,7 @@ namespace DVMPro.Layout
             }
             catch (Exception)
             {
+                return false;
             }
             
             return true;
