@@ -601,6 +601,9 @@ namespace DVMPro.Report
                     }
 
 
+                    // A chiller with no matching element produces no report; the others continue.
+                    if (el == null) continue;
+
                     //DB Test Code
                     if (el.Attribute("dbid").Value == "5753")
                     {
@@ -608,8 +611,8 @@ namespace DVMPro.Report
                     }
 
 
-                    // el is used here outside the null check above, so a chiller with no matching
-                    // element throws and ends the whole loop through the catch.
+                    // el is not null here, since a chiller with no matching element was skipped
+                    // above.
                     DataSet _ds = GetChillerUnitsInfo(el.Attribute("dbid").Value);
 
                     _ds = ConvertUnitData_Chiller(_ds);
