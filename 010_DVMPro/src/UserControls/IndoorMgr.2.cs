@@ -198,11 +198,18 @@ namespace DVMPro.UserControls
 
             if (code > 0)
             {
-                // Upper floors are appended above the highest positive floor, assumed to sit in
-                // row 1 (row 0 being the new-row template). Entering 5 when row 1 holds code 3
-                // creates floors 4F and 5F, each inserted at index 1 so the newest floor ends up
-                // on top.
-                for (int i = Convert.ToInt32(this.ugrdSpace.Rows[1].Cells["code"].Value) + 1; i <= code; i++)
+                // Upper floors are appended above the highest positive floor code found among
+                // the floor rows (the typed row and the roof aside), or above 0 when there is
+                // none. Entering 5 when the highest floor is 3 creates floors 4F and 5F, each
+                // inserted at index 1 so the newest floor ends up on top.
+                int topCode = 0;
+                foreach (UltraGridRow floorRow in this.ugrdSpace.Rows)
+                {
+                    int floorCode;
+                    if (floorRow != e.Row && int.TryParse(floorRow.Cells["code"].Value.ToString(), out floorCode) && floorCode > topCode)
+                        topCode = floorCode;
+                }
+                for (int i = topCode + 1; i <= code; i++)
                 {
                     this.udsSpace.Rows.Insert(1, false, new object[] { id, i, string.Format("{0}F", i), e.Row.Cells["height"].Value, e.Row.Cells["ceilOffset"].Value });
                     XmlHandler.AddElementOfFloor(xeBuilding, id.ToString(), i.ToString(), string.Format("{0}F", i), ((object)e.Row.Cells["height"].Value).ToString(), ((object)e.Row.Cells["ceilOffset"].Value).ToString());
