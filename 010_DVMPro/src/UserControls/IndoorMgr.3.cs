@@ -262,10 +262,10 @@ namespace DVMPro.UserControls
 
                 inIds += indoorDbId; // 1013,1003,10031.... formating 된 dbId
             }
-            // This returns before the empty-room and empty-group rows are added, so a building
-            // with no numbered indoors shows neither.
+            // With no numbered indoors the list becomes "0", so the query stays valid and the
+            // empty-room and empty-group rows are still added.
             if (inIds == "")
-                return; // 아직 추가된 실내기 없음	
+                inIds = "0"; // 아직 추가된 실내기 없음	
 
             // The same id list is checked in all three tables. Type 0 marks DVM and CAC rows,
             // which go to udsIndoor, and Type 1 marks ERV rows, which go to udsERV. Union All
@@ -299,8 +299,12 @@ namespace DVMPro.UserControls
             foreach (var x in xd)
             {
 				// Only the first matching row is used. Which table it comes from decides the grid
-				// the indoor goes to.
-				DataRow dr = ds.Tables[0].Select("indoorID=" + x.indoorDbId)[0]; // DB Id로 사용한 실내기 어떤 모델 실내기인지 선정
+				// the indoor goes to. Indoors without a numeric dbid or a matching row are skipped.
+				long dbIdValue;
+				DataRow[] drs;
+				if (!long.TryParse(x.indoorDbId, out dbIdValue) || (drs = ds.Tables[0].Select("indoorID=" + dbIdValue)).Length == 0)
+					continue;
+				DataRow dr = drs[0]; // DB Id로 사용한 실내기 어떤 모델 실내기인지 선정
 
                 if (dr["Type"].ToString() == "0")
                 {// DVM 실내기/CAC 인 경우 LayoutRoom indoor Rows에 refresh !!!
