@@ -654,11 +654,12 @@ namespace DVMPro.UserControls
                 }
             }
 
-            // Cells merged with the edited one get the same text, then the list is cleared so it
-            // is applied only once.
+            // Unless the edit is cancelled, cells merged with the edited one get the same text,
+            // then the list is cleared so it is applied only once.
             UltraGridCell activeCell = ugrdERV.ActiveCell;
             if (_mergedCells != null)
             {
+                if (!e.Cancel)
                 foreach (UltraGridCell cell in _mergedCells)
                 {
                     cell.SetValue(activeCell.Text, false);
