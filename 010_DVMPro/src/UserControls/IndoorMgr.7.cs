@@ -217,9 +217,8 @@ namespace DVMPro.UserControls
 
                                     childRow.Delete(false);
                                     parentRow.Delete(false);
-                                    // roomRow is not null-checked here, so an indoor with no room
-                                    // row fails at this line.
-                                    roomRow.Delete(false);
+                                    // An indoor with no room row has nothing to delete here.
+                                    if (roomRow != null) roomRow.Delete(false);
 
                                     if (!string.IsNullOrEmpty(saRoomID))
                                     {
@@ -251,8 +250,11 @@ namespace DVMPro.UserControls
                                     double aHeatingTC = 0;
                                     // Parse failures leave the capacity at 0, and that 0 is what
                                     // gets subtracted from the combination rate.
-                                    double.TryParse(roomRow.GetCellValue("coolingTC").ToString(), out aCoolingTC);
-                                    double.TryParse(roomRow.GetCellValue("heatingTC").ToString(), out aHeatingTC);
+                                    if (roomRow != null)
+                                    {
+                                        double.TryParse(roomRow.GetCellValue("coolingTC").ToString(), out aCoolingTC);
+                                        double.TryParse(roomRow.GetCellValue("heatingTC").ToString(), out aHeatingTC);
+                                    }
 
                                     // The outdoor's system check info is cleared and its
                                     // capacities refreshed before the indoor leaves the layout,
