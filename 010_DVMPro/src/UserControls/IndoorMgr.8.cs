@@ -650,7 +650,10 @@ namespace DVMPro.UserControls
 			}
 			else if (nHydroStatus == 1) // dvm 전용 외기
 			{
-				return 30457;
+				if (bHydroType)
+				{
+					return 30457;
+				}
 			}
 			else//전부 가능한 함께 모드
 			{
