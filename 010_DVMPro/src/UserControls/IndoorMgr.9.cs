@@ -183,7 +183,7 @@ namespace DVMPro.UserControls
                 double scshc = 0.0;
                 double shtc = 0.0;
                 IEnumerable<UltraGridRow> rows = ugrdIndoors.Rows.AsEnumerable().Where(i => i.Cells["id"].Value.ToString() == xmlIndoorID);
-                if (rows != null)
+                if (rows != null && rows.Count() > 0)
                 {
                     if (!string.IsNullOrEmpty(strSCTC))
                         double.TryParse(strSCTC, out sctc);
@@ -509,6 +509,7 @@ namespace DVMPro.UserControls
                         byRow.Cells["id"].Value = xmlID;
                         byRow.Cells["outdoorID"].Value = row.Cells["outdoorID"].Value;
                         byRow.Cells["odName"].Value = row.Cells["odName"].Value;
+                        byRow.Cells["odModelNM"].Value = row.Cells["odModelNM"].Value;
                         byRow.Cells["indoorID"].Value = row.Cells["indoorID"].Value;
                         byRow.Cells["inName"].Value = row.Cells["inName"].Value;
                         byRow.Cells["inModelNM"].Value = row.Cells["inModelNM"].Value;
@@ -533,13 +534,12 @@ namespace DVMPro.UserControls
                         udsERV.Rows.Insert(index, false, new object[]{	 xmlID ///	XML_UID : 연결된 Indoor XML의 ID와 교차연산 가능
                                ,row.Cells["outdoorID"].Value            /// 	XML_UID
    		                       ,row.Cells["odName"].Value	            /// 	해당 Outdoor의 이름
+                               ,row.Cells["odModelNM"].Value		    /// 	해당 Outdoor의 모델명	
                                ,row.Cells["indoorID"].Value             /// 	XML_IDX : Indoor XML ID
-		                       ,row.Cells["groupNM"].Value		        /// 	Indoor의 GROUPNAME(DVMData.Indoor.GroupName)
+		                       ,groupNM		        /// 	Indoor의 GROUPNAME(DVMData.Indoor.GroupName)
    		                       ,row.Cells["inName"].Value               /// 	Indoor의 NAME(DVMData.Indoor.Name)
                                ,row.Cells["inModelNM"].Value       /// 	검색된 IndoorModel의 이름
                                ,row.Cells["coolingTC"].Value       /// 	Indoor Model의 coolingTC
-                               ,row.Cells["inModelNM"].Value	    /// 	Indoor Model의 Name
-                               ,row.Cells["coolingTC"].Value	    /// 	Indoor Model의 coolingTC
                                ,row.Cells["coolingSHC"].Value	    /// 	Indoor Model의 coolingSHC
    		                       ,row.Cells["heatingTC"].Value	    /// 	Indoor Model의 heatingTC
    		                       ,row.Cells["fanAirflowTurbo"].Value	/// 	Indoor Model의 fanAirflowTurbo
@@ -554,7 +554,7 @@ namespace DVMPro.UserControls
                 {
                     //	동일 그룹에 이미 ERV가 등록되어 있는 경우 마지막에 추가	
                     int index = (list.Last()).Index + 1;
-                    // This array also carries odModelNM and the group name, unlike the one above.
+                    // The same columns as the insert above, in the band's order.
                     udsERV.Rows.Insert(index, false, new object[]{				
 			        	     xmlID ///	XML_UID : 연결된 Indoor XML의 ID와 교차연산 가능
                                ,row.Cells["outdoorID"].Value            /// 	XML_UID
