@@ -116,7 +116,7 @@ namespace DVMPro.UserControls {
 		}
 
 		private void ugrdSpace_DragOver(object sender, DragEventArgs e) {
-			if (e.Data.GetDataPresent(typeof(Infragistics.Win.UltraWinGrid.SelectedCellsCollection))) {
+			if (e.Data.GetDataPresent(typeof(Infragistics.Win.UltraWinGrid.SelectedCellsCollection)) && !this._isSpaceInEditMode) {
 				Infragistics.Win.UIElement elementAsPoint = this.ugrdSpace.DisplayLayout.UIElement.ElementFromPoint(this.ugrdSpace.PointToClient(new System.Drawing.Point(e.X, e.Y)));
 				UltraGridRow row = elementAsPoint.GetContext(typeof(UltraGridRow)) as UltraGridRow;
 				if (row != null) {
