@@ -192,6 +192,27 @@ namespace DVMPro.Tests.Documents
         }
 
         [Fact]
+        public void ElementsReadBackFromBinaryKeepTheirMaster()
+        {
+            var doc = DocTypes.NewDocument();
+            doc.BeginTransaction();
+            var master = doc.AddElement<DocNode>("master");
+            var copy = doc.AddElement<DocNode>("copy");
+            copy.Master = master;
+            doc.EndTransaction();
+
+            var stream = new MemoryStream();
+            doc.ElementTable.WriteBinary(new BinaryWriter(stream));
+            stream.Position = 0;
+            var loaded = DocTypes.NewDocument();
+            loaded.ElementTable.ReadBinary(new BinaryReader(stream));
+
+            var copy2 = loaded.Element<DocNode>("copy");
+            Assert.Same(loaded.Element<DocNode>("master"), copy2.Master);
+            Assert.Equal(new Element[] { copy2 }, loaded.ElementTable.GetMasterRefers(master.ID));
+        }
+
+        [Fact]
         public void PastedGraphRefersToItsOwnCopies()
         {
             var doc = DocTypes.NewDocument();

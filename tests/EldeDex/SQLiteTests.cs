@@ -42,5 +42,23 @@ namespace DVMPro.Tests.EldeDex
             Assert.Equal(0L, db.ReadDBSchalar("SELECT COUNT(*) FROM Info"));
             Assert.Null(db.ReadDBSchalar("SELECT value FROM Missing"));
         }
+
+        [Fact]
+        public void ClosedDatabaseStillOpensForEachStatement()
+        {
+            var db = NewDb();
+            Assert.True(db.Open());
+            Assert.True(db.Close());
+            Assert.True(db.EditDBInfo("INSERT INTO Info VALUES ('a', 'b')"));
+            Assert.Equal("b", db.ReadDBSchalar("SELECT value FROM Info WHERE key = 'a'"));
+            Assert.Single(db.GetDataSet("SELECT key FROM Info").Tables[0].Rows);
+
+            // A connection the caller opened is used as it is and left open.
+            Assert.True(db.Open());
+            Assert.True(db.EditDBInfo("INSERT INTO Info VALUES ('c', 'd')"));
+            Assert.Equal(ConnectionState.Open, db.GetConnectionState());
+            Assert.Equal(2L, db.ReadDBSchalar("SELECT COUNT(*) FROM Info", false));
+            Assert.True(db.Close());
+        }
     }
 }

@@ -1,9 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Core.Documents;
 using Elravex.DVM;
 using Elravex.DVM.Models;
+using Elravex.DVM.Models.Piping;
 using Elravex.DVM.Models.Wiring;
 using Elravex.DVM.Services;
 using Xunit;
@@ -53,6 +55,22 @@ namespace DVMPro.Tests.ElravexDVM
     <dvm:material>
       <dvm:joint image=""AC_PM_JOINT"" block=""AC_PM_JOINT"" />
     </dvm:material>
+  </dvm:connection>
+</dvm:connections>";
+
+        /// <summary>
+        /// A chiller CH-1 of quantity 2, as XmlHandler.CreatePipingXml writes it: one module entry
+        /// per unit.
+        /// </summary>
+        public const string ChillerConnections = @"<?xml version=""1.0"" encoding=""UTF-8"" standalone=""no""?>
+<dvm:connections xmlns:dvm=""http://www.quavilor.com"" appmode=""0"">
+  <dvm:connection>
+    <dvm:chiller bldId=""1"" bldName=""Main"" id=""1"" dbid=""3001"" name=""CH-1"" model=""CH-065"" ccap=""65"" sccap=""0"" hcap=""70"" shcap=""0"" power=""3,4,380,60Hz"" cbrkName=""ELB"" cbrk=""100A"" mci=""80A"" class=""CHILLER"" htype=""HP"" height=""0"" oilpipe=""false"" wrcpd=""false"" floorHeight=""3"" ceilingOffset=""0.5"" oprCpct5=""false"" image=""img_ch"" block=""CH"">
+      <dvm:module>
+        <dvm:chiller dbid=""3001"" model=""CH-065"" ccap=""65"" hcap=""70"" power=""3,4,380,60Hz"" cbrk=""100A"" mci=""80A"" cbrkName=""ELB"" image=""img_ch"" block=""CH"" />
+        <dvm:chiller dbid=""3001"" model=""CH-065"" ccap=""65"" hcap=""70"" power=""3,4,380,60Hz"" cbrk=""100A"" mci=""80A"" cbrkName=""ELB"" image=""img_ch"" block=""CH"" />
+      </dvm:module>
+    </dvm:chiller>
   </dvm:connection>
 </dvm:connections>";
 
@@ -145,6 +163,38 @@ namespace DVMPro.Tests.ElravexDVM
             Assert.Equal(2, first.Banding);
             Assert.Equal(7.75, layout.Document.Elements.OfType<P_Pipe>().Single(o_ => o_.To is P_InDoor && o_.To.DvmData.ID == 13).Length0);
             Assert.Equal(saved, DVMService.Instance.GetPipingLayoutXml());
+        }
+
+        [Fact]
+        public void ManualChillerPipingIsSavedAndReadBackWithItsLengthsAndJoint()
+        {
+            Assert.Empty(Dvm.OpenProject(Dvm.ChillerConnections));
+            var doc = DVMService.Instance.OutDoorLayouts.Single().PipeLayout.Document;
+            System.Func<IEnumerable<string>> pipes = () => doc.Elements.OfType<P_ChillerPipe>()
+                .Select(o_ => o_.FromColumn + ">" + o_.ToColumn + " " + o_.Length0 + "/" + o_.Banding);
+            int length = 5;
+            foreach (var pipe in doc.Elements.OfType<P_ChillerPipe>())
+            {
+                pipe.Length0 = length;
+                pipe.Banding = length++ - 4;
+            }
+            var joint = doc.Elements.OfType<P_ChillerJoint>().Single();
+            joint.DbID = 40;
+            joint.Model = "CJ-1";
+            string[] drawn = pipes().ToArray();
+
+            // Saved as drawn by hand, and read back.
+            string saved = DVMService.Instance.GetPipingLayoutXml().Replace(@"autoDraw=""true""", @"autoDraw=""false""");
+            DVMService.Instance.SetPipingLayoutXml(saved);
+            Assert.Empty(DVMService.Instance.Exceptions);
+            Assert.Equal(drawn, pipes());
+            joint = doc.Elements.OfType<P_ChillerJoint>().Single();
+            Assert.Equal(new object[] { 40, "CJ-1" }, new object[] { joint.DbID, joint.Model });
+
+            // A module whose model the project no longer has is left out with its pipe.
+            DVMService.Instance.SetPipingLayoutXml(new Regex(@"(<dvm:chiller id=""\d+"" dbid=""3001"" model="")CH-065").Replace(saved, "${1}CH-080", 1));
+            Assert.Empty(DVMService.Instance.Exceptions);
+            Assert.Equal(drawn.Skip(1), pipes());
         }
     }
 }

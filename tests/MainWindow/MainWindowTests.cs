@@ -1,12 +1,14 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DVMPro.Data;
 using DVMPro.Forms;
 using DVMPro.Tests.Program;
 using DVMPro.UserControls;
+using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Xunit;
 using static DVMPro.Tests.MainWindow.Steps;
@@ -208,6 +210,40 @@ namespace DVMPro.Tests.MainWindow
         }
 
         [Fact]
+        public void SortingTheOutdoorListKeepsTheUnitLayoutsOtherEntries()
+        {
+            var outdoors = Grid(Main, "ugrdOutdoor");
+            _program.Run(() =>
+            {
+                Project(NewProj.Mode.CreateMode, "Office");
+                Selection.Steps.AddIndoors(Main.indoorMgr1, "0101", "IC-056", 3);
+                Selection.Steps.Select(Grid(Main, "ugrdIndoors"), "inName", r => true);
+            });
+            // the units dropped on the outdoor list, given the first model offered
+            NewOutdoor dialog = Selection.Steps.Modal<NewOutdoor>(_program, () => Selection.Steps.DropOnEmpty(Main.indoorMgr1,
+                Grid(Main, "ugrdIndoors").Selected.Cells, outdoors, "ugrdOutdoor_DragDrop"), out Task done);
+            Selection.Steps.In(_program, dialog, () =>
+            {
+                var models = Get<UltraGrid>(dialog, "ugrdOutdoors");
+                models.ActiveRow = models.Rows[0];
+                Call(dialog, "btnOK_Click", dialog, EventArgs.Empty);
+            });
+            Selection.Steps.End(_program, done);
+            _program.Run(() =>
+            {
+                AddIndoor(Main, "Wall-mounted", "IW-036");   // not on an outdoor unit
+                string unplaced = Space.Descendants(Ns + "indoor").Single(i => i.Attribute("dbid").Value != "1002").Attribute("id").Value;
+                var band = outdoors.DisplayLayout.Bands[0];
+                int column = ((System.Collections.IList)Prop(band, "VisibleColumns")).IndexOf(band.Columns["name"]);
+                try { Call(outdoors, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(column, -1, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0))); }
+                finally { band.SortedColumns.Clear(); }
+                XElement layout = XmlHandler.GetElementOfUnitLayout();
+                Assert.Equal(new[] { unplaced }, layout.Elements(Ns + "indoor").Select(i => i.Attribute("id").Value));
+                Assert.Equal(3, layout.Elements(Ns + "outdoor").Single().Elements(Ns + "indoor").Count());
+            });
+        }
+
+        [Fact]
         public void BuildingsAreAddedRenamedAndDeletedWithTheirUnits()
         {
             _program.Answer = DialogResult.Yes;
@@ -252,6 +288,22 @@ namespace DVMPro.Tests.MainWindow
         }
 
         [Fact]
+        public void ARoomWithoutUnitsIsStillListedWhenItsBuildingIsShownAgain()
+        {
+            _program.Run(() =>
+            {
+                var tabs = Main.indoorMgr1.utabBuilding;
+                var indoors = Grid(Main, "ugrdIndoors");
+                Project(NewProj.Mode.CreateMode, "Office");
+                AddRoom(Main, "Lobby");
+                indoors.ActiveCell = indoors.Rows[0].Cells["roomNM"];
+                ClickTab(tabs, tabs.Tabs["new"], MouseButtons.Left);
+                tabs.Tabs[0].Selected = true;
+                Assert.Equal(new object[] { "Lobby" }, indoors.Rows.Select(r => r.GetCellValue("roomNM")));
+            });
+        }
+
+        [Fact]
         public void AnUpperFloorTypedInTheSpaceListAddsTheFloorsUpToIt()
         {
             _program.Run(() =>
@@ -269,6 +321,20 @@ namespace DVMPro.Tests.MainWindow
                 Assert.Equal(new[] { "Roof", "3F", "2F", "1F" }, space.Rows.Select(r => r.GetCellValue("name")));
                 var floors = XmlHandler.GetElementOfBuilding(mgr.utabBuilding.SelectedTab.Key).Elements(Ns + "floor");
                 Assert.Equal(new[] { "1F=1", "2F=2", "3F=3", "Roof=10000" }, floors.Select(f => f.Attribute("name").Value + "=" + f.Attribute("code").Value).OrderBy(f => f));
+
+                // with a basement and the list sorted by name (Roof, B1, 3F, 2F, 1F), 5 adds only 4F and 5F
+                var band = space.DisplayLayout.Bands[0];
+                Call(mgr, "btnEditSpace_Click", mgr, EventArgs.Empty);
+                try
+                {
+                    Type(space, "code", "-1");
+                    Call(space, "OnLeave", EventArgs.Empty);
+                    band.SortedColumns.Add("name", true);
+                    Type(space, "code", "5");
+                    Call(space, "OnLeave", EventArgs.Empty);
+                }
+                finally { band.SortedColumns.Clear(); Call(mgr, "btnEditSpace_Click", mgr, EventArgs.Empty); }
+                Assert.Equal(new[] { "1F=1", "2F=2", "3F=3", "4F=4", "5F=5", "B1=-1", "Roof=10000" }, floors.Select(f => f.Attribute("name").Value + "=" + f.Attribute("code").Value).OrderBy(f => f));
             });
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DVMPro.Data;
@@ -60,9 +61,15 @@ namespace DVMPro.Tests.Reports
         public ReportsTests(ProgramFixture program)
         {
             _program = program;
-            string file = Path.Combine(_dir, "Office.dvmx");
-            File.WriteAllText(file, Project);
             _program.Answer = DialogResult.No;
+            Open(Project);
+        }
+
+        /// <summary>Writes the project given to Office.dvmx and opens it.</summary>
+        void Open(string project)
+        {
+            string file = Path.Combine(_dir, "Office.dvmx");
+            File.WriteAllText(file, project);
             Run(() => Click("open"), file);
             _program.TakeBoxes();
         }
@@ -205,6 +212,20 @@ namespace DVMPro.Tests.Reports
         }
 
         [Fact]
+        public void ListsCountEachChillerOfAModelWithItsQuantity()
+        {
+            // CH-2, a second CH-065 x 2 beside CH-1: four of the model in all.
+            string ch1 = Regex.Match(Project, @"<dvm:chiller id=""600000"" [^>]*>").Value;
+            Open(Project.Replace(ch1, ch1 + ch1.Replace("600000", "600001").Replace("CH-1", "CH-2"))
+                        .Replace(@"<dvm:chiller id=""600000"" />", @"<dvm:chiller id=""600000"" /><dvm:chiller id=""600001"" />"));
+            ExportList(true, true);
+
+            string book = File.ReadAllText(Path.Combine(_dir, "Office.xlsx")).Replace("\n", " ");
+            Assert.Contains("CH-065\" E7 = \"4\" H7 = 127200", book.Substring(0, book.IndexOf("[sheet] Notes")));
+            Assert.Contains("50,,CH-065,,31800,4,100,", File.ReadAllLines(Path.Combine(_dir, "Office (Dot).csv")));
+        }
+
+        [Fact]
         public void PriceDialogChoosesTheTableInUse()
         {
             string file = Path.Combine(_program.DataLocation, "Info", "DvmPriceLayout.xml");
@@ -283,6 +304,17 @@ namespace DVMPro.Tests.Reports
             Assert.Contains("Model: CH-065\nQuantity: 2", text);
             // With its pump: the head the pump leaves at the least flow (ChillerPressDrop.esp 163100 Pa).
             Assert.Contains("External Static Pressure at minimum flow: 16600 mmAq", text);
+        }
+
+        [Fact]
+        public void ChillerReportSkipsAUnitLayoutChillerWithNoUnitAndWritesTheOthers()
+        {
+            // The unit layout names a chiller 600001 that no floor holds, ahead of CH-1.
+            Open(Project.Replace(@"<dvm:chiller id=""600000"" />", @"<dvm:chiller id=""600001"" /><dvm:chiller id=""600000"" />"));
+            Run(() => Click("reportChiller"), _dir);
+
+            Assert.Equal(new[] { "The chiller report was created." }, _program.TakeBoxes());
+            Assert.Contains("Model: CH-065\nQuantity: 2", File.ReadAllText(Path.Combine(_dir, "CH-065.docx")));
         }
     }
 }

@@ -152,9 +152,12 @@ namespace DVMPro.Tests.Selection
             _p.End(done);
         }
 
-        /// <summary>Without a leaving water temperature the selection is refused as the dialog says; nothing is listed.</summary>
+        /// <summary>
+        /// Without a leaving water temperature, or with a system load that is no number, the selection is refused as
+        /// the dialog says; nothing is listed.
+        /// </summary>
         [Fact]
-        public void SelectionWithoutLeavingWaterTemperatureIsRefused()
+        public void SelectionWithoutLeavingWaterTemperatureOrWithAnUnreadableLoadIsRefused()
         {
             Task done;
             NewOutdoorChiller dialog = DropFourFCUs(out done);
@@ -164,10 +167,14 @@ namespace DVMPro.Tests.Selection
                 Conditions(dialog, "");
                 Steps.Click(dialog, "btnSelectChiller_Click");
                 Assert.Empty(Steps.Get<UltraGrid>(dialog, "ugChillers").Rows);
+                Conditions(dialog, "7");
+                Steps.Get<TextBox>(dialog, "txtSysLoadCooling").Text = "-";
+                Steps.Click(dialog, "btnSelectChiller_Click");
+                Assert.Empty(Steps.Get<UltraGrid>(dialog, "ugChillers").Rows);
                 Steps.Click(dialog, "btnClose_Click");
             });
             _p.End(done);
-            Assert.Equal(new[] { "Enter the design conditions." }, _p.TakeBoxes());
+            Assert.Equal(new[] { "Enter the design conditions.", "Enter the design conditions." }, _p.TakeBoxes());
         }
     }
 }

@@ -40,6 +40,12 @@ namespace DVMPro.Tests.XMath
             Assert.Equal(4, XLine3.SquardDistance(ref p0, ref d0, ref p1, ref d1, out s, out t), 9);
             Assert.Equal(5, s, 9);
             Assert.Equal(0, t);
+
+            // Parallel directions of different lengths: (0,1,0) lies sqrt(5/7) off the line along (1,2,3).
+            Assert.Equal(5.0 / 7, XLine3.SquardDistance(new XLine3(V(0, 0, 0), V(1, 2, 3)), new XLine3(V(0, 1, 0), V(0.1, 0.2, 0.3)), out s, out t), 9);
+            Assert.Equal(1.0 / 7, s, 9);
+            p0 = V(0, 0, 0); d0 = V(1, 2, 3); p1 = V(0, 1, 0); d1 = V(0.1, 0.2, 0.3);
+            Assert.Equal(5.0 / 7, XLine3.SquardDistance(ref p0, ref d0, ref p1, ref d1, out s, out t), 9);
         }
 
         [Fact]
