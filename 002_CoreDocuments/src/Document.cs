@@ -12,7 +12,6 @@ using System.Windows.Markup;
 using System.Windows.Media.Media3D;
 using System.Xml;
 using System.Xml.Linq;
-using ElementTabel = Core.Documents.ElementTable;
 
 namespace Core.Documents
 {

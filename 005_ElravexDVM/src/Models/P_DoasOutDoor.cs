@@ -1,7 +1,6 @@
 using System;
 using Core.Documents;
 using Elravex.DVM.Datas;
-using XString = System.String;
 
 namespace Elravex.DVM.Models
 {

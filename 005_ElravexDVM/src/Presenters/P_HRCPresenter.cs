@@ -1,11 +1,11 @@
-using CA = Core.Views.Presenters;
+using Core.Views.Presenters;
 using Elravex.DVM.Models;
 namespace Elravex.DVM.Presenters
 {
     /// <summary>
     /// Heat-recovery units reuse the MCU presenter unchanged.
     /// </summary>
-    [CA.XElementPresenter]
+    [XElementPresenter]
     public class P_HRCPresenter : P_MCUPresenter
     {
     }

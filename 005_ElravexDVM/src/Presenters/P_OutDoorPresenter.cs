@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CA = Core.Views.Presenters;
+using Core.Views.Presenters;
 using Elravex.DVM.Models;
 using System.Windows;
 using System.Xml.Linq;
@@ -16,7 +16,7 @@ namespace Elravex.DVM.Presenters
     /// Piping presenter for an outdoor unit. A unit with modules is drawn as a shaded dashed
     /// container; a unit without modules is drawn as an icon with a hidden red selection rectangle.
     /// </summary>
-    [CA.XElementPresenter]
+    [XElementPresenter]
     public class P_OutDoorPresenter : P_NodePresenter
     {
         #region properties
@@ -439,7 +439,7 @@ namespace Elravex.DVM.Presenters
     /// <summary>
     /// DOAS outdoor units are drawn exactly like ordinary outdoor units.
     /// </summary>
-    [CA.XElementPresenter]
+    [XElementPresenter]
     public class P_DoasOutDoorPresenter : P_OutDoorPresenter
     {
     }

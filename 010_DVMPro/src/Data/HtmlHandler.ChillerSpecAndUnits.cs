@@ -6,7 +6,6 @@ using System.Linq;
 using System.Xml.Linq;
 using static DVMPro.Data.UnitWrapper;
 
-using ChillerNets = System.Collections.Generic.KeyValuePair<string, string>;
 
 namespace DVMPro.Data
 {
@@ -678,7 +677,7 @@ namespace DVMPro.Data
 
                 // Water pipe size is returned as a millimetre/inch pair. When no pair is found,
                 // both fields stay null.
-                ChillerNets? ret = GetWaterPipeSizeString(targetResult.Tables[0].Rows[0]["waterPipeID"].ToString());
+                KeyValuePair<string, string>? ret = GetWaterPipeSizeString(targetResult.Tables[0].Rows[0]["waterPipeID"].ToString());
 
                 if (ret != null)
                 {

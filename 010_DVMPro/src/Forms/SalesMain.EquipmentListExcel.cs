@@ -15,7 +15,6 @@ using Infragistics.Win.UltraWinTabControl;
 using LateBindingApi.Excel;
 using LateBindingApi.Excel.Enums;
 
-using exc = DVMPro.Data;
 using LateBindingApi;
 using DVMPro.Data;
 using DataTable = System.Data.DataTable;
@@ -69,7 +68,7 @@ namespace DVMPro.Forms
             Dictionary<string, int> wiringMaterialRecord = new Dictionary<string, int>();
 
             //  OD
-            foreach ( XElement element in exc.XmlHandler.GetElementOfSpaceLayout().Descendants( exc.XmlHandler.DvmNameSpace + "outdoor" ) )
+            foreach ( XElement element in XmlHandler.GetElementOfSpaceLayout().Descendants( XmlHandler.DvmNameSpace + "outdoor" ) )
             {
                 try
                 {
@@ -97,7 +96,7 @@ namespace DVMPro.Forms
             }
 
             // ID
-            foreach ( XElement element in exc.XmlHandler.GetElementOfSpaceLayout().Descendants( exc.XmlHandler.DvmNameSpace + "indoor" ) )
+            foreach ( XElement element in XmlHandler.GetElementOfSpaceLayout().Descendants( XmlHandler.DvmNameSpace + "indoor" ) )
             {
                 try
                 {
@@ -110,7 +109,7 @@ namespace DVMPro.Forms
             }
 
             //  Chiller
-            foreach ( XElement element in exc.XmlHandler.GetElementOfSpaceLayout().Descendants( exc.XmlHandler.DvmNameSpace + "chiller" ) )
+            foreach ( XElement element in XmlHandler.GetElementOfSpaceLayout().Descendants( XmlHandler.DvmNameSpace + "chiller" ) )
             {
                 try
                 {
@@ -124,7 +123,7 @@ namespace DVMPro.Forms
                 }
             }
 
-            foreach ( XElement element in exc.XmlHandler.GetElementOfSpaceLayout().Descendants( exc.XmlHandler.DvmNameSpace + "fcu" ) )
+            foreach ( XElement element in XmlHandler.GetElementOfSpaceLayout().Descendants( XmlHandler.DvmNameSpace + "fcu" ) )
             {
                 try
                 {
@@ -138,7 +137,7 @@ namespace DVMPro.Forms
                 }
             }
 
-            foreach ( XElement element in exc.XmlHandler.GetElementOfSpaceLayout().Descendants( exc.XmlHandler.DvmNameSpace + "outdoorAccessory" ) )
+            foreach ( XElement element in XmlHandler.GetElementOfSpaceLayout().Descendants( XmlHandler.DvmNameSpace + "outdoorAccessory" ) )
             {
                 string accBCD = element.Attribute( "accBCD" ).Value;
                 // An outdoor accessory with no accCnt counts as 1. A non-numeric accCnt throws
@@ -155,8 +154,8 @@ namespace DVMPro.Forms
                 }
             }
 
-            IEnumerable<XElement> indoorAccessoryElements = exc.XmlHandler.GetElementOfSpaceLayout().Descendants( exc.XmlHandler.DvmNameSpace + "indoorAccessory" );
-            IEnumerable<XElement> fcuAccessoryElements = exc.XmlHandler.GetElementOfSpaceLayout().Descendants( exc.XmlHandler.DvmNameSpace + "fcuAccessory" );
+            IEnumerable<XElement> indoorAccessoryElements = XmlHandler.GetElementOfSpaceLayout().Descendants( XmlHandler.DvmNameSpace + "indoorAccessory" );
+            IEnumerable<XElement> fcuAccessoryElements = XmlHandler.GetElementOfSpaceLayout().Descendants( XmlHandler.DvmNameSpace + "fcuAccessory" );
 
             // The indoor id list feeds the mandatory-accessory query. When there are no indoor
             // units the list stays empty and that query is skipped.
@@ -281,12 +280,12 @@ namespace DVMPro.Forms
             }
 
             //  Piping 자재물 목록 리스팅
-            foreach ( XElement elementSpaceLayout in exc.XmlHandler.XDocProj.Descendants( exc.XmlHandler.DvmNameSpace + "pipingLayout" ) )
+            foreach ( XElement elementSpaceLayout in XmlHandler.XDocProj.Descendants( XmlHandler.DvmNameSpace + "pipingLayout" ) )
             {
                 string[] typeListMCUJoint = new string[] { "mcu", "joint", "header", "eevkit" };
                 foreach ( string nodeType in typeListMCUJoint )
                 {
-                    foreach ( XElement manuElement in elementSpaceLayout.Descendants( exc.XmlHandler.DvmNameSpace + nodeType ) )
+                    foreach ( XElement manuElement in elementSpaceLayout.Descendants( XmlHandler.DvmNameSpace + nodeType ) )
                     {
                         if ( string.Compare( manuElement.Name.LocalName, "joint", true ) == 0 )
                         {
@@ -324,9 +323,9 @@ namespace DVMPro.Forms
             GetMCU2PortsMaterials( ref pipingMaterialRecord );
 
             //  Wiring
-            foreach ( XElement elementSpaceLayout in exc.XmlHandler.XDocProj.Descendants( exc.XmlHandler.DvmNameSpace + "wiringLayout" ) )
+            foreach ( XElement elementSpaceLayout in XmlHandler.XDocProj.Descendants( XmlHandler.DvmNameSpace + "wiringLayout" ) )
             {
-                foreach ( XElement ControlElement in elementSpaceLayout.Descendants( exc.XmlHandler.DvmNameSpace + "control" ) )
+                foreach ( XElement ControlElement in elementSpaceLayout.Descendants( XmlHandler.DvmNameSpace + "control" ) )
                 {
                     string modelnm = ControlElement.Attribute( "model" ).Value;
                     // These wiring control names are layout placeholders and never appear as

@@ -9,7 +9,6 @@ using Core.Views;
 using Core.Views.Presenters;
 using Elravex.DVM.Datas;
 using Elravex.DVM.Services;
-using XString = System.String;
 
 namespace Elravex.DVM.Models.Wiring
 {
@@ -34,8 +33,8 @@ namespace Elravex.DVM.Models.Wiring
         /// The set value is clamped to the allowed column range before it is stored.
         /// </summary>
         public int ColumnCount { get { return Params.GetInteger("ColumnCount", WireLayout.DefaultColumnCount); } set { value = Math.Max(WiringService.MIN_COLUMN_COUNT, Math.Min(WiringService.MAX_COLUMN_COUNT, value)); Params.SetInteger("ColumnCount", value); } }
-        public XString InLeakageBreaker { get { return Params.GetString("InLeakageBreaker", WireLayout.DefaultInLeakageBreaker); } set { Params.SetString("InLeakageBreaker", value); } }
-        public XString OutLeakageBreaker { get { return Params.GetString("OutLeakageBreaker", WireLayout.DefaultOutLeakageBreaker); } set { Params.SetString("OutLeakageBreaker", value); } }
+        public string InLeakageBreaker { get { return Params.GetString("InLeakageBreaker", WireLayout.DefaultInLeakageBreaker); } set { Params.SetString("InLeakageBreaker", value); } }
+        public string OutLeakageBreaker { get { return Params.GetString("OutLeakageBreaker", WireLayout.DefaultOutLeakageBreaker); } set { Params.SetString("OutLeakageBreaker", value); } }
         #endregion
 
         #region ◆ 파이핑속성

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CA = Core.Views.Presenters;
+using Core.Views.Presenters;
 using Elravex.DVM.Models;
 using System.Windows;
 using Elravex.DVM.Models.Piping;
@@ -19,7 +19,7 @@ namespace Elravex.DVM.Presenters.Piping
     /// Piping presenter for a chiller. A chiller with modules is drawn as a grid container sized by
     /// its module rows and columns; a chiller without modules is drawn as an icon.
     /// </summary>
-    [CA.XElementPresenter]
+    [XElementPresenter]
     public class P_ChillerPresenter : P_NodePresenter
     {
         #region properties

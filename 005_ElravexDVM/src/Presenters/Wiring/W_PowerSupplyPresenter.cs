@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using CA = Core.Views.Presenters;
+using Core.Views.Presenters;
 using Elravex.DVM.Models;
 using Elravex.DVM.Models.Piping;
 using Elravex.DVM.Models.Wiring;
@@ -17,7 +17,7 @@ namespace Elravex.DVM.Presenters.Wiring
     /// Presenter for a wiring-diagram power supply. It draws at a fixed size, and it hides its
     /// board for an indoor supply that has a positive HT_NUMBER.
     /// </summary>
-    [CA.XElementPresenter]
+    [XElementPresenter]
     public class W_PowerSupplyPresenter : W_NodePresenter
     {
         #region objects
