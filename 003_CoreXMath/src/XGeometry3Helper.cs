@@ -309,12 +309,12 @@ namespace Core.XMath
         /// </summary>
         public static bool IsSame(XVector3 s, XVector3 t)
         {
-            return (t - s).LengthSquareduared() <= XMathHelper.PRECISION * XMathHelper.PRECISION;
+            return (t - s).LengthSquared() <= XMathHelper.PRECISION * XMathHelper.PRECISION;
         }
 
         public static bool IsSame(ref XVector3 s, ref XVector3 t)
         {
-            return (t - s).LengthSquareduared() <= XMathHelper.PRECISION * XMathHelper.PRECISION;
+            return (t - s).LengthSquared() <= XMathHelper.PRECISION * XMathHelper.PRECISION;
         }
 
         /// <summary>

@@ -109,7 +109,7 @@ namespace Core.XMath {
         public static double SquardPointLineDistance(XLine3 line, XVector3 p) {
             // Squared perpendicular distance. d=(2,0,0) and Position-p=(0,3,0) give 36/4 = 9, so
             // the distance is 3.
-            double up = XVector3.Cross(line.Direction, line.Position - p).LengthSquareduared();
+            double up = XVector3.Cross(line.Direction, line.Position - p).LengthSquared();
             double down = XVector3.Dot(line.Direction, line.Direction);
             return up / down;
         }
@@ -121,7 +121,7 @@ namespace Core.XMath {
         /// <param name="lp1">线的第二个坐标</param>
         /// <returns>点到线的最短距离的平方</returns>
         public static double SquardDistance(ref XVector3 p, ref XVector3 lp0, ref XVector3 lp1) {
-            double up = XVector3.Cross(lp1 - lp0, lp0 - p).LengthSquareduared();
+            double up = XVector3.Cross(lp1 - lp0, lp0 - p).LengthSquared();
             // lp0 equal to lp1 makes this zero and the result not finite.
             double down = XVector3.DistanceSquared(lp1, lp0);
             return up / down;

@@ -455,7 +455,7 @@ namespace Core.XMath
 
             // A squared length below 0.00001 (a length of about 0.00316) has no usable direction,
             // so Z is used instead.
-            if (axis.LengthSquareduared() < 0.00001)
+            if (axis.LengthSquared() < 0.00001)
                 axis = XVector3.UnitZ;
         }
 

@@ -44,7 +44,7 @@ namespace Core.XMath
         /// <summary>
         /// 长度的平方
         /// </summary>
-        public double LengthSquareduared()
+        public double LengthSquared()
         {
             return X * X + Y * Y + Z * Z;
         }
@@ -78,7 +78,7 @@ namespace Core.XMath
 
         public static double DistanceSquared(XVector3 value1, XVector3 value2)
         {
-            return (value1 - value2).LengthSquareduared();
+            return (value1 - value2).LengthSquared();
         }
 
         public static double Distance(XVector3 value1, XVector3 value2)

@@ -591,56 +591,56 @@ namespace Elravex.DVM
             return value;
         }
 
-        internal double PipeSizeFromDisplay(double millimeter)
+        internal double PipeSizeFromDisplay(double value)
         {
             if (ConvertPipeSizeUnitCallback != null)
             {
                 string unitStr = "";
-                double result = millimeter;
-                string strResult = string.Format("{0:0.##}", millimeter);
+                double result = value;
+                string strResult = string.Format("{0:0.##}", value);
                 // Every *FromDisplay passes the display unit as from and the inner unit as to, the
                 // *ToDisplay order swapped.
-                if (ConvertPipeSizeUnitCallback(CurrentPipeSizeUnit, PipeSizeUnit.MilliMeter, millimeter, ref result, ref strResult, ref unitStr))
+                if (ConvertPipeSizeUnitCallback(CurrentPipeSizeUnit, PipeSizeUnit.MilliMeter, value, ref result, ref strResult, ref unitStr))
                     return result;
             }
-            return millimeter;
+            return value;
         }
 
-        internal double LengthFromDisplay(double millimeter)
+        internal double LengthFromDisplay(double value)
         {
-            string strResult = string.Format("{0:0.##}", millimeter);
+            string strResult = string.Format("{0:0.##}", value);
             if (ConvertLengthUnitCallback != null)
             {
                 string unitStr = "";
-                double result = millimeter;
-                if (ConvertLengthUnitCallback(CurrentLengthUnit, LengthUnit.MilliMeter, millimeter, ref result, ref strResult, ref unitStr))
+                double result = value;
+                if (ConvertLengthUnitCallback(CurrentLengthUnit, LengthUnit.MilliMeter, value, ref result, ref strResult, ref unitStr))
                     return result;
             }
-            return millimeter;
+            return value;
         }
-        internal double WeightTFromDisplay(double kgValue)
+        internal double WeightFromDisplay(double value)
         {
-            string strResult = string.Format("{0:0.##}", kgValue);
+            string strResult = string.Format("{0:0.##}", value);
             if (ConvertWeightUnitCallback != null)
             {
                 string unitStr = "";
-                double result = kgValue;
-                if (ConvertWeightUnitCallback(CurrentWeightUnit, WeightUnit.KG, kgValue, ref result, ref strResult, ref unitStr))
+                double result = value;
+                if (ConvertWeightUnitCallback(CurrentWeightUnit, WeightUnit.KG, value, ref result, ref strResult, ref unitStr))
                     return result;
             }
-            return kgValue;
+            return value;
         }
-        internal double CapacityFromDisplay(double kwvalue)
+        internal double CapacityFromDisplay(double value)
         {
-            string strResult = string.Format("{0:0.##}", kwvalue);
+            string strResult = string.Format("{0:0.##}", value);
             if (ConvertCapacityUnitCallback != null)
             {
                 string unitStr = "";
-                double result = kwvalue;
-                if (ConvertCapacityUnitCallback(CurrentCapacityUnit, CapacityUnit.KW, kwvalue, ref result, ref strResult, ref unitStr))
+                double result = value;
+                if (ConvertCapacityUnitCallback(CurrentCapacityUnit, CapacityUnit.KW, value, ref result, ref strResult, ref unitStr))
                     return result;
             }
-            return kwvalue;
+            return value;
         }
 
         private void InvokeUnitChanged()

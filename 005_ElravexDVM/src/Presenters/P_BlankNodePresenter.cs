@@ -123,7 +123,7 @@ namespace Elravex.DVM.Presenters
         {
             if (Node.PipeLayout.DrawingMode == PipeLayout.DrawingModes.Auto) return;
 
-            if (Takes(e))
+            if (AcceptsDrop(e))
             {
                 m_rectangle.Stroke = new SolidColorBrush(Colors.Blue);
                 m_rectangle.StrokeThickness = 2;
@@ -139,7 +139,7 @@ namespace Elravex.DVM.Presenters
         /// <summary>
         /// Whether what is dragged is something this blank takes.
         /// </summary>
-        protected virtual bool Takes(DragEventArgs e)
+        protected virtual bool AcceptsDrop(DragEventArgs e)
         {
             var inDoors = DroppedInDoors<DvmInDoor>(e);
             var dvmMat = e.Data.GetData(typeof(DvmMaterial));

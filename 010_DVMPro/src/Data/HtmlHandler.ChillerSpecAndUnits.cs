@@ -677,7 +677,7 @@ namespace DVMPro.Data
 
                 // Water pipe size is returned as a millimetre/inch pair. When no pair is found,
                 // both fields stay null.
-                KeyValuePair<string, string>? ret = GetWaterPipeSizeString(targetResult.Tables[0].Rows[0]["waterPipeID"].ToString());
+                KeyValuePair<string, string>? ret = GetWaterPipeSizes(targetResult.Tables[0].Rows[0]["waterPipeID"].ToString());
 
                 if (ret != null)
                 {

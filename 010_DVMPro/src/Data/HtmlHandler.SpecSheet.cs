@@ -23,7 +23,7 @@ namespace DVMPro.Data
             // type != "indoor", and only the two accepted strings reach this line. The unit kind
             // comes from dbid together with this flag. The name parameter plays no part in
             // choosing it.
-            UnitType globalType = WhereAreYou( dbid, ( type == "indoor" ) ? false : true );
+            UnitType globalType = GetUnitType( dbid, ( type == "indoor" ) ? false : true );
 
             // This check has to stay before the switches. The second switch's default would
             // otherwise pick a template for UNKNOWN.
@@ -1234,7 +1234,7 @@ namespace DVMPro.Data
                 default:
                     {
                         // NONE has already returned String.Empty above. This branch is reached
-                        // only by a kind WhereAreYou can return that has no getter listed here.
+                        // only by a kind GetUnitType can return that has no getter listed here.
                         // Callers must therefore handle three outcomes: empty, null or a page.
                         return null;
                     }

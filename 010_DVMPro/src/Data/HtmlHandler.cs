@@ -19,7 +19,7 @@ namespace DVMPro.Data
         /// needs no query. Ids that don't parse as int, missing rows, or failed queries all give
         /// UNKNOWN.
         /// </summary>
-        public static UnitType WhereAreYou(string dbid, bool bOutdoor)
+        public static UnitType GetUnitType(string dbid, bool bOutdoor)
         //true면 실외기, false면 실내기
         {
             int intDBID = 0;
@@ -281,7 +281,7 @@ namespace DVMPro.Data
         /// row, it returns a pair of empty strings instead, so callers must handle both cases. The
         /// key is the mm size and the value is the inch size.
         /// </summary>
-        private static KeyValuePair<string, string>? GetWaterPipeSizeString(string waterPipeID)
+        private static KeyValuePair<string, string>? GetWaterPipeSizes(string waterPipeID)
         {
             if (string.IsNullOrEmpty(waterPipeID))
             { return null; }

@@ -22,7 +22,7 @@ namespace DVMPro.Data
         /// <summary>
         /// Element and attribute names of the project XML (all under DvmNameSpace).
         /// </summary>
-        public const string strOutdoor = "outdoor";
+        public const string TagOutdoor = "outdoor";
         public const string TagChiller = "chiller";
         public const string TagIndoor = "indoor";
         public const string TagFcu = "fcu";
@@ -484,7 +484,7 @@ namespace DVMPro.Data
         /// Key handler that makes the grid behave like a spreadsheet: arrows move, Enter commits,
         /// Esc undoes, and a digit starts editing.
         /// </summary>
-        public static void GridKeyPerform(object sender, System.Windows.Forms.KeyEventArgs e)
+        public static void HandleGridKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             UltraGrid gridObj = (UltraGrid)sender;
             UltraGridCell tempCell = null;

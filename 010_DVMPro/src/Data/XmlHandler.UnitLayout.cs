@@ -207,7 +207,7 @@ namespace DVMPro.Data
         /// Escapes the five XML special characters when invertExp is false, and turns the entities
         /// back into characters when it is true.
         /// </summary>
-        public static string XML_RegularExp(string eval, bool invertExp)
+        public static string ConvertXmlEntities(string eval, bool invertExp)
         {
             string ret = eval;
             if (invertExp == true)

@@ -195,7 +195,7 @@ namespace DVMPro.Forms
 
         private void ugrdHydro_KeyDown(object sender, KeyEventArgs e)
         {
-            AbilityRevUtility.GridKeyPerform(sender, e);
+            AbilityRevUtility.HandleGridKeyDown(sender, e);
         }
 
        

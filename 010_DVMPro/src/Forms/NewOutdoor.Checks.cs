@@ -160,7 +160,7 @@ namespace DVMPro.Forms
 
             // Only FJM and water-cooled DVM outdoor units have a specification sheet; every other
             // type returns false, and the caller then shows a blank page.
-            HtmlHandler.UnitType type = HtmlHandler.WhereAreYou(outdoorID, true);
+            HtmlHandler.UnitType type = HtmlHandler.GetUnitType(outdoorID, true);
 
             switch (type)
             {
@@ -516,7 +516,7 @@ namespace DVMPro.Forms
         /// 현재 실내기의 냉난방 가용무를 판별하는 부분입니다.
         /// isOk컬럼에 연산된 값을 삽입 시킵니다.
         /// </summary>
-        private void OKMarker(bool bAllNG)
+        private void MarkUsableIndoors(bool bAllNG)
         {
             if (bAllNG) //reset(false)
             {
@@ -622,7 +622,7 @@ namespace DVMPro.Forms
             CalcCombination();
         }
 
-        private void HighAmbientVeil()
+        private void UpdateHighAmbientOption()
         {
             if (cmbClass3.DataSource != null)
             {

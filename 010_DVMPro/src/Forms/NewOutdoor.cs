@@ -231,7 +231,7 @@ namespace DVMPro.Forms
         {
             try
             {
-                HighAmbientVeil();
+                UpdateHighAmbientOption();
 
                 string _selOutdoorBCD = cmbClass1.SelectedValue.ToString();		// BCD of selection outdoor BCD Indoor Line ('01':AC, '04':Hydro, '05':EHS)
 
@@ -378,7 +378,7 @@ namespace DVMPro.Forms
         {
             try
             {
-                HighAmbientVeil();
+                UpdateHighAmbientOption();
 
                 string _soft = string.Empty;
 
@@ -411,7 +411,7 @@ namespace DVMPro.Forms
                 if (_ds == null || _ds.Tables[0].Rows.Count <= 0)
                 {
                     DisplayHtml("", true);
-                    OKMarker(true);
+                    MarkUsableIndoors(true);
 
                     System.Data.DataSet _grdDs = (System.Data.DataSet)(ugrdOutdoors.DataSource);
                     if (_grdDs != null) _grdDs.Tables[0].Rows.Clear();
@@ -434,7 +434,7 @@ namespace DVMPro.Forms
         {
             try
             {
-                HighAmbientVeil();
+                UpdateHighAmbientOption();
 
                 string _sql = string.Format(@"Select a.baseCD, 
 
@@ -461,13 +461,13 @@ namespace DVMPro.Forms
                 if (_ds == null || _ds.Tables[0].Rows.Count <= 0)
                 {
                     DisplayHtml("", true);
-                    OKMarker(true);
+                    MarkUsableIndoors(true);
                     System.Data.DataSet _grdDs = (System.Data.DataSet)(ugrdOutdoors.DataSource);
                     if (_grdDs != null) _grdDs.Tables[0].Rows.Clear();
                 }
 				else
 				{
-					OKMarker(false);
+					MarkUsableIndoors(false);
 				}
 
                 cmbClass3.DataSource = _ds.Tables[0];
@@ -502,7 +502,7 @@ namespace DVMPro.Forms
 
         private void cmbClass3_SelectedIndexChanged(object sender, EventArgs e)
         {
-            HighAmbientVeil();
+            UpdateHighAmbientOption();
             LoadCombinationLimit();
         }
     }

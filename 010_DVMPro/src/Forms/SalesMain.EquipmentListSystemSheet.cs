@@ -48,7 +48,7 @@ namespace DVMPro.Forms
             IEnumerable<XElement> elements = null;
             // Outdoor units come first and chillers after, so blocks on the sheet follow that
             // order; Union also drops any element that appears in both sequences.
-            IEnumerable<XElement> odusElement = XmlHandler.GetElementOfSpaceLayout().Descendants(XmlHandler.DvmNameSpace + XmlHandler.strOutdoor);
+            IEnumerable<XElement> odusElement = XmlHandler.GetElementOfSpaceLayout().Descendants(XmlHandler.DvmNameSpace + XmlHandler.TagOutdoor);
             IEnumerable<XElement> fcusElement = XmlHandler.GetElementOfSpaceLayout().Descendants(XmlHandler.DvmNameSpace + XmlHandler.TagChiller);
             // Descendants never returns null, so this check never triggers; an empty layout simply
             // produces no rows.
@@ -169,7 +169,7 @@ namespace DVMPro.Forms
                     // piping-layout entry.
                     if (elementOfPipingLayout != null && !bIsChiller)
                     {
-                        IEnumerable<XElement> outdoorElementCaseOfPipingLayout = XmlHandler.GetElementOfPipingLayout().Descendants(XmlHandler.DvmNameSpace + XmlHandler.strOutdoor).Where(odu => odu.Attribute(XmlHandler.TagId).Value == outdoorID);
+                        IEnumerable<XElement> outdoorElementCaseOfPipingLayout = XmlHandler.GetElementOfPipingLayout().Descendants(XmlHandler.DvmNameSpace + XmlHandler.TagOutdoor).Where(odu => odu.Attribute(XmlHandler.TagId).Value == outdoorID);
                         if (outdoorElementCaseOfPipingLayout != null && outdoorElementCaseOfPipingLayout.Count() > 0)
                         {
                             // Single() throws if the piping layout holds the same outdoor id
@@ -476,7 +476,7 @@ namespace DVMPro.Forms
                         int differenceSpace = punchBaseRowIndex - punchTitleRowIndex;
                         // differenceSpace / Count is already integer division, so the Truncate has
                         // nothing left to cut.
-                        int garpOfTitelRow = (Int32)(Math.Truncate((System.Convert.ToDouble(differenceSpace / dicModelCount.Count))));
+                        int rowsPerModel = (Int32)(Math.Truncate((System.Convert.ToDouble(differenceSpace / dicModelCount.Count))));
                         int tempTitleRowIndex = punchTitleRowIndex;
                         // If the rows divide evenly, every model gets exactly gap rows; otherwise
                         // the last range absorbs the remainder.
@@ -484,19 +484,19 @@ namespace DVMPro.Forms
                         {
                             foreach (KeyValuePair<string, int> keyvalueMap in dicModelCount)
                             {
-                                oSheet.get_Range(string.Format("D{0}", tempTitleRowIndex), string.Format("D{0}", (tempTitleRowIndex + garpOfTitelRow - 1))).Merge();
-                                oSheet.get_Range(string.Format("E{0}", tempTitleRowIndex), string.Format("E{0}", (tempTitleRowIndex + garpOfTitelRow - 1))).Merge();
+                                oSheet.get_Range(string.Format("D{0}", tempTitleRowIndex), string.Format("D{0}", (tempTitleRowIndex + rowsPerModel - 1))).Merge();
+                                oSheet.get_Range(string.Format("E{0}", tempTitleRowIndex), string.Format("E{0}", (tempTitleRowIndex + rowsPerModel - 1))).Merge();
                                 oSheet.get_Range(string.Format("D{0}", tempTitleRowIndex)).Value = keyvalueMap.Key;
                                 oSheet.get_Range(string.Format("E{0}", tempTitleRowIndex)).Value = keyvalueMap.Value;
-                                tempTitleRowIndex = tempTitleRowIndex + garpOfTitelRow;
+                                tempTitleRowIndex = tempTitleRowIndex + rowsPerModel;
                             }
                         }
                         else
                         {
                             for (int idxCnt = 1; idxCnt <= dicModelCount.Count; idxCnt++)
                             {
-                                int start = punchTitleRowIndex + (garpOfTitelRow * (idxCnt - 1));
-                                int end = punchTitleRowIndex + (garpOfTitelRow * idxCnt) - 1;
+                                int start = punchTitleRowIndex + (rowsPerModel * (idxCnt - 1));
+                                int end = punchTitleRowIndex + (rowsPerModel * idxCnt) - 1;
                                 if (idxCnt == dicModelCount.Count)
                                 {
                                     end = punchBaseRowIndex - 1;
@@ -508,7 +508,7 @@ namespace DVMPro.Forms
                             {
                                 oSheet.get_Range(string.Format("D{0}", tempTitleRowIndex)).Value = keyvalueMap.Key;
                                 oSheet.get_Range(string.Format("E{0}", tempTitleRowIndex)).Value = keyvalueMap.Value;
-                                tempTitleRowIndex = tempTitleRowIndex + garpOfTitelRow;
+                                tempTitleRowIndex = tempTitleRowIndex + rowsPerModel;
                             }
                         }
                     }
@@ -766,7 +766,7 @@ namespace DVMPro.Forms
             var indoorElements  = spaceLayoutElement.Descendants(XmlHandler.DvmNameSpace + XmlHandler.TagIndoor);
             var fcuElements     = spaceLayoutElement.Descendants(XmlHandler.DvmNameSpace + XmlHandler.TagFcu);
 
-            var odusElements    = spaceLayoutElement.Descendants(XmlHandler.DvmNameSpace + XmlHandler.strOutdoor);
+            var odusElements    = spaceLayoutElement.Descendants(XmlHandler.DvmNameSpace + XmlHandler.TagOutdoor);
             var fcusElements    = spaceLayoutElement.Descendants(XmlHandler.DvmNameSpace + XmlHandler.TagChiller);
 
             // True only when the layout holds chillers and no indoor units, FCUs or outdoor units

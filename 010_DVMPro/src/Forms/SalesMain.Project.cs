@@ -335,9 +335,9 @@ namespace DVMPro.Forms
                 SaveFileDialog sfd = new SaveFileDialog();
                 sfd.Filter = string.Format("{0} Project File (*{1})|*{1}", USAExtension.GetInitialName(), USAExtension.GetExtSales());
 
-                // The project name is passed through XML_RegularExp before it is offered as the
+                // The project name is passed through ConvertXmlEntities before it is offered as the
                 // file name.
-                sfd.FileName = XmlHandler.XML_RegularExp(XmlHandler.XDocProj.Root.Element(XmlHandler.DvmNameSpace + "information").Element(XmlHandler.DvmNameSpace + "projectName").Value, true);
+                sfd.FileName = XmlHandler.ConvertXmlEntities(XmlHandler.XDocProj.Root.Element(XmlHandler.DvmNameSpace + "information").Element(XmlHandler.DvmNameSpace + "projectName").Value, true);
                 if (sfd.ShowDialog() == DialogResult.OK)
                 {
                     XmlHandler.XDocProj.Save(sfd.FileName);

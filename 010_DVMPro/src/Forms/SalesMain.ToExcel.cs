@@ -41,7 +41,7 @@ namespace DVMPro.Forms
 
             //Excel 파일 이름을 프로젝트 이름으로 설정.
             XElement xeInfo = XmlHandler.XDocProj.Root.Element(XmlHandler.DvmNameSpace + "information");
-            string projectName = XmlHandler.XML_RegularExp(xeInfo.Element(XmlHandler.DvmNameSpace + "projectName").Value, true);
+            string projectName = XmlHandler.ConvertXmlEntities(xeInfo.Element(XmlHandler.DvmNameSpace + "projectName").Value, true);
             // An empty cleaned name falls back to "EquipmentList", so the files never start with a
             // bare extension such as ".xlsx".
             if (string.IsNullOrEmpty(projectName))

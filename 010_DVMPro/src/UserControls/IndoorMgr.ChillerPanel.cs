@@ -170,7 +170,7 @@ namespace DVMPro.UserControls
 
         private void ugFCUList_ClickCell(object sender, ClickCellEventArgs e)
         {
-            SelectionCleaner(ugFCUList);
+            ClearOtherGridSelections(ugFCUList);
         }
 
         private void ugFCUList_DoubleClickCell(object sender, DoubleClickCellEventArgs e)

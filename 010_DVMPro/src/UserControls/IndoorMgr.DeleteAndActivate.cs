@@ -277,7 +277,7 @@ namespace DVMPro.UserControls
                                     // with the removed capacities.
                                     DeleteIndoor(aIndoorID);
                                     ugrd.ActiveRow.Delete(false);
-                                    odidCleaner(aIndoorID);
+                                    ClearOutdoorIdOfIndoorRow(aIndoorID);
 
                                     RecalibrateCombiRate(true, parentRow.GetCellValue("id").ToString(), 0, 0, aCoolingTC, aHeatingTC);
                                 }
@@ -330,12 +330,12 @@ namespace DVMPro.UserControls
             var elementOfUnitLayout = XmlHandler.GetElementOfUnitLayout();
 
             // This is a lazy query, so it is never null. The null test below always passes.
-            var uledelete = from indoor in elementOfUnitLayout.Descendants(ns + "indoor")
+            var layoutIndoorsToDelete = from indoor in elementOfUnitLayout.Descendants(ns + "indoor")
                             where indoor.Attribute("id").Value == inid
                             select indoor;
-            if (uledelete != null)
+            if (layoutIndoorsToDelete != null)
             {
-                var firstOrDefault = uledelete.FirstOrDefault();
+                var firstOrDefault = layoutIndoorsToDelete.FirstOrDefault();
                 // Adding the found element to the layout root and then removing it drops that
                 // element from the tree. If no indoor matches, firstOrDefault is null and Remove
                 // throws.
@@ -400,15 +400,15 @@ namespace DVMPro.UserControls
 
             var ns = XmlHandler.DvmNameSpace;
 
-            var odspud = XmlHandler.GetElementOfSpaceLayout().Descendants(ns + "outdoor");
-            var odspudd = (from o in odspud
+            var spaceOutdoors = XmlHandler.GetElementOfSpaceLayout().Descendants(ns + "outdoor");
+            var spaceOutdoor = (from o in spaceOutdoors
                            where o.Attribute("id").Value == odid
                            select o).FirstOrDefault();
             // An outdoor that is not in the space layout is left untouched everywhere else as
             // well.
-            if (odspudd == null) return;
+            if (spaceOutdoor == null) return;
 
-            int.TryParse(odspudd.Attribute("dbid").Value, out i);
+            int.TryParse(spaceOutdoor.Attribute("dbid").Value, out i);
 
             // A negative dbid means the outdoor's indoors are deleted together with it. Otherwise
             // they are moved up to the layout root as unassigned units.
@@ -417,18 +417,18 @@ namespace DVMPro.UserControls
                 bHrv = true;
             }
 
-            odspudd.Remove();
+            spaceOutdoor.Remove();
 
             var elementOfUnitLayout = XmlHandler.GetElementOfUnitLayout();
 
-            var uleodd = from o in elementOfUnitLayout.Elements(ns + "outdoor") where o.Attribute("id").Value == odid select o;
+            var layoutOutdoors = from o in elementOfUnitLayout.Elements(ns + "outdoor") where o.Attribute("id").Value == odid select o;
 
             // The indoors are read lazily from the layout outdoor, and each pass may move or
             // remove elements.
-            var uleidd = from i2 in uleodd.Elements(ns + "indoor")
+            var layoutIndoors = from i2 in layoutOutdoors.Elements(ns + "indoor")
                          select i2;
 
-            foreach (var element in uleidd)
+            foreach (var element in layoutIndoors)
             {
                 var inId = element.Attribute("id").Value;
                 if (bHrv)
@@ -482,14 +482,14 @@ namespace DVMPro.UserControls
                 {
 
                     // Adding an element that already has a parent copies it. The original stays
-                    // under the outdoor until uleodd.Remove() detaches that outdoor.
+                    // under the outdoor until layoutOutdoors.Remove() detaches that outdoor.
                     elementOfUnitLayout.Add(element);
-                    odidCleaner(inId);
+                    ClearOutdoorIdOfIndoorRow(inId);
                 }
             }
 
             // The layout outdoor is removed last, after its indoors have been handled.
-            uleodd.Remove();
+            layoutOutdoors.Remove();
         }
 
         private void ugrdOutdoor_AfterCellUpdate(object sender, CellEventArgs e)
@@ -502,13 +502,13 @@ namespace DVMPro.UserControls
                 string xmlOutdoorID = e.Cell.Row.GetCellValue("id").ToString();
                 var ns = XmlHandler.DvmNameSpace;
                 var odspace8 = XmlHandler.GetElementOfSpaceLayout();
-                var odspud = odspace8.Descendants(ns + "outdoor");
+                var spaceOutdoors = odspace8.Descendants(ns + "outdoor");
                 // SingleOrDefault throws if the space layout holds the same outdoor id more than
                 // once.
-                var odspudd = (from odunit in odspud where odunit.Attribute("id").Value.ToString() == xmlOutdoorID select odunit).SingleOrDefault();
-                if (odspudd != null)
+                var spaceOutdoor = (from odunit in spaceOutdoors where odunit.Attribute("id").Value.ToString() == xmlOutdoorID select odunit).SingleOrDefault();
+                if (spaceOutdoor != null)
                 {
-                    odspudd.Attribute("name").SetValue(aValue);
+                    spaceOutdoor.Attribute("name").SetValue(aValue);
                     var outRow = GetOutdoorFromSpaceGrid(xmlOutdoorID);
                     if (outRow != null)
                     {
@@ -551,12 +551,12 @@ namespace DVMPro.UserControls
             var ns = XmlHandler.DvmNameSpace;
             var building = XmlHandler.GetElementOfBuilding(utabBuilding.SelectedTab.Key);
             var buildingContainer = building.Descendants(ns + unitType);
-            // idtobem is a lazy query, never null. SingleOrDefault returns null when nothing
+            // unitInBuilding is a lazy query, never null. SingleOrDefault returns null when nothing
             // matches, and then Add and Remove do not detach anything.
-            var idtobem = from unit in buildingContainer where unit.Attribute("id").Value == unitID select unit;
-            if (idtobem != null)
+            var unitInBuilding = from unit in buildingContainer where unit.Attribute("id").Value == unitID select unit;
+            if (unitInBuilding != null)
             {
-                var firstOrDefault = idtobem.SingleOrDefault();
+                var firstOrDefault = unitInBuilding.SingleOrDefault();
                 building.Add(firstOrDefault);
                 firstOrDefault.Remove();
             }
@@ -608,7 +608,7 @@ namespace DVMPro.UserControls
 
             // Selections in the other grids are cleared first, then only the handler for the grid
             // that raised the event runs.
-            SelectionCleaner(ultraGrid);
+            ClearOtherGridSelections(ultraGrid);
 
             if (ultraGrid.Equals(ugrdIndoors))
             {
@@ -638,7 +638,7 @@ namespace DVMPro.UserControls
                 string spec = "";
                 string inName = "";
                 string inID = "";
-                string ductodkey = "";
+                string unitDbId = "";
 
                 switch (ugrdIndoors.ActiveCell.Column.Key)
                 {
@@ -647,7 +647,7 @@ namespace DVMPro.UserControls
                         try
                         {
                             inID = ugrdIndoors.ActiveCell.Row.GetCellValue("id").ToString();
-                            ductodkey = ugrdIndoors.ActiveCell.Row.GetCellValue("indoorID").ToString();
+                            unitDbId = ugrdIndoors.ActiveCell.Row.GetCellValue("indoorID").ToString();
                             inName = ugrdIndoors.ActiveCell.Row.GetCellValue("inName").ToString();
                         }
                         catch (Exception)
@@ -656,7 +656,7 @@ namespace DVMPro.UserControls
                             // including the grid sync below.
                             return;
                         }
-                        spec = DVMPro.Data.HtmlHandler.GetDoorsSpecHtml("indoor", inName, inID, ductodkey);
+                        spec = DVMPro.Data.HtmlHandler.GetDoorsSpecHtml("indoor", inName, inID, unitDbId);
                         DisplayHtml(spec, false);
 
                         break;
@@ -691,20 +691,20 @@ namespace DVMPro.UserControls
             {
                 var spec = "";
                 string odModelNM = "";
-                var idodiddbid = "";
-                string ductodkey = "";
+                var unitId = "";
+                string unitDbId = "";
 
                 var targetIndoorRow_Space = default(UltraGridRow);
                 // On an outdoor band row, the outdoor spec and its space row are shown. On an
                 // indoor child row, the indoor is looked up in the building XML for its dbid.
                 if (activeRow.Band.Key == "outdoor")
                 {
-                    idodiddbid = activeRow.GetCellValue("id").ToString();
-                    ductodkey = activeRow.GetCellValue("dbid").ToString();
+                    unitId = activeRow.GetCellValue("id").ToString();
+                    unitDbId = activeRow.GetCellValue("dbid").ToString();
                     odModelNM = activeRow.GetCellValue("name").ToString();
-                    spec = DVMPro.Data.HtmlHandler.GetDoorsSpecHtml("outdoor", odModelNM, idodiddbid, ductodkey);
+                    spec = DVMPro.Data.HtmlHandler.GetDoorsSpecHtml("outdoor", odModelNM, unitId, unitDbId);
 
-                    var uGTSpaceNode = GetOutdoorFromSpaceGrid(idodiddbid);
+                    var uGTSpaceNode = GetOutdoorFromSpaceGrid(unitId);
                     if (uGTSpaceNode != null)
                     {
                         targetIndoorRow_Space = uGTSpaceNode;
@@ -712,10 +712,10 @@ namespace DVMPro.UserControls
                 }
                 else
                 {
-                    idodiddbid = ugrdOutdoor.ActiveRow.GetCellValue("id").ToString();
+                    unitId = ugrdOutdoor.ActiveRow.GetCellValue("id").ToString();
                     odModelNM = ugrdOutdoor.ActiveRow.GetCellValue("name").ToString();
 
-                    var idu = (from o in XmlHandler.GetElementOfBuilding(utabBuilding.SelectedTab.Key).Descendants(XmlHandler.DvmNameSpace + "indoor") where o.Attribute("id").Value == idodiddbid select o).SingleOrDefault();
+                    var idu = (from o in XmlHandler.GetElementOfBuilding(utabBuilding.SelectedTab.Key).Descendants(XmlHandler.DvmNameSpace + "indoor") where o.Attribute("id").Value == unitId select o).SingleOrDefault();
 
                     // An indoor missing from the current building tab gets no spec and no grid
                     // sync.
@@ -724,17 +724,17 @@ namespace DVMPro.UserControls
                         return;
                     }
 
-                    ductodkey = idu.Attribute("dbid").Value;
+                    unitDbId = idu.Attribute("dbid").Value;
                     
                     // The unit type string passed here is "inoor", not the "indoor" used in
                     // IndoorRowActivator.
-                    spec = DVMPro.Data.HtmlHandler.GetDoorsSpecHtml("inoor", odModelNM, idodiddbid, ductodkey);
+                    spec = DVMPro.Data.HtmlHandler.GetDoorsSpecHtml("inoor", odModelNM, unitId, unitDbId);
 
-                    var targetIndoorRow_IndoorInformationGrid = from UltraGridRow i in ugrdIndoors.Rows where i.GetCellValue("id").ToString() == idodiddbid select i;
+                    var targetIndoorRow_IndoorInformationGrid = from UltraGridRow i in ugrdIndoors.Rows where i.GetCellValue("id").ToString() == unitId select i;
                     // SingleOrDefault throws if ugrdIndoors has more than one row with this id.
                     var targetIndoorRow = targetIndoorRow_IndoorInformationGrid.SingleOrDefault();
 
-                    var uGTSpaceNode = GetIndoorFromSpaceGrid(idodiddbid);
+                    var uGTSpaceNode = GetIndoorFromSpaceGrid(unitId);
                     if (targetIndoorRow != null)
                     {
                         targetIndoorRow.Cells["inName"].Activate();

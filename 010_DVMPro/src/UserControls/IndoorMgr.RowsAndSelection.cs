@@ -45,7 +45,7 @@ namespace DVMPro.UserControls
 			}
 		}
 
-		private void SelectionCleaner(UltraGrid grid)
+		private void ClearOtherGridSelections(UltraGrid grid)
 		{
 			if (grid.Equals(ugrdIndoors))
 			{
@@ -248,7 +248,7 @@ namespace DVMPro.UserControls
 			CheckAccChoice(e.Row);
 		}
 
-		private void odidCleaner(string id)
+		private void ClearOutdoorIdOfIndoorRow(string id)
 		{
 			UltraGridRow row = GetRowFromIndoorGrid(id);
 			if (row != null) row.Cells["odid"].Value = "";
