@@ -571,7 +571,7 @@ namespace Elravex.DVM.Layouts
 
                 // Controls beyond column 3 stand apart from any unit and are added as new control
                 // units.
-                foreach (var item in cus.Where(o_ => o_.col > 3))
+                foreach (var item in cus.Where(o_ => o_.col > C_Node.RepeaterColumn))
                 {
                     var cu = ControlSolutionService.Instance.GetControlUnit(item.dbid);
                     var ctrlUnit = Document.AddElement<C_ControlUnit>();
@@ -585,7 +585,7 @@ namespace Elravex.DVM.Layouts
                 int watt_meter_num = 0;
                 // Column 0 holds watt meters. They are numbered 0, 1, 2 in XML order, and the watt
                 // meter dummy then gets the count. With three meters, the dummy's Number is 3.
-                foreach (var item in cus.Where(o_ => o_.col == 0))
+                foreach (var item in cus.Where(o_ => o_.col == C_Node.WattMeterColumn))
                 {
                     var cu = ControlSolutionService.Instance.GetControlUnit(item.dbid);
                     var ctrlUnit = Document.AddElement<C_WattMeter>();

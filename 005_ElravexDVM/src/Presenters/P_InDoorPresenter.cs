@@ -310,7 +310,7 @@ namespace Elravex.DVM.Presenters
             cm.Items.Clear();
             // The 2-port item appears only in app mode 1 and for units that are children of a
             // branch controller; the checkbox mirrors the current Manual2Port state.
-            if (DVMService.Instance.AppMode == 1 && this.InDoor.IsMCUChild) {
+            if (DVMService.Instance.AppMode == AppModeType.EPP && this.InDoor.IsMCUChild) {
                 var item = new MenuItem()
                 {
                     Header = StringService.TR("Connect with 2Port"),

@@ -206,31 +206,31 @@ namespace DVMPro.Data
             {
                 case TypeOfElement.Building:
                     layoutName = "building";
-                    defId = 1000;
+                    defId = (int)StartIndexOfId.Building;
                     break;
                 case TypeOfElement.Floor:
                     layoutName = "floor";
-                    defId = 2000;
+                    defId = (int)StartIndexOfId.Floor;
                     break;
                 case TypeOfElement.Room:
                     layoutName = "room";
-                    defId = 100000;
+                    defId = (int)StartIndexOfId.Room;
                     break;
                 case TypeOfElement.Outdoor:
                     layoutName = "outdoor";
-                    defId = 200000;
+                    defId = (int)StartIndexOfId.Outdoor;
                     break;
                 case TypeOfElement.Indoor:
                     layoutName = "indoor";
-                    defId = 300000;
+                    defId = (int)StartIndexOfId.Indoor;
                     break;
                 case TypeOfElement.Chiller:
                     layoutName = "chiller";
-                    defId = 600000;
+                    defId = (int)StartIndexOfId.Chiller;
                     break;
                 case TypeOfElement.FCU:
                     layoutName = "fcu";
-                    defId = 700000;
+                    defId = (int)StartIndexOfId.FCU;
                     break;
                 default:
                     layoutName = null;

@@ -26,7 +26,7 @@ namespace Elravex.DVM.Models.ControlSolution
         /// <summary>
         /// Outdoor nodes are always drawn in column 2. The setter only stores a value.
         /// </summary>
-        public override int Column { get { return 2; } set { base.Column = value; } }
+        public override int Column { get { return OutdoorColumn; } set { base.Column = value; } }
 
         public override int Row { get { return base.Row; } set { base.Row = value; } }
 
@@ -161,7 +161,7 @@ namespace Elravex.DVM.Models.ControlSolution
             get { return StringService.TR("repeater dummy"); }
         }
 
-        public override int Column { get { return 3; } set { base.Column = value; } }
+        public override int Column { get { return RepeaterColumn; } set { base.Column = value; } }
 
         /// <summary>
         /// When the dummy hangs under an outdoor node, it shares that node's row.

@@ -19,7 +19,7 @@ namespace Elravex.DVM.Models.ControlSolution
         public override int Column
         {
             // Always 1, whatever is assigned.
-            get { return 1; }
+            get { return PowerColumn; }
             set { /*don't care*/ }
         }
 

@@ -24,7 +24,7 @@ namespace Elravex.DVM.Models.ControlSolution
             get
             {
                 // The column is fixed at 1 and assignments are ignored.
-                return 1;
+                return PowerColumn;
             }
             set
             {

@@ -19,7 +19,7 @@ namespace Elravex.DVM.Models.ControlSolution
 
         public override int Column
         {
-            get { return 0; }
+            get { return WattMeterColumn; }
             set { }
         }
 
