@@ -19,11 +19,9 @@ namespace DVMPro.Data
             // is "outdoor".
             if ( type != "indoor" && type != "outdoor" )
                 return string.Empty;
-            // The flag is true for "outdoor" and false for "indoor". The ternary is the same as
-            // type != "indoor", and only the two accepted strings reach this line. The unit kind
-            // comes from dbid together with this flag. The name parameter plays no part in
-            // choosing it.
-            UnitType globalType = GetUnitType( dbid, ( type == "indoor" ) ? false : true );
+            // The flag is true for "outdoor" and false for "indoor". The unit kind comes from dbid
+            // together with this flag. The name parameter plays no part in choosing it.
+            UnitType globalType = GetUnitType( dbid, type != "indoor" );
 
             // This check has to stay before the switches. The second switch's default would
             // otherwise pick a template for UNKNOWN.

@@ -461,12 +461,12 @@ namespace DVMPro.Data
                 // empty value leaves 0.
                 if (!string.IsNullOrEmpty(flr.Attribute("height").Value))
                 {
-                    height = Convert.ToDouble(Convert.ToDouble(flr.Attribute("height").Value)) / 1000.0;
+                    height = Convert.ToDouble(flr.Attribute("height").Value) / 1000.0;
 
                 }
                 if (!string.IsNullOrEmpty(flr.Attribute("ceilOffset").Value))
                 {
-                    offset = Convert.ToDouble(Convert.ToDouble(flr.Attribute("ceilOffset").Value)) / 1000.0;
+                    offset = Convert.ToDouble(flr.Attribute("ceilOffset").Value) / 1000.0;
 
                 }
                 // Wired-remote charging is marked available only when the control type code is

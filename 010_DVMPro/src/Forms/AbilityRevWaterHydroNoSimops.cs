@@ -22,7 +22,7 @@ namespace DVMPro.Forms
                 // value, including an empty string, gets the high-airflow list.
                 if (string.Compare(ahuType, "NO", true) != 0)
                 {
-                    e.Row.Cells["airflowMode"].ValueList = (IValueList) _highAirflowValueList;
+                    e.Row.Cells["airflowMode"].ValueList = _highAirflowValueList;
                     e.Row.Cells["airflowMode"].Value = 1;
                 }
             }

@@ -471,14 +471,12 @@ namespace DVMPro.Forms
                     else
                     {
                         // Splits the block evenly among the models. Example: 7 rows and 3 models
-                        // give a gap of 2 with remainder 1, so the merges are rows 5–6, 7–8 and
+                        // give 2 rows per model with remainder 1, so the merges are rows 5–6, 7–8 and
                         // 9–11, with the last model taking the extra row.
                         int differenceSpace = punchBaseRowIndex - punchTitleRowIndex;
-                        // differenceSpace / Count is already integer division, so the Truncate has
-                        // nothing left to cut.
-                        int rowsPerModel = (Int32)(Math.Truncate((System.Convert.ToDouble(differenceSpace / dicModelCount.Count))));
+                        int rowsPerModel = differenceSpace / dicModelCount.Count;
                         int tempTitleRowIndex = punchTitleRowIndex;
-                        // If the rows divide evenly, every model gets exactly gap rows; otherwise
+                        // If the rows divide evenly, every model gets exactly rowsPerModel rows; otherwise
                         // the last range absorbs the remainder.
                         if (differenceSpace % dicModelCount.Count == 0)
                         {
@@ -518,18 +516,18 @@ namespace DVMPro.Forms
                     string border_start = "B5";
                     string border_end = string.Format("I{0}", punchBaseRowIndex - 1);
 
-                    oSheet.get_Range((object)border_start, (object)border_end).Borders[XlBordersIndex.xlEdgeLeft].LineStyle = XlLineStyle.xlContinuous;
-                    oSheet.get_Range((object)border_start, (object)border_end).Borders[XlBordersIndex.xlEdgeRight].LineStyle = XlLineStyle.xlContinuous;
-                    oSheet.get_Range((object)border_start, (object)border_end).Borders[XlBordersIndex.xlEdgeTop].LineStyle = XlLineStyle.xlContinuous;
-                    oSheet.get_Range((object)border_start, (object)border_end).Borders[XlBordersIndex.xlEdgeBottom].LineStyle = XlLineStyle.xlContinuous;
-                    oSheet.get_Range((object)border_start, (object)border_end).Borders[XlBordersIndex.xlInsideHorizontal].LineStyle = XlLineStyle.xlContinuous;
-                    oSheet.get_Range((object)border_start, (object)border_end).Borders[XlBordersIndex.xlInsideVertical].LineStyle = XlLineStyle.xlContinuous;
-                    oSheet.get_Range((object)border_start, (object)border_end).Borders[XlBordersIndex.xlEdgeLeft].Weight = 2;
-                    oSheet.get_Range((object)border_start, (object)border_end).Borders[XlBordersIndex.xlEdgeRight].Weight = 2;
-                    oSheet.get_Range((object)border_start, (object)border_end).Borders[XlBordersIndex.xlEdgeTop].Weight = 2;
-                    oSheet.get_Range((object)border_start, (object)border_end).Borders[XlBordersIndex.xlEdgeBottom].Weight = 2;
-                    oSheet.get_Range((object)border_start, (object)border_end).Borders[XlBordersIndex.xlInsideHorizontal].Weight = 2;
-                    oSheet.get_Range((object)border_start, (object)border_end).Borders[XlBordersIndex.xlInsideVertical].Weight = 2;
+                    oSheet.get_Range(border_start, border_end).Borders[XlBordersIndex.xlEdgeLeft].LineStyle = XlLineStyle.xlContinuous;
+                    oSheet.get_Range(border_start, border_end).Borders[XlBordersIndex.xlEdgeRight].LineStyle = XlLineStyle.xlContinuous;
+                    oSheet.get_Range(border_start, border_end).Borders[XlBordersIndex.xlEdgeTop].LineStyle = XlLineStyle.xlContinuous;
+                    oSheet.get_Range(border_start, border_end).Borders[XlBordersIndex.xlEdgeBottom].LineStyle = XlLineStyle.xlContinuous;
+                    oSheet.get_Range(border_start, border_end).Borders[XlBordersIndex.xlInsideHorizontal].LineStyle = XlLineStyle.xlContinuous;
+                    oSheet.get_Range(border_start, border_end).Borders[XlBordersIndex.xlInsideVertical].LineStyle = XlLineStyle.xlContinuous;
+                    oSheet.get_Range(border_start, border_end).Borders[XlBordersIndex.xlEdgeLeft].Weight = 2;
+                    oSheet.get_Range(border_start, border_end).Borders[XlBordersIndex.xlEdgeRight].Weight = 2;
+                    oSheet.get_Range(border_start, border_end).Borders[XlBordersIndex.xlEdgeTop].Weight = 2;
+                    oSheet.get_Range(border_start, border_end).Borders[XlBordersIndex.xlEdgeBottom].Weight = 2;
+                    oSheet.get_Range(border_start, border_end).Borders[XlBordersIndex.xlInsideHorizontal].Weight = 2;
+                    oSheet.get_Range(border_start, border_end).Borders[XlBordersIndex.xlInsideVertical].Weight = 2;
 
                     // The next unit's block starts right after this one.
                     punchTitleRowIndex = punchBaseRowIndex;

@@ -212,7 +212,7 @@ namespace DVMPro.UserControls
                 for (int i = topCode + 1; i <= code; i++)
                 {
                     this.udsSpace.Rows.Insert(1, false, new object[] { id, i, string.Format("{0}F", i), e.Row.Cells["height"].Value, e.Row.Cells["ceilOffset"].Value });
-                    XmlHandler.AddElementOfFloor(xeBuilding, id.ToString(), i.ToString(), string.Format("{0}F", i), ((object)e.Row.Cells["height"].Value).ToString(), ((object)e.Row.Cells["ceilOffset"].Value).ToString());
+                    XmlHandler.AddElementOfFloor(xeBuilding, id.ToString(), i.ToString(), string.Format("{0}F", i), e.Row.Cells["height"].Value.ToString(), e.Row.Cells["ceilOffset"].Value.ToString());
                     id++;
                 }
             }
@@ -227,7 +227,7 @@ namespace DVMPro.UserControls
                 {
                     this.udsSpace.Rows.Insert(e.Row.Index, false, new object[] { id, i, string.Format("B{0}", Math.Abs(i)), e.Row.Cells["height"].Value, e.Row.Cells["ceilOffset"].Value });
 
-                    XmlHandler.AddElementOfFloor(xeBuilding, id.ToString(), i.ToString(), string.Format("B{0}", Math.Abs(i)), ((object)e.Row.Cells["height"].Value).ToString(), ((object)e.Row.Cells["ceilOffset"].Value).ToString());
+                    XmlHandler.AddElementOfFloor(xeBuilding, id.ToString(), i.ToString(), string.Format("B{0}", Math.Abs(i)), e.Row.Cells["height"].Value.ToString(), e.Row.Cells["ceilOffset"].Value.ToString());
                     id++;
                 }
             }
