@@ -123,8 +123,7 @@ namespace Core.Documents
                     }
                 }
             }
-            var lst = rtn.ToList();
-            return lst;
+            return rtn.ToList();
         }
 
         internal void SetChanged(Parameter parm)

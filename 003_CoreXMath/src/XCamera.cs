@@ -124,14 +124,12 @@ namespace Core.XMath {
 
         public XVector3 WorldToScreen(XVector3 wp) {
             // The returned Z carries the projected depth, not a world coordinate.
-            XVector3 screen_v = this.Viewport.Project(wp, this.ProjMatrix, this.ViewMatrix, XMatrix.Identity);
-            return screen_v;
+            return this.Viewport.Project(wp, this.ProjMatrix, this.ViewMatrix, XMatrix.Identity);
         }
 
         public XVector3 ScreenToWorld(XVector3 sp) {
             // sp.Z picks the depth between near (0) and far (1), as in CalPickingRay.
-            XVector3 worldV = this.Viewport.Unproject(sp, this.ProjMatrix, this.ViewMatrix, XMatrix.Identity);
-            return worldV;
+            return this.Viewport.Unproject(sp, this.ProjMatrix, this.ViewMatrix, XMatrix.Identity);
         }
 
         public static bool operator ==(XCamera lhs, XCamera rhs) {

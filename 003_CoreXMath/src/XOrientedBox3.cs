@@ -371,8 +371,7 @@ namespace Core.XMath
         {
             // The order is fixed, so an index can be read as 4*(R) + 2*(T) + (K). For example,
             // index 5 is RKB and index 6 is RFT.
-            XVector3[] _vs = new XVector3[] { LFB, LKB, LFT, LKT, RFB, RKB, RFT, RKT };
-            return _vs;
+            return new XVector3[] { LFB, LKB, LFT, LKT, RFB, RKB, RFT, RKT };
         }
 
         //_____________________________________________________________

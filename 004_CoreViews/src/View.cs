@@ -189,8 +189,7 @@ namespace Core.Views
             // then move the origin to the control centre. Example: LookAt (50,50), Viewport.Height
             // 200, ScreenArea 400x300 gives zoom 1.5, so world (60,50) maps to (15+200, 0+150) =
             // (215,150).
-            XMatrix result = matrix1 * matrix2 * matrix3;
-            return result;
+            return matrix1 * matrix2 * matrix3;
         }
 
         public void Clear()

@@ -359,8 +359,7 @@ namespace DVMPro
                 // "Temp|C" with "Temperature" and '|' gives "Temperature|C". A token at position 0
                 // yields an empty prefix, and Replace throws ArgumentException on an empty search
                 // string.
-                string result = caption.Replace(oldCaption, newCaption);
-                return result;
+                return caption.Replace(oldCaption, newCaption);
             }
             // Without the token, the whole caption is replaced by newCaption.
             return newCaption;

@@ -85,8 +85,7 @@ namespace Elravex.DVM.CAD
                     ele.Add(x);
                 }
             }
-            var xml = doc.ToString();
-            return xml;
+            return doc.ToString();
         }
     }
 }

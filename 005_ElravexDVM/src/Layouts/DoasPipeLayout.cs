@@ -355,8 +355,7 @@ namespace Elravex.DVM.Layouts
                 pipesElement.Add(e);
             }
 
-            var xml = doc.ToString();
-            return xml;
+            return doc.ToString();
         }
 
         public override Dvm_P_Indoor Create_Dvm_P_Indoor(P_InDoor indoor)

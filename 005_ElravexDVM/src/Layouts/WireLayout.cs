@@ -412,8 +412,7 @@ namespace Elravex.DVM.Layouts
                     #region Set 配管記号 W_InDoor.wrsign
                     {
 	                    Func<W_InDoor,bool> where_wrsign = o_ => {
-	                    	bool chk = o_.DvmInDoor.idMode=="HT" || (OutDoor.Class=="EHS"&& o_.DvmInDoor.idMode=="HE");
-	                    	return chk;
+	                    	return o_.DvmInDoor.idMode=="HT" || (OutDoor.Class=="EHS"&& o_.DvmInDoor.idMode=="HE");
 	                    };
 	                    var all_indoor_list = Document.AllElements.OfType<W_InDoor>();
 	                    // HT indoors, plus HE indoors on EHS, are grouped by power line count,

@@ -607,8 +607,7 @@ namespace Elravex.DVM.Services
                 object dvmLayout = Activator.CreateInstance(DvmLayoutType);
                 MethodInfo minfo = DvmLayoutType.GetMethod("checkJumpConnection");
                 object[] prms = new object[] { idFrom, idTo, fromPort, toPort, strTransLine };
-                bool result = (bool)minfo.Invoke(dvmLayout, prms);
-                return result;
+                return (bool)minfo.Invoke(dvmLayout, prms);
             }
             catch (Exception ex) {
                 DVMService.Instance.WriteException(ex);
@@ -660,8 +659,7 @@ namespace Elravex.DVM.Services
                 object dvmLayout = Activator.CreateInstance(DvmLayoutType);
                 MethodInfo minfo = DvmLayoutType.GetMethod("checkWRConnectable");
                 object[] prms = new object[] { dbid, wrclass };
-                bool result = (bool)minfo.Invoke(dvmLayout, prms);
-                return result;
+                return (bool)minfo.Invoke(dvmLayout, prms);
             }
             catch (Exception)
             {

@@ -273,8 +273,7 @@ namespace Elravex.DVM.Services
                 doc_root.Add(ervgroup_node);
             }
 
-            var result = root.ToString();
-            return result;
+            return root.ToString();
         }
 
         internal void SetPipingLayoutXml(string xmlDocument)

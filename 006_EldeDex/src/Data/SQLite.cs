@@ -165,8 +165,7 @@ namespace EldeDex.Data
 				if(opened)
 					m_Con.Open();
 				m_Cmd.CommandText = strSql;
-				object obj = m_Cmd.ExecuteScalar();
-				return obj;
+				return m_Cmd.ExecuteScalar();
 			}
 			catch
 			{

@@ -37,8 +37,7 @@ namespace DVMPro.Data
         #region Glycol
         public DataTable CreateGlycolList()
         {
-            DataTable tbGlycol = Globals.GetBaseCodes("36");
-            return tbGlycol;
+            return Globals.GetBaseCodes("36");
         }
         #endregion
     }

@@ -59,8 +59,7 @@ namespace Elravex.DVM.Models.Wiring {
 		/// An empty list is returned, so no properties are exposed for editing.
 		/// </summary>
 		public override List<XProperty> GetXProperties() {
-			List<XProperty> ls = new List<XProperty>();
-			return ls;
+			return new List<XProperty>();
 		}
 		protected override void OnParameterChanged(Parameter pram) {
 			// Edits to desc are pushed to the linked piping node, keeping both descriptions in

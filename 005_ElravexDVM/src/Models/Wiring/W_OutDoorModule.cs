@@ -24,8 +24,7 @@ namespace Elravex.DVM.Models.Wiring
         /// </summary>
         public override List<XProperty> GetXProperties()
         {
-            List<XProperty> list = new List<XProperty>();
-            return list;
+            return new List<XProperty>();
         }
     }
 }

@@ -208,8 +208,7 @@ namespace Elravex.DVM.Models.Wiring
         /// </summary>
         public int GetLastNum()
         {
-            var max = InDoorGroup.Select(o_ => wrgrp == o_.wrgrp ? o_.wrgrpnum : o_.wrgrpnum2).OrderBy(o_ => o_).LastOrDefault();
-            return max;
+            return InDoorGroup.Select(o_ => wrgrp == o_.wrgrp ? o_.wrgrpnum : o_.wrgrpnum2).OrderBy(o_ => o_).LastOrDefault();
         }
 
         /// <summary>

@@ -62,8 +62,7 @@ namespace Elravex.DVM.Presenters.ControlSolution
             {
                 if (OutDoorModule.ModuleNumber== 0)
                 {
-                    string str = (OutDoorModule.Parent as C_OutDoor).DvmData.Name;
-                    return str;
+                    return (OutDoorModule.Parent as C_OutDoor).DvmData.Name;
                 }
                 else return null;
             }

@@ -554,8 +554,7 @@ namespace Elravex.DVM.Presenters.Wiring {
 				Y = pg.Y
 			};
 			m_slashLocs_H.Add(XMathUtil.ToPoint((XMathUtil.ToVec2(pg) + XMathUtil.ToVec2(pb)) / 2));
-			var list = new List<Point> { po, pg, pb, pi };
-			return list;
+			return new List<Point> { po, pg, pb, pi };
 		}
 
 		/// <summary>
@@ -589,8 +588,7 @@ namespace Elravex.DVM.Presenters.Wiring {
 			};
 			m_labelLoc = XMathUtil.ToPoint((XMathUtil.ToVec2(pg) + XMathUtil.ToVec2(pb)) / 2);
 
-			var list = new List<Point> { pi, pg, pb, po };
-			return list;
+			return new List<Point> { pi, pg, pb, po };
 		}
 
 		List<Point> GetPath_Node_Node() {
