@@ -1,5 +1,5 @@
 /*
- * Stand-in for DvmAutho.dll, the native library the start window (010_DVMPro Starter.cs) asks for the
+ * Stand-in for DvmAutho.dll, the native library the start window (DVMPro Starter.cs) asks for the
  * user's nation, language, configurable nations, user id and the supported CAD products, and tells the
  * execution mode. Built with gcc into libDvmAutho.so; Mono finds it through the <dllmap> in NewDVM-Pro.exe.config.
  *

@@ -1,5 +1,5 @@
-// Stand-in for the product's update web service (the SOAP 1.1 service that 009's
-// BRADANEXWebService.ServiceSoapClient and 010's DVMWebService.ServiceSoapClient talk to).
+// Stand-in for the product's update web service (the SOAP 1.1 service that the updater's
+// BRADANEXWebService.ServiceSoapClient and DVMPro's DVMWebService.ServiceSoapClient talk to).
 //
 //   mono WebService.exe <port> <folder>
 //

@@ -8,7 +8,7 @@ using System.IO;
 
 namespace DvmCoreWrapper
 {
-    /// <summary>Result codes; the numbers are those of 008's DvmCapRevErr.</summary>
+    /// <summary>Result codes; the numbers are those of DvmCoreWrapper's DvmCapRevErr.</summary>
     internal static class Err
     {
         public const int OK = 0;

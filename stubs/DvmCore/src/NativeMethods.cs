@@ -1,7 +1,7 @@
 // Stand-in for the program's native calculation engine: the library behind DvmCoreWrapper's
 // NativeMethods class and its opaque structs DvmCapacityRevision, DvmCpctRevDoas,
 // DvmCpctRevSelectChillers, DvmPriceLayout, DvmSystemLayout and DvmUnitsMan, which can't be had.
-// It is managed code with the entry points 008 calls, pointer for pointer: Alloc takes a block of
+// It is managed code with the entry points DvmCoreWrapper calls, pointer for pointer: Alloc takes a block of
 // unmanaged memory, Create puts a GCHandle to a managed engine object into it, Destroy frees the
 // handle and Delete frees the block. The engine objects (the other files of this folder) convert
 // units for real and compute capacity revision, chiller selection, price tables and the piping

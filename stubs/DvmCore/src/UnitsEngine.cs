@@ -15,7 +15,7 @@ namespace DvmCoreWrapper
     /// <summary>
     /// Values inside the program are kept in one inner unit per quantity: kW, kg, m, m (pipe), mm
     /// (pipe diameter), m2, m3, CMM (m3/min), degC, Pa, L/min, L and W/W. The codes are those of
-    /// 008's DvmUnitConst; the first unit of each quantity is the inner one and the default.
+    /// DvmCoreWrapper's DvmUnitConst; the first unit of each quantity is the inner one and the default.
     /// </summary>
     internal sealed class UnitsEngine
     {
