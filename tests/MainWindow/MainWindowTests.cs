@@ -15,7 +15,7 @@ using static DVMPro.Tests.MainWindow.Steps;
 
 namespace DVMPro.Tests.MainWindow
 {
-    /// <summary>The main window's project, building, room, indoor unit, unit, prefix and language jobs.</summary>
+    /// <summary>The main window's project, building, room, indoor unit, unit, prefix and language features.</summary>
     [Collection("Program")]
     public class MainWindowTests
     {

@@ -10,7 +10,7 @@ using Infragistics.Win.UltraWinGrid;
 namespace DVMPro.Tests.Selection
 {
     /// <summary>
-    /// What the user does in the main window for the selection jobs, through the program's own handlers,
+    /// What the user does in the main window for the selection dialogs, through the program's own handlers,
     /// on the program's thread (ProgramFixture.Run).
     /// </summary>
     static class Steps
