@@ -181,7 +181,7 @@ namespace DVMPro.Forms
                     // An accessory that is listed as required for this indoor model in the
                     // database is skipped, so only accessories beyond the built-in ones are
                     // counted.
-                    IEnumerable<DataRow> q = indoorAccessorySet.Tables[0].Select(String.Format("indoorID={0} AND accClassBCD='{1}' AND accBCD='{2}'", inDBID, accClassBCD.Replace("'", "''"), accBCD.Replace("'", "''")));
+                    IEnumerable<DataRow> q = indoorAccessorySet.Tables[0].Select(String.Format("indoorID={0} AND accClassBCD='{1}' AND accBCD='{2}'", inDBID, EscapeSqlText(accClassBCD), EscapeSqlText(accBCD)));
                     if ((q.Count() > 0))
                     {
                         continue;

@@ -314,7 +314,7 @@ namespace DVMPro.Forms
 
                                                 if (accDS != null && accDS.Tables[0].Rows.Count > 0)
                                                 {
-                                                    drAccessories = accDS.Tables[0].Select(string.Format("baseCD='{0}'", accName.Replace("'", "''")));
+                                                    drAccessories = accDS.Tables[0].Select(string.Format("baseCD='{0}'", EscapeSqlText(accName)));
 
                                                     if (drAccessories != null && drAccessories.Count() > 0)
                                                     {
