@@ -36,6 +36,13 @@ namespace EldeDex.Data
 		public SQLite(string strDBCon)
 		{
 			m_Con		= new SQLiteConnection(strDBCon);
+			CreateCommand();
+		}
+		/// <summary>
+		/// The shared command for the statements, on this connection.
+		/// </summary>
+		private void CreateCommand()
+		{
 			m_Cmd		= new SQLiteCommand();
 			m_Cmd.CommandType = System.Data.CommandType.Text;
 			m_Cmd.Connection	= m_Con;
@@ -48,15 +55,6 @@ namespace EldeDex.Data
 		{
 			try
 			{
-				// Open rebuilds the command if it is missing, to allow the same instance to be
-				// reopened.
-				if(m_Cmd == null)
-				{
-					m_Cmd		= new SQLiteCommand();
-					m_Cmd.CommandType = System.Data.CommandType.Text;
-					m_Cmd.Connection	= m_Con;
-				}
-                
 				m_Con.Open();
 				return true;
 			}
@@ -76,9 +74,7 @@ namespace EldeDex.Data
 				// The shared command is disposed and replaced before the connection closes. Any
 				// transaction set on it is dropped with it.
 				m_Cmd.Dispose();
-				m_Cmd = new SQLiteCommand();
-				m_Cmd.CommandType = System.Data.CommandType.Text;
-				m_Cmd.Connection	= m_Con;
+				CreateCommand();
 				m_Con.Close();
 				return true;
 			}
