@@ -6,7 +6,6 @@ using System.Linq;
 using System.Xml.Linq;
 using static DVMPro.Data.UnitWrapper;
 
-
 namespace DVMPro.Data
 {
     partial class HtmlHandler

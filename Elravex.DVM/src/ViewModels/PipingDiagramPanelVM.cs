@@ -217,7 +217,7 @@ namespace Elravex.DVM.ViewModels
 
         public Core.Views.View DiagramView
         {
-            get { return ActiveLayout != null ? ActiveLayout.View : null; }
+            get { return ActiveLayout?.View; }
         }
 
         public List<SystemCheckResult> SystemCheckResults

@@ -653,8 +653,8 @@ namespace Elravex.DVM.ViewModels
         {
             get
             {
-                // Reads the service's active layout directly; with no layout there is no view.
-                return WiringService.Instance.ActiveLayout != null ? WiringService.Instance.ActiveLayout.View : null;
+                // With no active layout there is no view.
+                return ActiveLayout?.View;
             }
         }
         

@@ -325,8 +325,7 @@ namespace Elravex.DVM.Models.ControlSolution
             // such channel, the result is null.
             C_Channel to = GetInChannel(channel);
             // The layout is null when the document is not registered.
-            ControlSolutionLayout layout_ = ControlSolutionLayout;
-            C_Wire wire = layout_ != null ? layout_.AddWire(from, to) : null;
+            ControlSolutionLayout?.AddWire(from, to);
             return node;
         }
 

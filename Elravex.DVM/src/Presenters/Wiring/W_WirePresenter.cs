@@ -947,7 +947,7 @@ namespace Elravex.DVM.Presenters.Wiring {
 			if(indoorR.num == 2 || indoor.Remote != null || indoor.Remote2 != null) {
 				return null;
 			}
-			else if(string.IsNullOrEmpty(this.To.Label0) && (anotherRPresenter == null || string.IsNullOrEmpty(anotherRPresenter.Label0)))
+			else if(string.IsNullOrEmpty(this.To.Label0) && string.IsNullOrEmpty(anotherRPresenter?.Label0))
 				return null;
 
 			var fromOut = new Point {
