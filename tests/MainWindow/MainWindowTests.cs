@@ -1,14 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DVMPro.Data;
 using DVMPro.Forms;
 using DVMPro.Tests.Program;
 using DVMPro.UserControls;
-using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Xunit;
 using static DVMPro.Tests.MainWindow.Steps;
@@ -207,40 +205,6 @@ namespace DVMPro.Tests.MainWindow
                 Assert.Equal(new[] { left }, XmlHandler.GetElementOfUnitLayout().Descendants(Ns + "indoor").Select(i => i.Attribute("id").Value));
             });
             Assert.Equal(new[] { "Delete the selected items?" }, _program.TakeBoxes());
-        }
-
-        [Fact]
-        public void SortingTheOutdoorListKeepsTheUnitLayoutsOtherEntries()
-        {
-            var outdoors = Grid(Main, "ugrdOutdoor");
-            _program.Run(() =>
-            {
-                Project(NewProj.Mode.CreateMode, "Office");
-                Selection.Steps.AddIndoors(Main.indoorMgr1, "0101", "IC-056", 3);
-                Selection.Steps.Select(Grid(Main, "ugrdIndoors"), "inName", r => true);
-            });
-            // the units dropped on the outdoor list, given the first model offered
-            NewOutdoor dialog = Selection.Steps.Modal<NewOutdoor>(_program, () => Selection.Steps.DropOnEmpty(Main.indoorMgr1,
-                Grid(Main, "ugrdIndoors").Selected.Cells, outdoors, "ugrdOutdoor_DragDrop"), out Task done);
-            Selection.Steps.In(_program, dialog, () =>
-            {
-                var models = Get<UltraGrid>(dialog, "ugrdOutdoors");
-                models.ActiveRow = models.Rows[0];
-                Call(dialog, "btnOK_Click", dialog, EventArgs.Empty);
-            });
-            Selection.Steps.End(_program, done);
-            _program.Run(() =>
-            {
-                AddIndoor(Main, "Wall-mounted", "IW-036");   // not on an outdoor unit
-                string unplaced = Space.Descendants(Ns + "indoor").Single(i => i.Attribute("dbid").Value != "1002").Attribute("id").Value;
-                var band = outdoors.DisplayLayout.Bands[0];
-                int column = ((System.Collections.IList)Prop(band, "VisibleColumns")).IndexOf(band.Columns["name"]);
-                try { Call(outdoors, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(column, -1, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0))); }
-                finally { band.SortedColumns.Clear(); }
-                XElement layout = XmlHandler.GetElementOfUnitLayout();
-                Assert.Equal(new[] { unplaced }, layout.Elements(Ns + "indoor").Select(i => i.Attribute("id").Value));
-                Assert.Equal(3, layout.Elements(Ns + "outdoor").Single().Elements(Ns + "indoor").Count());
-            });
         }
 
         [Fact]

@@ -58,6 +58,26 @@ namespace DVMPro.Tests.Selection
         }
 
         [Fact]
+        public void SortingTheOutdoorListKeepsTheUnitLayoutsOtherEntries()
+        {
+            PlaceThreeCassettes();
+            _p.Run(() =>
+            {
+                MainWindow.Steps.AddIndoor(_p.Main, "Wall-mounted", "IW-036");   // not on an outdoor unit
+                string unplaced = XmlHandler.GetElementOfSpaceLayout().Descendants(XmlHandler.DvmNameSpace + "indoor")
+                    .Single(i => i.Attribute("dbid").Value != "1002").Attribute("id").Value;
+                var outdoors = Steps.Get<UltraGrid>(Mgr, "ugrdOutdoor");
+                var band = outdoors.DisplayLayout.Bands[0];
+                int column = ((System.Collections.IList)MainWindow.Steps.Prop(band, "VisibleColumns")).IndexOf(band.Columns["name"]);
+                try { Steps.Call(outdoors, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(column, -1, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0))); }
+                finally { band.SortedColumns.Clear(); }
+                XElement layout = XmlHandler.GetElementOfUnitLayout();
+                Assert.Equal(new[] { unplaced }, layout.Elements(XmlHandler.DvmNameSpace + "indoor").Select(i => i.Attribute("id").Value));
+                Assert.Equal(3, layout.Elements(XmlHandler.DvmNameSpace + "outdoor").Single().Elements(XmlHandler.DvmNameSpace + "indoor").Count());
+            });
+        }
+
+        [Fact]
         public void ThreeIndoorUnitsGetTheSmallestModelThatCoversThem()
         {
             Task done;
