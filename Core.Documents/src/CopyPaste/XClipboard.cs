@@ -45,7 +45,7 @@ namespace Core.Documents.CopyPaste
                 if(f == "SketchX.XClipboard") 
                 {
                     MemoryStream stream = Clipboard.GetData(f) as MemoryStream;
-                    BinaryFormatter bf = new BinaryFormatter();
+                    BinaryFormatter bf = new BinaryFormatter() { Binder = new ClipboardBinder() };
                     stream.Seek(0, SeekOrigin.Begin);
                     return bf.Deserialize(stream) as XClipboard; 
                 }
@@ -78,6 +78,22 @@ namespace Core.Documents.CopyPaste
 
             for (int i = 0; i < _items.Count; i++)
                 info.AddValue("I_" + i, _items[i]);
+        }
+
+        /// <summary>
+        /// Another process can place any bytes under the clipboard format, so only the types that
+        /// SetClipboard writes are read back; any other type stops the paste.
+        /// </summary>
+        internal sealed class ClipboardBinder : SerializationBinder
+        {
+            static readonly Type[] s_types = { typeof(XClipboard), typeof(XElementGraph), typeof(ElementData), typeof(ParameterData) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var type = s_types.FirstOrDefault(o_ => o_.FullName == typeName && o_.Assembly.FullName == assemblyName);
+                if (type == null) throw new SerializationException(typeName);
+                return type;
+            }
         }
     }
 }
