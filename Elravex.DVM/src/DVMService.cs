@@ -510,9 +510,9 @@ namespace Elravex.DVM
 
         internal string PipeLengthToDisplay(double meterValue, out string o_unitStr)
         {
-            // The label comes from CurrentLengthUnit, not CurrentPipeLengthUnit. The callback may
-            // overwrite it through o_unitStr.
-            o_unitStr = CurrentLengthUnit.ToUnitStr();
+            // The label comes from CurrentPipeLengthUnit. The callback may overwrite it through
+            // o_unitStr.
+            o_unitStr = CurrentPipeLengthUnit.ToUnitStr();
             if (ConvertPipeLengthUnitCallback != null)
             {
                 double result = meterValue;
