@@ -1088,8 +1088,8 @@ namespace Elravex.DVM.Layouts
                         if (CanAuto)
                         {
                             DrawingMode = DrawingModes.Auto;
-                            Reset();
                         }
+                        Reset();
 
                         ApplyModuleInfos(tJoints, out_pipes);
                         ApplyDvm_P_Datas(nodeTable,
