@@ -207,9 +207,7 @@ namespace Elravex.DVM.Presenters
                 if (To is P_OutDoorModulePresenter)
                 {
                     var p = pts[pts.Count - 1];
-                    // This uses From, not To, so both ends line up at the From module's middle
-                    // height.
-                    p.Y = From.Y + From.Height / 2;
+                    p.Y = To.Y + To.Height / 2;
                     pts[pts.Count - 1] = p;
                 }
 
