@@ -296,7 +296,10 @@ namespace DVMPro
             // When this runs on _thread4Status itself, joining its own thread cannot finish early,
             // so the call acts as a 3000 ms pause before the label is blanked.
             _thread4Status.Join(3000);
-            MainForm.statusLabel1.Text = "";
+            // The label belongs to the main window's thread, so the blank-out is handed to it; a
+            // window closed meanwhile has no label left to clear.
+            if (MainForm.IsHandleCreated)
+                MainForm.BeginInvoke(new Action(() => MainForm.statusLabel1.Text = ""));
         }
 
         /// <summary>
