@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
@@ -514,7 +515,7 @@ namespace Core.Documents
                 return "NULL";
             }
 
-            return string.Join(",", valAry.Select(o_ => string.Format("{0:0.######}", o_)).ToArray());
+            return string.Join(",", valAry.Select(o_ => string.Format(CultureInfo.InvariantCulture, "{0:0.######}", o_)).ToArray());
         }
 
         public static string ToIntegerString(object value)
@@ -573,7 +574,7 @@ namespace Core.Documents
 
             // The same "X=..., Y=..." layout that ReadVector parses; renaming a label breaks
             // reading of saved data.
-            return string.Format("X={0:0.######}, Y={1:0.######}", vector2.Value.X, vector2.Value.Y);
+            return string.Format(CultureInfo.InvariantCulture, "X={0:0.######}, Y={1:0.######}", vector2.Value.X, vector2.Value.Y);
         }
 
         public static string ToVector2ArrayString(object value)
@@ -601,7 +602,7 @@ namespace Core.Documents
                 return "NULL";
             }
 
-            return string.Format("X={0:0.######}, Y={1:0.######}, Z={2:0.######}", vector3.Value.X, vector3.Value.Y, vector3.Value.Z);
+            return string.Format(CultureInfo.InvariantCulture, "X={0:0.######}, Y={1:0.######}, Z={2:0.######}", vector3.Value.X, vector3.Value.Y, vector3.Value.Z);
         }
 
         public static string ToVector3ArrayString(object value)
@@ -624,7 +625,7 @@ namespace Core.Documents
                 return "NULL";
             }
 
-            return string.Format("X={0:0.######}, Y={1:0.######}, Z={2:0.######}, W={3:0.######}"
+            return string.Format(CultureInfo.InvariantCulture, "X={0:0.######}, Y={1:0.######}, Z={2:0.######}, W={3:0.######}"
                 , vector4.Value.X, vector4.Value.Y, vector4.Value.Z, vector4.Value.W);
         }
 
@@ -689,10 +690,9 @@ namespace Core.Documents
         public static double[] ReadDoubleArray(string valStr)
         {
             var sp = valStr.Split(',');
-            // Parsing goes by the current culture, as the writers also format by the current
-            // culture; a text written under one culture may not read back under another whose
-            // decimal separator is a comma.
-            return sp.Where(o_ => { double val; return double.TryParse(o_, out val); }).Select(o_ => double.Parse(o_)).ToArray();
+            // The pieces are parsed in the invariant culture, as the writer formats them, so a
+            // decimal comma cannot be taken for the separator.
+            return sp.Where(o_ => { double val; return double.TryParse(o_, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val); }).Select(o_ => double.Parse(o_, CultureInfo.InvariantCulture)).ToArray();
         }
 
         public static int? ReadInt(string valStr)
@@ -865,7 +865,7 @@ namespace Core.Documents
 
                 if (typeof(T) == typeof(double))
                 {
-                    val_dic[vs[0]] = (T)(object)double.Parse(vs[1]);
+                    val_dic[vs[0]] = (T)(object)double.Parse(vs[1], CultureInfo.InvariantCulture);
                 }
                 else if (typeof(T) == typeof(int))
                 {
