@@ -444,13 +444,14 @@ namespace DVMPro.Forms
                                         if (outAccNMs.Contains(accNM) == false)
                                             outAccNMs.Add(accNM);
                                     }
+                                    // Weighted by accCnt as in the totals above, a missing
+                                    // accCnt counting as one.
+                                    int accCnt = XeOutdooracc.Attribute(XName.Get("accCnt")) == null ? 1 : Convert.ToInt32(XeOutdooracc.Attribute(XName.Get("accCnt")).Value);
                                     try
                                     {
                                         structModelInfo accInfo = new structModelInfo();
                                         accInfo.modelName = string.Empty;
-                                        // Outdoor accessories are counted one per element here,
-                                        // regardless of any accCnt used in the totals above.
-                                        accInfo.modelCount = 1;
+                                        accInfo.modelCount = accCnt;
 
                                         dictModelInfo.Add(accNM, accInfo);
                                     }
@@ -458,7 +459,7 @@ namespace DVMPro.Forms
                                     {
                                         structModelInfo _obj = dictModelInfo[accNM];
 
-                                        _obj.modelCount += 1;
+                                        _obj.modelCount += accCnt;
 
                                         dictModelInfo[accNM] = _obj;
                                     }
@@ -571,8 +572,8 @@ namespace DVMPro.Forms
                                     {
                                         structModelInfo accInfo = new structModelInfo();
                                         accInfo.modelName = string.Empty;
-                                        // Indoor accessories are weighted by their accCnt, unlike
-                                        // the outdoor pass which counts elements.
+                                        // Indoor accessories are weighted by their accCnt, as
+                                        // the outdoor ones are.
                                         accInfo.modelCount = currCnt;
 
                                         dictModelInfo_Series.Add(accNM, accInfo);
