@@ -1,6 +1,8 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
 using Core.Documents;
 using Core.Documents.CopyPaste;
 using Core.XMath;
@@ -129,6 +131,21 @@ namespace DVMPro.Tests.Documents
         [Fact]
         public void SavedDocumentLoadsBackTheSame()
         {
+            // Written and read where a comma is the decimal separator.
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                SaveAndLoad();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        static void SaveAndLoad()
+        {
             var doc = DocTypes.NewDocument();
             doc.BeginTransaction();
             var group = doc.AddElement<DocNode>("group");
@@ -139,6 +156,7 @@ namespace DVMPro.Tests.Documents
             link.Params.SetElementRef("from", a.ID);
             link.Params.SetElementRefArray("via", new[] { b.ID, a.ID });
             link.Params.SetDouble("d", 0.125);
+            link.Params.SetDoubleArray("ds", new[] { 0.5, 2 });
             link.Params.SetBoolArray("flags", new[] { true, false });
             link.Params.SetLocation2("at", new XVector2(-1.5, 7));
             link.Params.SetScript("script", "line1\nline2 <&>");
@@ -161,6 +179,7 @@ namespace DVMPro.Tests.Documents
             Assert.Equal(new[] { b2.ID, a2.ID }, link2.Params.GetElementRefArray("via", null));
             Assert.Equal(new[] { link2 }, b2.GetElementsReferThisWithParam<DocLink>("via"));
             Assert.Equal(0.125, link2.Params.GetDouble("d", 0));
+            Assert.Equal(new[] { 0.5, 2 }, link2.Params.GetDoubleArray("ds", null));
             Assert.Equal(new[] { true, false }, link2.Params.GetBoolArray("flags", null));
             Assert.Equal(new XVector2(-1.5, 7), link2.Params.GetLocation2("at", new XVector2()));
             Assert.Equal("line1\nline2 <&>", link2.Params.GetScript("script", null));
@@ -236,7 +255,7 @@ namespace DVMPro.Tests.Documents
             var stream = new MemoryStream();
             new BinaryFormatter().Serialize(stream, clipboard);
             stream.Position = 0;
-            var pasted = (XClipboard)new BinaryFormatter().Deserialize(stream);
+            var pasted = (XClipboard)new BinaryFormatter { Binder = new XClipboard.ClipboardBinder() }.Deserialize(stream);
 
             doc.BeginTransaction();
             var copy = pasted.Items.Single().CreateInstance(target, "copy");

@@ -166,6 +166,43 @@ namespace DVMPro.Tests.ElravexDVM
         }
 
         [Fact]
+        public void AnAutoLayoutOfAUnitChangedToHeatRecoveryIsRedrawnByHand()
+        {
+            Dvm.OpenProject();
+            string saved = DVMService.Instance.GetPipingLayoutXml();
+            // The unit's model becomes a heat recovery one, which is not drawn automatically,
+            // while the project's layout still says drawn automatically.
+            Dvm.OpenProject(Dvm.Connections.Replace(@"htype=""HP""", @"htype=""HR"""));
+            var layout = DVMService.Instance.OutDoorLayouts.Single().PipeLayout;
+            var doc = layout.Document;
+            doc.BeginTransaction();
+            doc.Elements.OfType<P_Pipe>().Single().DropInDoors(layout.InDoors.ToList());
+            doc.EndTransaction();
+
+            // Read back, the diagram is drawn afresh by hand, without the units dropped meanwhile.
+            DVMService.Instance.SetPipingLayoutXml(saved);
+            Assert.Equal("P_OutDoor[P_Pipe[P_BlankNode]]", Dvm.Tree(doc.Element<P_OutDoor>("OutDoor")));
+        }
+
+        [Fact]
+        public void PipeLengthsWithoutTheMainWindowsConversionAreLabelledInMetres()
+        {
+            Dvm.OpenProject();
+            var pipe = DVMService.Instance.OutDoorLayouts.Single().PipeLayout.Document.Elements.OfType<P_Pipe>().First();
+            var convert = DVMService.Instance.ConvertPipeLengthUnitCallback;
+            DVMService.Instance.ConvertPipeLengthUnitCallback = null;
+            try
+            {
+                using (var row = pipe.GetXProperties().OfType<XPipeLengthProperty>().First())
+                    Assert.Equal("m", row.UnitString);
+            }
+            finally
+            {
+                DVMService.Instance.ConvertPipeLengthUnitCallback = convert;
+            }
+        }
+
+        [Fact]
         public void ManualChillerPipingIsSavedAndReadBackWithItsLengthsAndJoint()
         {
             Assert.Empty(Dvm.OpenProject(Dvm.ChillerConnections));
